@@ -1494,6 +1494,8 @@ namespace CustomerFormControl
             LockAll,
             LockNoneButLockNoteSearchGroupAdd,
             LockAllButAllowSearch,
+            // MainForm.MainLock's names: transfer, group editor, load/connect-back, browse, connected.
+            AllDisabled = LockAll, AllLocked = LockAllButGroup, AllEnabled = LockNoneButLockNoteSearchGroupAdd, AllClearText = LockNone, AllGreyEnabled = LockAllButAllowSearch,
         }
         private System.Windows.Forms.ToolStripMenuItem addNoteToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
 using SQLAccess;
+using iScent2Library;
 using System.ComponentModel;
 using NetConnect;
 using CustomerFormControl;

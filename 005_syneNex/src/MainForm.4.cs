@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.IO;
 using BrinoFen;
-using BrinoFen.DataTypes;
 using CustomerFormControl;
 using iScent2Library;
 

@@ -129,7 +129,6 @@ namespace syneNex
 		
 		private bool save_button = false;
 		
-		private Dictionary<string, bool> buttons;
 
 		private GenrePlay.GenrePlayForm GPF;
 
@@ -193,8 +192,6 @@ namespace syneNex
 			InitializeComponent();
 		}
 		
-        private spDebug sp = null;
-        private int spCon = 0;
 
 		#endregion
 

@@ -11,7 +11,8 @@ namespace LCDControl
         public enum LockValues
         {
             LockNone,
-            LockAll          
+            LockAll,
+            AllEnabled = LockNone, AllGreyEnabled = LockAll
         }
        
         TALVONIAStudioGlobal mGlobal;

@@ -704,7 +704,7 @@ namespace NetConnect {
         private void PlayModemAudio(string filename, int mode, bool modemTone) {
 
             try {
-                Key = Registry.LocalMachine.OpenSubKey(BrinoFen.TALVONIAStudioRegistry.getRegString(false), true);
+                Key = new BrinoFen.TALVONIAStudioRegistry().Key;
                 string result = Convert.ToString(Key.GetValue("SoundCardOffset"));
                 if (result == null || result == "") {
                     tca.cardoffset = 0;

@@ -505,7 +505,7 @@ namespace SQLAccess
         /// value. Returns false only if something outside the per-row deletes throws, because
         /// RunQueryExtended swallows its own failures.
         /// </summary>
-        public static bool DeleteRecord(object unitKey, byte type, bool deleteAll)
+        public static bool DeleteRecord(object unitKey, byte type, bool deleteAll = false)
         {
             try
             {

@@ -12,8 +12,6 @@ namespace SQLAccess
     public partial class TALVONIAStudioDatabase
     {
         //Class Local variables for database access
-        private SqlDataReader TALVONIAStudioDatabaseSqlDataReader;
-        private SqlCommand TALVONIAStudioDatabaseSqlCommand;
 
         public bool RemoveNonGlobalFeatures(TALVONIAStudioGlobal ind)
         {

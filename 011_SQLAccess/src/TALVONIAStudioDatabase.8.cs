@@ -6,7 +6,6 @@ namespace SQLAccess
 {
     public partial class TALVONIAStudioDatabase
     {
-        private SqlCommand TALVONIAStudioDatabaseSqlCommand;
         /// <summary>
         /// Writes Global.Library to the table chosen by form. Forms 1 and 2 share Library, 3 uses
         /// LoadLibrary and 4 uses ConnectBackLibrary.

@@ -21,7 +21,9 @@ namespace Unit1FormControl
             LockAll,
             LockLevel1,
             LockSearch,
-            LockSearchAndIP
+            LockSearchAndIP,
+            // MainForm.MainLock's names: transfer, group editor, load/connect-back, browse, connected.
+            AllDisabled = LockAll, AllLocked = LockSearch, AllEnabled = LockNone, AllShow = LockLevel1, AllGreyEnabled = LockSearchAndIP
         };
         #endregion
 

@@ -18,7 +18,9 @@ namespace Unit2FormControl
             LockAll,
             LockLevel1,
             LockSearch,
-            LockSearchAndPhone
+            LockSearchAndPhone,
+            // MainForm.MainLock's names: transfer, group editor, load/connect-back, browse, connected.
+            AllDisabled = LockAll, AllLocked = LockSearch, AllEnabled = LockNone, AllShow = LockLevel1, AllGreyEnabled = LockSearchAndPhone
         }
         private LockValues m_currentLock = LockValues.LockNone;
 

@@ -12,7 +12,9 @@ namespace Unit3FormControl
     public partial class Unit3FormControl : TALVONIAControlBase
     {
         private TALVONIAStudioGlobal mTotalGlobal = null;
-        public enum LockValues { LockNone, LockAll, LockLevel1, LockSearch, LockSearchAndPhone };
+        public enum LockValues { LockNone, LockAll, LockLevel1, LockSearch, LockSearchAndPhone,
+            // MainForm.MainLock's names: transfer, group editor, load/connect-back, browse, connected.
+            AllDisabled = LockAll, AllLocked = LockSearch, AllEnabled = LockNone, AllShow = LockLevel1, AllGreyEnabled = LockSearchAndPhone };
         private LockValues m_currentLock = LockValues.LockNone;
         string local_sn = null;
         public int search_mode = 0;
@@ -590,10 +592,9 @@ namespace Unit3FormControl
                 {
                     if (lockval == LockValues.LockSearchAndPhone)
                     {
-                        if (control == UnitTelephoneNoText) UnitTelephoneNoText.Enabled = false;
-                        else UnitTelephoneNoText.Enabled = true;
+                        control.Enabled = control != UnitTelephoneNoText;
                     }
-                    control.Enabled = true;
+                    else control.Enabled = true;
                 }
                 else if (lockval == LockValues.LockAll)
                 {

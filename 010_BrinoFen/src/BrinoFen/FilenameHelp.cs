@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using TALVONIAStudioGlobal;
+using static BrinoFen.TALVONIAStudioGlobal;
 using System.IO;
 using System.Windows.Forms;
 using System;

@@ -7,8 +7,8 @@ using System.Reflection;
 namespace BrinoFen {
     public static class Settings
     {
-        private static string AppDIR = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.ToString().Remove(0, 8));
-        public static string RootDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+        private static string AppDIR = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+        public static string RootDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
 
         public static int Port = 3003;
         public static Int16 MaxConnections = 100;
@@ -113,7 +113,7 @@ namespace BrinoFen {
             ChangeMade = true;
         }
 
-        public static string MakeSQLConnectionString(byte type)
+        public static string MakeSQLConnectionString(byte type = 0)
         {
             if ((Server == "") || (DB == "") || (User == "") || (Pass == ""))
 

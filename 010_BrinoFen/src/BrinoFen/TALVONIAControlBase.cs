@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TALVONIAStudioGlobal;
+using static BrinoFen.TALVONIAStudioGlobal;
 using ISEAGE.May610.Diagrammer;
 using IPAddressControlLib;
 using System.Drawing;
@@ -96,6 +96,14 @@ namespace BrinoFen
         {
             IndexBased,
             ValueBased,
+            ShorttoString,
+        }
+
+        public enum DataChangedValues { Everything, Library, PlaySchedule, Playlist, PlaylistAndPlayschedule }
+
+        protected void SendDataChange(string action, string entry, DataChangedValues type)
+        {
+            OnDataChanged(new DataChangedEventArgs(action, entry));
         }
 
         /// <summary>
@@ -208,6 +216,8 @@ namespace BrinoFen
                                 var.Value = Convert.ToInt32(combo.SelectedIndex);
                             else if(col == SpecialHandler.ValueBased)
                                 var.Value = combo.SelectedValue;
+                            else if(col == SpecialHandler.ShorttoString)
+                                var.Value = Convert.ToUInt16(combo.Text);
                         }
 
                         else //No special handler, most common case
@@ -299,7 +309,7 @@ namespace BrinoFen
 					if (val < tb.Items.Count)
 						tb.SelectedIndex = val;
 				}
-				else if (col == SpecialHandler.ValueBased)
+				else if (col == SpecialHandler.ValueBased || col == SpecialHandler.ShorttoString)
 					tb.Text = (val).ToString() + "";
 			}
 			else//No special handler case

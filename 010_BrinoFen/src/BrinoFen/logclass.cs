@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TALVONIAStudioGlobal;
+using static BrinoFen.TALVONIAStudioGlobal;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
@@ -84,11 +84,11 @@ namespace BrinoFen
         static public string _PreviousUnitPassword = "NONE";
         static public string PCUser = Environment.MachineName;
         /// <summary>
-        /// The drive root of the system folder, ending in a backslash. The log paths below append
-        /// file names with no separator and rely on that trailing backslash.
+        /// The drive root of the system folder, ending in a separator ("/" under Mono). The log paths
+        /// below append file names with no separator and rely on that trailing separator.
         /// </summary>
-        static public string RootDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
-        static public string AppDIR = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.Replace('/', '\\').Remove(0, 8));
+        static public string RootDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
+        static public string AppDIR = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         static public string AutoFixSerial = "";
         static public bool StartInScent = false;
         static public byte StayConnectedAlwayChecked = (byte)0;
@@ -108,6 +108,12 @@ namespace BrinoFen
         static public System.Collections.Generic.Dictionary<string, List<string>> SPDEBUG = null;
         static public bool sendToWeb = false;
         static public string Database = "TALVONIAStudioDatabase";
+        // WriteDatabase source forms (the SetPlayLists form numbers) and callers.
+        public const int WRITE_FROM_CUSTOMER = 1, WRITE_FROM_SCHEDULE = 2, WRITE_FROM_LOADSCHEDULE = 3, WRITE_FROM_CONNECTBACKSCHEDULE = 4;
+        public const int LOAD_PASSIVE = 0, LOAD_ACTIVE = 1;
+        // SetPlayLists channel and list (quarter) numbers.
+        public const int CHANNEL_A = 0, CHANNEL_B = 1;
+        public const int _1_TRACK = 1, _2_TRACK_ADVANCED = 2, _2_TRACK_BASIC = 3, MIXER = 4;
         static public string client_id = "";
         static private string alpha = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
@@ -115,7 +121,7 @@ namespace BrinoFen
         /// True when FirmwareEX is at least 7, 36, R, 6 as read by CheckExtFirmware. Serials
         /// starting with "A" are allowed.
         /// </summary>
-        static public bool IsUnitForceRebootCapable(TALVONIAStudioGlobal.TALVONIAStudioGlobal unitGlobal)
+        static public bool IsUnitForceRebootCapable(TALVONIAStudioGlobal unitGlobal)
         {
             return CheckExtFirmware(7, 36, 'R', 6, true, unitGlobal);
         }
@@ -125,7 +131,7 @@ namespace BrinoFen
         /// position, and the second character of part 3 as a digit. "A-V7-36-R6" passes the 7, 36,
         /// 'R', 6 check. Any parse or index failure returns false.
         /// </summary>
-        static public bool CheckExtFirmware(int chkInt1, int chkInt2, Char ChkLett, int chkInt3, bool iScentAllowed, TALVONIAStudioGlobal.TALVONIAStudioGlobal unitGlobal)
+        static public bool CheckExtFirmware(int chkInt1, int chkInt2, Char ChkLett, int chkInt3, bool iScentAllowed, TALVONIAStudioGlobal unitGlobal)
         {
             bool aReturn = false;
             if ((iScentAllowed == false) && (unitGlobal.Unit.SerialNo.StartsWith("A")))
@@ -505,7 +511,7 @@ namespace BrinoFen
         /// Needs an iLink serial and a FirmwareEX with exactly six '-' parts, where part 5 is "1"
         /// and part 4 is not "4". Any "----" in FirmwareEX gives false.
         /// </summary>
-        static public bool IsUnitRFCapable(TALVONIAStudioGlobal.TALVONIAStudioGlobal Global)
+        static public bool IsUnitRFCapable(TALVONIAStudioGlobal Global)
         {
             bool returnResult = false;
 
