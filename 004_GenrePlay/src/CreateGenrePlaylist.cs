@@ -71,10 +71,11 @@ namespace GenrePlay
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
-            // Set before Close(), because FormClosing runs during Close and would otherwise turn
-            // the result into Cancel.
+            // Set before DialogResult and Close(), because FormClosing runs during either (Mono
+            // raises it when a modal form's DialogResult is set) and would otherwise turn the
+            // result into Cancel.
             this.GoodClose = true;
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 

@@ -116,9 +116,9 @@ namespace GenrePlay
                     }
                     if (DC.RxBuffer.Contains("@"))
                     {
-                        // The first 7 characters of the reply are dropped, and the rest is taken
-                        // as the genre name.
-                        string tmp = DC.RxBuffer.Remove(0, 7);
+                        // The first 7 characters of the reply (SOH, "RGM", slot, ';', '@') and the
+                        // closing CR are dropped, and the rest is taken as the genre name.
+                        string tmp = DC.RxBuffer.Substring(7, DC.RxBuffer.Length - 8);
                         return tmp;
                     }
                 }

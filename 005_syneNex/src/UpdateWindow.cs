@@ -21,6 +21,7 @@ namespace syneNex
         private float test = -1;
         private bool run = true;
         string IDCODE = "";
+        string FTPSERVER = Convert.ToString(new BrinoFen.TALVONIAStudioRegistry().Key.GetValue("UpdateFTPServer", "public.updates.example"));
 
         public UpdateWindow(Point MainLoc, Size mainSize)
         {
@@ -49,8 +50,7 @@ namespace syneNex
         {
             int VER = 2015;
             int SUB = 0;
-            string PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\UpdateManager.exe";
-            PATH = PATH.Remove(0, 6);
+            string PATH = BrinoFen.logclass.AppDIR + @"\UpdateManager.exe";
             String[] VERSION = FileVersionInfo.GetVersionInfo(PATH).ProductVersion.Split('.');
             VER = Convert.ToInt32(VERSION[0]);
             SUB = Convert.ToInt32(VERSION[3]);
@@ -61,7 +61,7 @@ namespace syneNex
             FtpWebRequest ftp;
             if (idcode != "NONE" && idcode != "")
             {
-                ftp = (FtpWebRequest)WebRequest.Create("ftp://public.updates.example/Update/Allowed/" + idcode);
+                ftp = (FtpWebRequest)WebRequest.Create("ftp://" + FTPSERVER + "/Update/Allowed/" + idcode);
                 ftp.Credentials = new NetworkCredential("publicftp", "<FTP_PASSWORD>");
                 ftp.Method = WebRequestMethods.Ftp.GetFileSize;
                 try
@@ -83,7 +83,7 @@ namespace syneNex
             }
             if (ALLOWED)
             {
-                ftp = (FtpWebRequest)WebRequest.Create("ftp://public.updates.example/Update/UpdateManager/");
+                ftp = (FtpWebRequest)WebRequest.Create("ftp://" + FTPSERVER + "/Update/UpdateManager/");
                 ftp.Credentials = new NetworkCredential("publicftp", "<FTP_PASSWORD>");
                 ftp.Method = WebRequestMethods.Ftp.ListDirectory;
                 try
@@ -92,7 +92,7 @@ namespace syneNex
                     using (Stream stream = response.GetResponseStream())
                     using (StreamReader reader = new StreamReader(stream))
                     {
-                        String[] fileList = reader.ReadToEnd().Replace("\r", "").Split('\n');
+                        String[] fileList = reader.ReadToEnd().Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                         Dictionary<int, List<int>> versions = new Dictionary<int, List<int>>();
                         foreach (String f in fileList)
                         {
@@ -118,13 +118,17 @@ namespace syneNex
                             {
                                 foreach (var sub in ver.Value)
                                 {
-                                    if (ver.Key > VER)
+                                    if (ver.Key > VER || sub > SUB)
                                     {
-                                        SUB = 0000;
+                                        VER = ver.Key;
+                                        SUB = sub;
+                                        s = true;
                                     }
                                 }
                             }
                         }
+                        if (s)
+                            s = GetFile(fileList.First(f => Convert.ToInt32(f.Split('_')[1]) == VER && Convert.ToInt32(f.Split('_')[2].Remove(0, 1)) == SUB));
                         if (!s)
                         {
                             label1.Text = "No Updates Available...";
@@ -150,6 +154,9 @@ namespace syneNex
         
         private void startDisplay()
         {
+            this.pictureBox1.Visible = true;
+            org = (Image)pictureBox1.Image.Clone();
+            run = true;
             display = new Thread(new ThreadStart(displayThread));
             display.IsBackground = true;
             display.Start();
@@ -163,12 +170,6 @@ namespace syneNex
         }
         private void displayThread()
         {
-            this.Invoke(new MethodInvoker(() =>
-            {
-                this.pictureBox1.Visible = true;
-                org = (Image)pictureBox1.Image.Clone();                                
-                run = true;
-            }));
             while (run)
             {
                 Thread.Sleep(25);                
@@ -221,7 +222,7 @@ namespace syneNex
 
         private bool GetFile(string file)
         {
-            FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create("ftp://public.updates.example/Update/UpdateManager/" + file);
+            FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create("ftp://" + FTPSERVER + "/Update/UpdateManager/" + file);
             ftp.Credentials = new NetworkCredential("publicftp", "<FTP_PASSWORD>");
             ftp.Method = WebRequestMethods.Ftp.DownloadFile;            
             try
@@ -229,7 +230,7 @@ namespace syneNex
                 int Length = 2048;
                 Byte[] buffer = new Byte[Length];                
                 Stream ftpstream = ftp.GetResponse().GetResponseStream();
-                using (FileStream fileStream = new FileStream(@"C:\Temp\" + file, FileMode.Create))
+                using (FileStream fileStream = new FileStream(BrinoFen.logclass.RootDir + @"temp\" + file, FileMode.Create))
                 {
                     while(true)
                     {

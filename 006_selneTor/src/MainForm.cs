@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Text;
+using NetConnect;
+using BrinoFen;
 
 namespace selneTor
 {

@@ -380,39 +380,5 @@ namespace NetConnect
             pending.RemoveRange(0, Size);
             return data;
         }
-
-        // Analog units: dial the unit's number on the modem's serial line, then log on.
-        private bool DialUnit()
-        {
-            UpdateStatusLabel("Dialing " + Global.Unit.TelephoneNo + "...");
-            try
-            {
-                if (ModemClient == null) ModemClient = new SerialPort(Global.Unit.COMport, 9600, Parity.None, 8, StopBits.One);
-                if (!ModemClient.IsOpen) ModemClient.Open();
-                Discard();
-                Write(Latin1.GetBytes("ATDT" + Global.Unit.TelephoneNo + "\r"));
-                DateTime until = DateTime.Now.AddSeconds(60);
-                string answer = "";
-                while (!answer.Contains("CONNECT"))
-                {
-                    if (answer.Contains("BUSY") || answer.Contains("NO ") || !Fill(until))
-                    {
-                        StatusMessage = "Unable to connect to unit at " + Global.Unit.TelephoneNo;
-                        ClientClose();
-                        return false;
-                    }
-                    answer = Latin1.GetString(pending.ToArray());
-                }
-                pending.Clear();
-            }
-            catch (Exception ex)
-            {
-                StatusMessage = "Unable to open modem " + Global.Unit.COMport + " - " + ex.Message;
-                ClientClose();
-                return false;
-            }
-            DIALED = true;
-            return LogOn();
-        }
     }
 }

@@ -26,8 +26,6 @@ namespace SQLAccess
         public static List<SearchValues> LoadSearchItems = new List<SearchValues>();
         public static List<SearchValues> CBSearchItems = new List<SearchValues>();
 
-        private static TALVONIAStudioDatabase Database = new TALVONIAStudioDatabase();
-
         /// <summary>
         /// Reloads the record list of a view: 1 or 2 main units, 3 loads, 4 connect-backs, 255 all.
         /// </summary>
@@ -75,10 +73,12 @@ namespace SQLAccess
         /// </summary>
         public static IEnumerable<string> UniSearch(string text)
         {
-            // The serial search looks through the serials of the open view.
+            // A new instance takes the current settings. The serial search looks through the
+            // serials of the open view.
+            TALVONIAStudioDatabase database = new TALVONIAStudioDatabase();
             if (logclass.SearchType == 2)
-                Database.GetAllSerialNumbers(logclass.GlobalOpenForm);
-            return Database.UniSearch(text, logclass.GlobalOpenForm);
+                database.GetAllSerialNumbers(logclass.GlobalOpenForm);
+            return database.UniSearch(text, logclass.GlobalOpenForm);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace SQLAccess
             // SearchType 0..4 is customer, account, serial, telephone, group; getSearchNeeds numbers
             // the same searches 1, 3, 4, 5, 2.
             int type = logclass.SearchType <= 4 ? logclass.SearchType : 2;
-            int count = Database.getSearchNeeds(L1, L2, L3, L4, L5, L6, target, new int[] { 1, 3, 4, 5, 2 }[type]);
+            int count = new TALVONIAStudioDatabase().getSearchNeeds(L1, L2, L3, L4, L5, L6, target, new int[] { 1, 3, 4, 5, 2 }[type]);
             ArrayList field = new ArrayList[] { L2, L3, L1, L6, L4 }[type];
             ArrayList[] lists = { L1, L2, L3, L4, L5, L6 };
             ArrayList[] kept = new ArrayList[6];

@@ -207,9 +207,8 @@ namespace SQLAccess
                     string[] subOfFiles = System.IO.Directory.GetFiles(directory);
                     foreach (string subFile in subOfFiles)
                     {
-                        // The second argument is the parent of the subfolder, which is the Logging
-                        // folder itself, not the subfolder's own name.
-                        PlayLogViewer.DatabaseMethods.WriteLinesToPlayLog(System.IO.File.ReadAllLines(subFile), System.IO.Path.GetDirectoryName(directory));
+                        // each subfolder is named after the unit's serial
+                        PlayLogViewer.DatabaseMethods.WriteLinesToPlayLog(System.IO.File.ReadAllLines(subFile), System.IO.Path.GetFileName(directory));
                     }
                 }
 

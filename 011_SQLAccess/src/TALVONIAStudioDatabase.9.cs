@@ -108,22 +108,22 @@ namespace SQLAccess
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Type", Global.ChannelAPlaySchedule[i].Type));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@DayOfWeek", Global.ChannelAPlaySchedule[i].DayOfWeek));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@DayOfMonth", Global.ChannelAPlaySchedule[i].DayOfMonth));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMonth", Global.ChannelAPlaySchedule[i].StartMonth));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartDay", Global.ChannelAPlaySchedule[i].StartDay));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMonth", (short)Global.ChannelAPlaySchedule[i].StartMonth));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartDay", (short)Global.ChannelAPlaySchedule[i].StartDay));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartYear", Global.ChannelAPlaySchedule[i].StartYear));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartHours", Global.ChannelAPlaySchedule[i].StartHours));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMinutes", Global.ChannelAPlaySchedule[i].StartMinutes));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartSeconds", Global.ChannelAPlaySchedule[i].StartSeconds));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMonth", Global.ChannelAPlaySchedule[i].StopMonth));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopDay", Global.ChannelAPlaySchedule[i].StopDay));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartHours", (short)Global.ChannelAPlaySchedule[i].StartHours));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMinutes", (short)Global.ChannelAPlaySchedule[i].StartMinutes));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartSeconds", (short)Global.ChannelAPlaySchedule[i].StartSeconds));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMonth", (short)Global.ChannelAPlaySchedule[i].StopMonth));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopDay", (short)Global.ChannelAPlaySchedule[i].StopDay));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopYear", Global.ChannelAPlaySchedule[i].StopYear));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopHours", Global.ChannelAPlaySchedule[i].StopHours));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMinutes", Global.ChannelAPlaySchedule[i].StopMinutes));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopSeconds", Global.ChannelAPlaySchedule[i].StopSeconds));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopHours", (short)Global.ChannelAPlaySchedule[i].StopHours));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMinutes", (short)Global.ChannelAPlaySchedule[i].StopMinutes));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopSeconds", (short)Global.ChannelAPlaySchedule[i].StopSeconds));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Repeat", Global.ChannelAPlaySchedule[i].Repeat));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@RepeatCount", Global.ChannelAPlaySchedule[i].RepeatCount));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Interval", Global.ChannelAPlaySchedule[i].Interval));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Action", Global.ChannelAPlaySchedule[i].Action));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@RepeatCount", (short)Global.ChannelAPlaySchedule[i].RepeatCount));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Interval", (Int32)Global.ChannelAPlaySchedule[i].Interval));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Action", (Int32)Global.ChannelAPlaySchedule[i].Action));
                     ENQ();
                 }
                 // Channel B does not look up its own next ID. It reuses channel A's schedule ID,
@@ -143,22 +143,22 @@ namespace SQLAccess
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Type", Global.ChannelBPlaySchedule[i].Type));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@DayOfWeek", Global.ChannelBPlaySchedule[i].DayOfWeek));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@DayOfMonth", Global.ChannelBPlaySchedule[i].DayOfMonth));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMonth", Global.ChannelBPlaySchedule[i].StartMonth));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartDay", Global.ChannelBPlaySchedule[i].StartDay));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMonth", (short)Global.ChannelBPlaySchedule[i].StartMonth));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartDay", (short)Global.ChannelBPlaySchedule[i].StartDay));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartYear", Global.ChannelBPlaySchedule[i].StartYear));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartHours", Global.ChannelBPlaySchedule[i].StartHours));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMinutes", Global.ChannelBPlaySchedule[i].StartMinutes));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartSeconds", Global.ChannelBPlaySchedule[i].StartSeconds));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMonth", Global.ChannelBPlaySchedule[i].StopMonth));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopDay", Global.ChannelBPlaySchedule[i].StopDay));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartHours", (short)Global.ChannelBPlaySchedule[i].StartHours));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartMinutes", (short)Global.ChannelBPlaySchedule[i].StartMinutes));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StartSeconds", (short)Global.ChannelBPlaySchedule[i].StartSeconds));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMonth", (short)Global.ChannelBPlaySchedule[i].StopMonth));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopDay", (short)Global.ChannelBPlaySchedule[i].StopDay));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopYear", Global.ChannelBPlaySchedule[i].StopYear));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopHours", Global.ChannelBPlaySchedule[i].StopHours));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMinutes", Global.ChannelBPlaySchedule[i].StopMinutes));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopSeconds", Global.ChannelBPlaySchedule[i].StopSeconds));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopHours", (short)Global.ChannelBPlaySchedule[i].StopHours));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopMinutes", (short)Global.ChannelBPlaySchedule[i].StopMinutes));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@StopSeconds", (short)Global.ChannelBPlaySchedule[i].StopSeconds));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Repeat", Global.ChannelBPlaySchedule[i].Repeat));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@RepeatCount", Global.ChannelBPlaySchedule[i].RepeatCount));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Interval", Global.ChannelBPlaySchedule[i].Interval));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Action", Global.ChannelBPlaySchedule[i].Action));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@RepeatCount", (short)Global.ChannelBPlaySchedule[i].RepeatCount));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Interval", (Int32)Global.ChannelBPlaySchedule[i].Interval));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Action", (Int32)Global.ChannelBPlaySchedule[i].Action));
                     ENQ();
                 }
 
@@ -189,7 +189,7 @@ namespace SQLAccess
                     if (Global.ChannelAPlayList[i].PlayListName == null) { Global.ChannelAPlayList[i].PlayListName = ""; }
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@PlayListName", Global.ChannelAPlayList[i].PlayListName));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Type", Global.ChannelAPlayList[i].Type));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Entries", Global.ChannelAPlayList[i].Entries));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Entries", (short)Global.ChannelAPlayList[i].Entries));
                     ENQ();
                 } 
                 // Channel B playlists share channel A's playlist ID for the same reason as the
@@ -208,7 +208,7 @@ namespace SQLAccess
                     if (Global.ChannelBPlayList[i].PlayListName == null) { Global.ChannelBPlayList[i].PlayListName = ""; }
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@PlayListName", Global.ChannelBPlayList[i].PlayListName));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Type", Global.ChannelBPlayList[i].Type));
-                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Entries", Global.ChannelBPlayList[i].Entries));
+                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Entries", (short)Global.ChannelBPlayList[i].Entries));
                     ENQ();
                 }
 

@@ -136,6 +136,15 @@ namespace PlayScheduleTab
                     break;
                 WriteSchedule(ref schedule[index], row, playlist, library);
                 schedule[index].PlayScheduleNumber = (byte)(index + 1);
+                // A schedule whose stop date and time have passed is marked red, which
+                // CheckPlayScheduleIsntPast reports before a save or upload.
+                DateTime stop, stopTime;
+                bool past = TryGetDate(row.Cells[3].Value, out stop) && TryGetDate(row.Cells[4].Value, out stopTime)
+                    && stop.Date + stopTime.TimeOfDay < DateTime.Now;
+                if (past)
+                    row.DefaultCellStyle.ForeColor = Color.Red;
+                else if (row.DefaultCellStyle.ForeColor == Color.Red)
+                    row.DefaultCellStyle.ForeColor = Color.Empty;
                 index++;
             }
             for (int x = index; x < schedule.Length; x++)

@@ -33,6 +33,7 @@ class Engine : IDisposable
 
     public Engine(string dir) { this.dir = dir; }
     public void Dispose() => conn?.Dispose();
+    public void Interrupt() { var c = conn; if (c?.State == System.Data.ConnectionState.Open) raw.sqlite3_interrupt(c.Handle); }
 
     string FileOf(string db) =>
         db.Length == 0 || db.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || db.StartsWith('.') ? null : Path.Combine(dir, db + ".sqlite");
@@ -113,6 +114,29 @@ class Engine : IDisposable
         return parts;
     }
 
+    /// <summary>The text without its -- and /* */ comments (kept inside quotes and brackets).</summary>
+    static string StripComments(string s)
+    {
+        var sb = new StringBuilder();
+        for (int i = 0; i < s.Length; i++)
+        {
+            char c = s[i];
+            if (c is '\'' or '[' or '"')
+            {
+                char end = c == '[' ? ']' : c;
+                int j = i + 1;
+                for (; j < s.Length; j++)
+                    if (s[j] == end) { if (j + 1 < s.Length && s[j + 1] == end) j++; else break; }
+                sb.Append(s, i, Math.Min(j + 1, s.Length) - i);
+                i = j;
+            }
+            else if (c == '-' && i + 1 < s.Length && s[i + 1] == '-') { while (i < s.Length && s[i] != '\n') i++; sb.Append(' '); }
+            else if (c == '/' && i + 1 < s.Length && s[i + 1] == '*') { int e = s.IndexOf("*/", i + 2); i = e < 0 ? s.Length : e + 1; sb.Append(' '); }
+            else sb.Append(c);
+        }
+        return sb.ToString();
+    }
+
     /// <summary>Tokens: quoted strings, bracketed names, words, parenthesised groups (one token each), other characters.</summary>
     static List<string> Tokens(string s)
     {
@@ -180,10 +204,15 @@ class Engine : IDisposable
     /// <summary>Prepares and steps every statement of sql; onStatement gets each statement with its rows.</summary>
     void Exec(string sql, Dictionary<string, Param> pars, object[] args, Action<sqlite3_stmt, List<object[]>> onStatement)
     {
-        for (string rest = sql; !string.IsNullOrWhiteSpace(rest);)
+        for (string rest = sql, text; !string.IsNullOrWhiteSpace(rest);)
         {
-            if (raw.sqlite3_prepare_v2(H, rest, out sqlite3_stmt st, out rest) != raw.SQLITE_OK) throw Fail();
-            if (st == null || st.IsInvalid) continue;
+            text = rest;
+            if (raw.sqlite3_prepare_v2(H, text, out sqlite3_stmt st, out rest) != raw.SQLITE_OK) throw Fail();
+            if (st == null || st.IsInvalid)
+            {
+                if (rest.Length >= text.Length) throw new SqlError(102, "Incorrect syntax near the end of the statement.", 15);
+                continue;
+            }
             using (st)
             {
                 for (int i = 1; i <= raw.sqlite3_bind_parameter_count(st); i++)
@@ -277,6 +306,7 @@ class Engine : IDisposable
 
         public static ColDef Parse(List<string> tok)
         {
+            if (tok.Count < 2) throw new SqlError(102, $"Incorrect syntax near '{tok.LastOrDefault()}'.", 15);
             var c = new ColDef { Name = Unq(tok[0]) };
             string type = tok[1].ToLowerInvariant(), args = "";
             int i = 2;
@@ -430,7 +460,7 @@ class Engine : IDisposable
     public void Run(string text, Dictionary<string, Param> pars, TdsWriter w, int doneToken)
     {
         ScopeIdentity = null; // every batch / sp_executesql call is a scope of its own
-        foreach (var s in SplitTop(text, ';').Select(x => x.Trim()).Where(x => x.Length > 0))
+        foreach (var s in SplitTop(StripComments(text), ';').Select(x => x.Trim()).Where(x => x.Length > 0))
             Statement(s, pars, w, doneToken);
     }
 
@@ -528,7 +558,8 @@ class Engine : IDisposable
                     var item = items != null && items.Count == n ? items[i] : null;
                     type = item != null && item.Any(x => x.ToUpperInvariant() is "SCOPE_IDENTITY" or "@@IDENTITY")
                         ? TdsType.Numeric(38, 0) : TdsType.Infer(rows.Select(r => r[i]));
-                    if (item != null && item.Count > 1 && !(item.Count >= 2 && item[^2].ToUpperInvariant() == "AS")) name = ""; // no column name
+                    bool named = item != null && (item.Count == 1 ? Regex.IsMatch(item[0], @"^[\[""A-Za-z_]") : Regex.IsMatch(item[^1], @"^[\[""A-Za-z_]"));
+                    if (item != null && !named) name = ""; // an expression without alias has no column name
                 }
                 cols.Add((name, type));
             }

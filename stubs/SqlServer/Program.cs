@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server, which the project reaches through System.Data.SqlClient
 // ("Server = tcp:host,port"). A TDS 7.4 server on 127.0.0.1 that keeps each database as an SQLite file.
-// Usage: dotnet SqlServer.dll <port, 0 = any free one> <data folder>
-// It prints "listening on 127.0.0.1:<port>" once it accepts connections.
+// Usage: dotnet SqlServer.dll <port, 0 = any free one> <data folder> [--exit-with-stdin]
+// It prints "listening on 127.0.0.1:<port>" once it accepts connections; with --exit-with-stdin it
+// stops when its standard input closes (so a test run that dies leaves no server behind).
 using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
@@ -23,6 +24,8 @@ static class Program
         Directory.CreateDirectory(dir);
         var listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
+        if (args.Length > 2 && args[2] == "--exit-with-stdin")
+            new Thread(() => { Console.In.ReadToEnd(); Environment.Exit(0); }) { IsBackground = true }.Start();
         Console.WriteLine($"listening on 127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}, databases in {dir}");
         for (int spid = 51; ; spid++)
         {
@@ -47,6 +50,9 @@ class Session
 
     public Session(TcpClient client, string dir, int spid) { this.client = client; db = new Engine(dir); this.spid = spid; }
 
+    readonly System.Collections.Concurrent.BlockingCollection<(byte Type, byte Status, byte[] Data)> inbox = new();
+    volatile bool attention;
+
     public void Run()
     {
         try
@@ -54,14 +60,48 @@ class Session
             using (client)
             {
                 ns = client.GetStream();
-                while (Read(out byte type, out byte status, out byte[] data))
-                    Handle(type, status, data);
+                new Thread(Receive) { IsBackground = true }.Start();
+                int skip = 0; // attentions already answered while their request ran
+                foreach (var (type, status, data) in inbox.GetConsumingEnumerable())
+                {
+                    var w = new TdsWriter();
+                    if (type == 0x06)
+                    {
+                        if (skip > 0) { skip--; continue; }
+                        attention = false;
+                    }
+                    else
+                    {
+                        Handle(type, status, data, w);
+                        if (!attention) { Send(w); continue; }
+                        attention = false; skip++;
+                        w = new TdsWriter(); // a cancelled request's answer is dropped
+                    }
+                    w.Done(0xFD, 0x20, 0); // ATTENTION acknowledged
+                    Send(w);
+                }
             }
         }
         catch (IOException) { }
         catch (SocketException) { }
         catch (Exception e) { Console.Error.WriteLine(e); }
         finally { db.Dispose(); }
+    }
+
+    /// <summary>Reads messages as they come, so that an ATTENTION can stop the running statement.</summary>
+    void Receive()
+    {
+        try
+        {
+            while (Read(out byte type, out byte status, out byte[] data))
+            {
+                if (type == 0x06) { attention = true; db.Interrupt(); }
+                inbox.Add((type, status, data));
+            }
+        }
+        catch (IOException) { }
+        catch (ObjectDisposedException) { }
+        inbox.CompleteAdding();
     }
 
     /// <summary>Reads one message, joining its packets up to the one marked end-of-message.</summary>
@@ -107,14 +147,12 @@ class Session
         } while (pos < data.Length);
     }
 
-    void Handle(byte type, byte status, byte[] data)
+    void Handle(byte type, byte status, byte[] data, TdsWriter w)
     {
-        var w = new TdsWriter();
         switch (type)
         {
             case 0x12: PreLogin(w); break;
             case 0x10: Login(new TdsReader(data), w); break;
-            case 0x06: w.Done(0xFD, 0x20, 0); break; // ATTENTION: acknowledged once the request's answer is out
             case 0x01: case 0x03:
                 if ((status & 0x08) != 0) Reset(w);
                 var r = new TdsReader(data);
@@ -129,8 +167,9 @@ class Session
                     }
                     else while (r.More) Rpc(r, w);
                 }
-                catch (SqlError e)
+                catch (Exception ex)
                 {
+                    var e = ex as SqlError ?? new SqlError(50000, ex.Message);
                     foreach (var (number, cls, text) in e.Errors) w.Message(0xAA, number, cls, text, ServerName);
                     w.Done(type == 0x01 ? 0xFD : 0xFE, 0x02, 0);
                 }
@@ -140,7 +179,6 @@ class Session
                 w.Done(0xFD, 0x02, 0);
                 break;
         }
-        Send(w);
     }
 
     void PreLogin(TdsWriter w)

@@ -151,7 +151,8 @@ static class Conv
                     _ => throw Fail(v, "numeric"),
                 };
             case 0x6F:
-                return v is string ds && ParseDate(ds) is DateTime dt ? dt
+                return v is string e && e.Trim() == "" ? new DateTime(1900, 1, 1)
+                    : v is string ds && ParseDate(ds) is DateTime dt ? dt
                     : v is long or double ? new DateTime(1900, 1, 1).AddDays(Convert.ToDouble(v)) : throw Fail(v, "datetime");
             default:
                 if (t.IsBinary) return v is byte[] ? v : Encoding.UTF8.GetBytes(Convert.ToString(v, CultureInfo.InvariantCulture));

@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BrinoFen
@@ -50,7 +52,7 @@ namespace BrinoFen
         private bool dlApp = true;
         private bool dlFirm = true;
 
-        private string apibase = "http://203.0.113.10:3000";
+        private string apibase = Convert.ToString(new TALVONIAStudioRegistry().Key.GetValue("UpdateAPIBase", "http://203.0.113.10:3000"));
 
         private string firmVer = "";
 
@@ -112,7 +114,7 @@ namespace BrinoFen
                     using (var client = new WebClient())
                     {
                         client.DownloadProgressChanged += dlprg_change;
-                        client.DownloadFileAsync(new Uri(this.apibase + "/server/iConnect Studio Installer.exe"), "C:\\temp\\iConnect Studio Installer.exe");
+                        client.DownloadFileAsync(new Uri(this.apibase + "/server/iConnect Studio Installer.exe"), logclass.RootDir + "temp\\iConnect Studio Installer.exe");
                         client.DownloadFileCompleted += dlprg_complete;
 
 
@@ -123,7 +125,8 @@ namespace BrinoFen
                     using (var client = new WebClient())
                     {
                         client.DownloadProgressChanged += dlprg_change;
-                        client.DownloadFileAsync(new Uri(this.apibase + "/server/" + firmVer + ".tar"), "C:\\temp\\" + firmVer + ".tar");
+                        client.DownloadFileAsync(new Uri(this.apibase + "/server/" + firmVer + ".tar"), logclass.RootDir + "temp\\" + firmVer + ".tar");
+                        client.DownloadFileCompleted += dlprg_complete;
 
 
                     }
@@ -161,7 +164,11 @@ namespace BrinoFen
 
         public void checkForUpdates()
         {
-            if (!this._manual)
+            VersionResponse latest = new VersionResponse(new WebClient().DownloadString(this.apibase + "/server/version"));
+            this.firmVer = latest.Firmware;
+            this.dlApp = new Version(latest.Studio) > Assembly.GetExecutingAssembly().GetName().Version;
+            this.dlFirm = Directory.GetFiles(logclass.AppDIR + "\\firmware", this.firmVer + ".tar", SearchOption.AllDirectories).Length == 0;
+            if (!this.dlApp && !this.dlFirm)
             {
                 this.lbl1.Text = "There are no updates available at this time.";
                 this.download.Visible = false;

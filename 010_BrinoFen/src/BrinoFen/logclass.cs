@@ -16,7 +16,7 @@ namespace BrinoFen
     /// </summary>
     public class logclass
     {
-        public static string IDCode = "";
+        public static string IDCode = Convert.ToString(new TALVONIAStudioRegistry().Key.GetValue("IDCode", ""));
         public static byte SearchType = 2;
         public static string ScentAlertInterval = "";
         public static string GlobalStreamMode;

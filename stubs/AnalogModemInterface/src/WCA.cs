@@ -1,8 +1,12 @@
-// Stand-in for the outside AnalogModemInterface library (WCA: the "TCA" USB modem's sound card).
-// There is no sound card here: PlayAudio/StopAudio keep what the card would be playing, and
+// Stand-in for the outside AnalogModemInterface library (WCA: the sound card of the "TCA" USB
+// modem, whose output is wired into the phone line). There is no audio here: playing a file
+// copies its bytes unchanged into the line, i.e. the modem's serial line named by the port
+// (the unit stand-in's pseudo-terminal), where the unit takes them as the recording. The modem
+// tone (the discovery prompt) goes to the modem's speaker, not the line, so it is only noted.
 // AudioSeconds reads a file's length from its WAV header (other files: 128 kbit/s assumed).
 using System;
 using System.IO;
+using System.Threading;
 
 namespace AnalogModemInterface
 {
@@ -11,6 +15,9 @@ namespace AnalogModemInterface
         public int cardoffset = 0;
         public string Playing = "";
         public string PlayingPort = "";
+
+        private Thread player;
+        private volatile bool stop;
 
         public double AudioSeconds(string filename)
         {
@@ -28,12 +35,35 @@ namespace AnalogModemInterface
 
         public void PlayAudio(string port, string filename, int mode, bool modemTone)
         {
+            StopAudio(0);
             PlayingPort = port;
             Playing = modemTone ? ModemTone.Tone.Name : filename;
+            if (modemTone) return;
+            byte[] audio = File.ReadAllBytes(filename);
+            stop = false;
+            player = new Thread(() =>
+            {
+                try
+                {
+                    using (FileStream line = new FileStream(port, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
+                    {
+                        for (int offset = 0; offset < audio.Length && !stop; offset += 1024)
+                            line.Write(audio, offset, Math.Min(1024, audio.Length - offset));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("WCA: " + ex.Message);
+                }
+            }) { IsBackground = true };
+            player.Start();
         }
 
         public void StopAudio(int code)
         {
+            stop = true;
+            if (player != null) player.Join();
+            player = null;
             Playing = "";
         }
     }

@@ -1,4 +1,8 @@
-// Stand-in for an iLink unit (the device). Start: mono iLinkUnit.exe <port> <serial> [password] [firmware]
+// Stand-in for a unit (the device).
+//   iLink over TCP:        mono iLinkUnit.exe <port> <serial> [password] [firmware]
+//   analog behind a modem: mono iLinkUnit.exe <serial line> <serial> [password] [firmware] [phone number]
+//   (the serial line is the unit's side of a pseudo-terminal pair, e.g. /tmp/ttyB from
+//    socat -d -d pty,raw,echo=0,link=/tmp/ttyA pty,raw,echo=0,link=/tmp/ttyB)
 using System;
 
 namespace iLinkUnit
@@ -10,12 +14,23 @@ namespace iLinkUnit
             if (args.Length < 2)
             {
                 Console.WriteLine("usage: iLinkUnit <port> <serial> [password] [firmware]");
+                Console.WriteLine("       iLinkUnit <serial line> <serial> [password] [firmware] [phone number]");
                 return;
             }
-            UnitServer unit = new UnitServer(Convert.ToInt32(args[0]), args[1],
+            int port;
+            bool tcp = int.TryParse(args[0], out port);
+            UnitServer unit = new UnitServer(tcp ? port : 0, args[1],
                 args.Length > 2 ? args[2] : "TLKDIG", args.Length > 3 ? args[3] : "7.32");
-            unit.Start();
-            Console.WriteLine("iLink unit " + args[1] + " listening on 127.0.0.1:" + unit.Port);
+            if (tcp)
+            {
+                unit.Start();
+                Console.WriteLine("iLink unit " + args[1] + " listening on 127.0.0.1:" + unit.Port);
+            }
+            else
+            {
+                new ModemLine(unit, args[0], args.Length > 4 ? args[4] : "").Start();
+                Console.WriteLine("Unit " + args[1] + " answering on " + args[0]);
+            }
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
     }

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests.PlayLogViewerTests
 {
+    [Collection("Registry")]
     public class PlayLogViewerTests
     {
         // The PlayLog table as TALVONIAStudioDatabase.DBUpdate115 creates it.
@@ -26,7 +27,7 @@ namespace Tests.PlayLogViewerTests
             registry.Key.SetValue("Authentication", 1);
             registry.Key.SetValue("SQLDatabaseName", logclass.Database);
             registry.Key.SetValue("SQLLogin", "sa");
-            registry.Key.SetValue("SQLPassword", "sa");
+            registry.Key.SetValue("SQLPassword", "studio");
             using (SqlConnection conn = new SqlConnection(TALVONIAStudioRegistry.MakeConnectionString()))
             using (SqlCommand comm = new SqlCommand("SELECT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[TABLES] WHERE [TABLE_NAME] = 'PlayLog'", conn))
             {

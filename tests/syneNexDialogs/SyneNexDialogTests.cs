@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrinoFen;
+using Microsoft.Win32;
+using SQLAccess;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.syneNexDialogs
+{
+    /// <summary>The registry pointed at the SQL Server stand-in, with the database created.</summary>
+    public class DialogsDatabase
+    {
+        public DialogsDatabase()
+        {
+            RegistryKey key = new TALVONIAStudioRegistry().Key;
+            key.SetValue("SQLServerName", SqlServerStandIn.Shared.Server);
+            key.SetValue("Authentication", 1);
+            key.SetValue("SQLLogin", "sa");
+            key.SetValue("SQLPassword", "studio");
+            key.SetValue("SQLDatabaseName", logclass.Database);
+            key.SetValue("Factory", 0);
+            Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
+        }
+
+        public void AddCustomer(string serial, string customer, string group)
+        {
+            TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
+            g.Unit.SerialNo = serial;
+            g.Unit.Firmware = "7.01";
+            g.Customer.Customer = customer;
+            g.Customer.GroupName = group;
+            new TALVONIAStudioDatabase().WriteDatabase(serial, g, -1, 1, 0, true);
+        }
+    }
+
+    /// <summary>
+    /// syneNex's dialogs driven from the main window's menus, as Program.Main runs it, each on
+    /// its own STA thread; the dialogs are answered by clicking their buttons.
+    /// </summary>
+    [Collection("Registry")]
+    public class SyneNexDialogTests : IClassFixture<DialogsDatabase>
+    {
+        private readonly DialogsDatabase db;
+
+        public SyneNexDialogTests(DialogsDatabase db)
+        {
+            this.db = db;
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static TALVONIAStudioGlobal Shown(Form f)
+        {
+            return Get<TALVONIAStudioGlobal>(f, "Global");
+        }
+
+        private static void Pump(int ms = 600)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Acts on the next modal window the action accepts.</summary>
+        private static void WhenModal(Func<Form, bool> act)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (modal != null && act(modal)) t.Dispose();
+            };
+            t.Start();
+        }
+
+        private static void ClickIn(Form d, string button)
+        {
+            ((Button)d.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        /// <summary>Answers the next MyMessageBox with the given ButtonID.</summary>
+        private static void Answer(int id)
+        {
+            WhenModal(d =>
+            {
+                if (d.GetType().Name != "MyMessageBox") return false;
+                ClickIn(d, "Button" + id);
+                return true;
+            });
+        }
+
+        private static void Click(Form f, string item)
+        {
+            ((ToolStripItem)f.GetType().GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+            Pump();
+        }
+
+        private static void Navigate(Form f, string serial)
+        {
+            f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:" + serial, 1, false });
+            Pump();
+        }
+
+        private static int Count(string table, string serial)
+        {
+            return ((List<Dictionary<string, object>>)TALVONIAStudioDatabase.RunQueryExtended("SELECT SerialNo FROM " + table + " WHERE SerialNo = @sn",
+                null, new Dictionary<string, object> { { "@sn", serial } }, true)).Count;
+        }
+
+        private static void OnMainForm(Action<Form> body)
+        {
+            Exception failure = null;
+            bool ran = false;
+            Thread ui = new Thread(() =>
+            {
+                Form main = (Form)Activator.CreateInstance(Type.GetType("syneNex.MainForm, syneNex"));
+                main.Shown += (s, e) =>
+                {
+                    try { Pump(); body(main); ran = true; }
+                    catch (Exception ex) { failure = ex; }
+                    main.Close();
+                };
+                Application.Run(main);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            if (failure != null) throw new Exception(failure.Message, failure);
+            Assert.True(ran);
+        }
+
+        [Fact]
+        public void LoadAndConnectBackAreCreatedFromARecordAndDeleted()
+        {
+            db.AddCustomer("K8100001", "Schedule Test", "");
+            OnMainForm(f =>
+            {
+                Navigate(f, "K8100001");
+                Answer(1);
+                Click(f, "LoadsMenuItem");
+                Assert.Equal(3, logclass.GlobalOpenForm);
+                Assert.Equal("K8100001", Shown(f).Unit.SerialNo);
+                Assert.Equal(1, Count("LoadUnit", "K8100001"));
+                Answer(1);
+                Click(f, "DeleteMenuItem");
+                Assert.Equal(0, Count("LoadUnit", "K8100001"));
+
+                Navigate(f, "K8100001");
+                Answer(1);
+                Click(f, "ConnectBacksMenuItem");
+                Assert.Equal(4, logclass.GlobalOpenForm);
+                Assert.Equal(1, Count("ConnectBackUnit", "K8100001"));
+                Answer(1);
+                Click(f, "DeleteMenuItem");
+                Assert.Equal(0, Count("ConnectBackUnit", "K8100001"));
+            });
+        }
+
+        [Fact]
+        public void CancelledChoiceCreatesNothing()
+        {
+            db.AddCustomer("K8100002", "Cancel Test", "");
+            OnMainForm(f =>
+            {
+                Navigate(f, "K8100002");
+                Answer(0);
+                Click(f, "LoadsMenuItem");
+                Assert.Equal(1, logclass.GlobalOpenForm);
+                Assert.Equal(0, Count("LoadUnit", "K8100002"));
+            });
+        }
+
+        [Fact]
+        public void GroupLoadIsScheduledForEveryUnitOfTheGroup()
+        {
+            db.AddCustomer("K8200001", "Group A", "East");
+            db.AddCustomer("K8200002", "Group B", "East");
+            OnMainForm(f =>
+            {
+                WhenModal(d =>
+                {
+                    if (d.GetType().Name != "GroupPick") return false;
+                    ListBox groups = Get<ListBox>(d, "GroupList");
+                    groups.SelectedIndex = groups.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith("East"));
+                    ClickIn(d, "OKButton");
+                    return true;
+                });
+                Click(f, "GroupsMenuItem");
+                Assert.Equal(6, logclass.GlobalOpenForm);
+                Assert.Equal("K0000000", Shown(f).Unit.SerialNo);
+
+                ComboBox group = Get<ComboBox>(Get<object>(f, "customerControl"), "GroupCombo");
+                group.SelectedItem = "East";
+                WhenModal(d => { if (!d.Text.Contains("Scheduling Complete") && !d.Controls.Cast<Control>().Any(c => c.Text.Contains("Scheduling Complete"))) return false; d.Close(); return true; });
+                Get<Button>(f, "ScheduleLoad").PerformClick();
+                Pump();
+                Assert.Equal(1, Count("LoadUnit", "K8200001"));
+                Assert.Equal(1, Count("LoadUnit", "K8200002"));
+            });
+        }
+
+        [Fact]
+        public void ILinkDefaultsReachANewRecord()
+        {
+            try
+            {
+                OnMainForm(f =>
+                {
+                    WhenModal(d =>
+                    {
+                        if (d.GetType().Name != "iLinkDefaults") return false;
+                        d.Controls.Find("portText", true)[0].Text = "4321";
+                        d.Controls.Find("avolText", true)[0].Text = "77";
+                        ClickIn(d, "SaveButton");
+                        return true;
+                    });
+                    Click(f, "configureILinkDefaultSettingsToolStripMenuItem");
+                    Console.WriteLine("DBG port=" + new TALVONIAStudioRegistry().Key.OpenSubKey("iLinkDefaults")?.GetValue("port"));
+
+                    WhenModal(d =>
+                    {
+                        if (d.GetType().Name != "NewCustomer") return false;
+                        Get<RadioButton>(d, "ManualCheckBox").Checked = true;
+                        Get<TextBox>(d, "SerialNoText").Text = "K8300003";
+                        Get<ComboBox>(d, "UnitMemoryCombo").SelectedIndex = 0;
+                        Get<ComboBox>(d, "FirmwareVersionCombo").SelectedIndex = 0;
+                        Get<Button>(d, "CreateButton").PerformClick();
+                        WhenModal(d2 => { if (d2 != d || d.GetType().GetField("SerialToRoute").GetValue(d) == null) return false; d.Close(); return true; });
+                        return true;
+                    });
+                    Click(f, "NewMenuItem");
+                    Pump(1500);
+                });
+                TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
+                Assert.True(new TALVONIAStudioDatabase().ReadDatabase("K8300003", g, 0, 1, false, "", true));
+                Assert.Equal(4321, g.Unit.ConnectBackPort);
+                Assert.Equal(77, g.Unit.ChannelAAudioVolume);
+            }
+            finally
+            {
+                new TALVONIAStudioRegistry().Key.DeleteSubKeyTree("iLinkDefaults", false);
+            }
+        }
+    }
+
+    /// <summary>The "clean registry of TCA modems" dialog on a test key of its own.</summary>
+    [Collection("Registry")]
+    public class RegistryCleanTests
+    {
+        private static void ClickIn(Form d, string button)
+        {
+            ((Button)d.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void RegistryCleanFindsAndDeletesTheModemKeys()
+        {
+            string marker = "TCA" + Guid.NewGuid().ToString("N");
+            string path = "Software\\syneNexDialogTests\\" + marker;
+            using (RegistryKey k = Registry.CurrentUser.CreateSubKey(path))
+                k.SetValue("Port", "COM9");
+            List<string> found = null;
+            Exception failure = null;
+            Thread ui = new Thread(() =>
+            {
+                Form clean = (Form)Activator.CreateInstance(Type.GetType("syneNex.MyListBox, syneNex"));
+                clean.Shown += (s, e) =>
+                {
+                    try
+                    {
+                        clean.Controls.Find("FindText", true)[0].Text = marker;
+                        ClickIn(clean, "SearchButton");
+                        found = clean.Controls.OfType<ListBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToList();
+                        ClickIn(clean, "DeleteButton");
+                    }
+                    catch (Exception ex) { failure = ex; }
+                    clean.Close();
+                };
+                clean.ShowDialog();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            if (failure != null) throw new Exception(failure.Message, failure);
+            Assert.Contains(found, s => s.StartsWith("Key=") && s.EndsWith(marker, StringComparison.OrdinalIgnoreCase));
+            Assert.Null(Registry.CurrentUser.OpenSubKey(path));
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\syneNexDialogTests", false);
+        }
+    }
+}
