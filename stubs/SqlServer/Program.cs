@@ -210,7 +210,8 @@ class Session
             w.Done(0xFD, 0x02, 0);
             return;
         }
-        try { db.Use(loginDb, true); }
+        // As on SQL Server, a login names an existing database; only master is there from the start.
+        try { db.Use(loginDb, string.Equals(loginDb, "master", StringComparison.OrdinalIgnoreCase)); }
         catch (SqlError e)
         {
             Console.Error.WriteLine($"cannot open {loginDb}: {e.Message}");
@@ -238,7 +239,7 @@ class Session
         if (!string.Equals(db.DbName, loginDb, StringComparison.OrdinalIgnoreCase))
         {
             string was = db.DbName;
-            db.Use(loginDb, true);
+            db.Use(loginDb, false);
             w.EnvChange(1, db.DbName, was);
         }
     }

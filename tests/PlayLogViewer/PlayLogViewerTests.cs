@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using BrinoFen;
@@ -12,32 +11,14 @@ namespace Tests.PlayLogViewerTests
     [Collection("Registry")]
     public class PlayLogViewerTests
     {
-        // The PlayLog table as TALVONIAStudioDatabase.DBUpdate115 creates it.
-        const string CreatePlayLog = "CREATE TABLE [PlayLog] ([Serial] varchar(8), [Slot] int, [FileID] varchar(8), [Channel] varchar(1), [Type] varchar(8), [DateTimePlayed] datetime, [FilePath] varchar(max))";
-
         static readonly Random random = new Random();
 
         /// <summary>Points the program's registry settings at the SQL Server stand-in, makes sure
-        /// the PlayLog table exists and returns a serial that has no rows yet.</summary>
+        /// the database exists and returns a serial that has no rows yet.</summary>
         static string UseStandIn()
         {
-            SqlServerStandIn server = SqlServerStandIn.Shared;
-            TALVONIAStudioRegistry registry = new TALVONIAStudioRegistry();
-            registry.Key.SetValue("SQLServerName", server.Server);
-            registry.Key.SetValue("Authentication", 1);
-            registry.Key.SetValue("SQLDatabaseName", logclass.Database);
-            registry.Key.SetValue("SQLLogin", "sa");
-            registry.Key.SetValue("SQLPassword", "studio");
-            using (SqlConnection conn = new SqlConnection(TALVONIAStudioRegistry.MakeConnectionString()))
-            using (SqlCommand comm = new SqlCommand("SELECT [TABLE_NAME] FROM [INFORMATION_SCHEMA].[TABLES] WHERE [TABLE_NAME] = 'PlayLog'", conn))
-            {
-                conn.Open();
-                if (comm.ExecuteScalar() == null)
-                {
-                    comm.CommandText = CreatePlayLog;
-                    comm.ExecuteNonQuery();
-                }
-            }
+            Tests.SQLAccess.DatabaseFixture.Point(new TALVONIAStudioRegistry().Key, SqlServerStandIn.Shared.Server);
+            new global::SQLAccess.TALVONIAStudioDatabase().CreateDatabase();
             lock (random)
                 return "K" + random.Next(1000000, 9999999);
         }

@@ -45,7 +45,7 @@ namespace Tests.SQLAccess
         }
 
         /// <summary>
-        /// Runs an action that shows modal message boxes, answering each one; returns their caption
+        /// Runs an action that shows modal message boxes on this thread, answering each one; returns their caption
         /// and text.
         /// </summary>
         public static List<string> AnswerBoxes(Action action)
@@ -55,7 +55,7 @@ namespace Tests.SQLAccess
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToArray())
                     {
                         shown.Add(f.Text + "|" + string.Join("|", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                             .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(f))));

@@ -101,6 +101,17 @@ namespace Tests.syneNexDialogs
             });
         }
 
+        /// <summary>Closes the notice the reload shows once the last record of a view is gone.</summary>
+        private static void NoRecordsLeft()
+        {
+            WhenModal(d =>
+            {
+                if (d.Text != "No Records Available") return false;
+                d.Close();
+                return true;
+            });
+        }
+
         private static void Click(Form f, string item)
         {
             ((ToolStripItem)f.GetType().GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
@@ -154,7 +165,9 @@ namespace Tests.syneNexDialogs
                 Assert.Equal("K8100001", Shown(f).Unit.SerialNo);
                 Assert.Equal(1, Count("LoadUnit", "K8100001"));
                 Answer(1);
+                NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
+                Pump();
                 Assert.Equal(0, Count("LoadUnit", "K8100001"));
 
                 Navigate(f, "K8100001");
@@ -163,7 +176,9 @@ namespace Tests.syneNexDialogs
                 Assert.Equal(4, logclass.GlobalOpenForm);
                 Assert.Equal(1, Count("ConnectBackUnit", "K8100001"));
                 Answer(1);
+                NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
+                Pump();
                 Assert.Equal(0, Count("ConnectBackUnit", "K8100001"));
             });
         }

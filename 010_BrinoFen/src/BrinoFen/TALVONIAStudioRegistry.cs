@@ -12,6 +12,14 @@ namespace BrinoFen
     {
         public RegistryKey Key = Registry.CurrentUser.CreateSubKey(getRegString(false));
 
+        public TALVONIAStudioRegistry()
+        {
+            // First start: no SQL values yet. Like Program.Main's SingleManagement, write the default
+            // (SQL login) so the connection strings can be built and the settings dialog opens.
+            if (Key.GetValue("Authentication") == null)
+                Key.SetValue("Authentication", 1);
+        }
+
         public static string getRegString(bool wow6432Node)
         {
             return wow6432Node ? "Software\\Wow6432Node\\TALVONIA\\TALVONIA Studio" : "Software\\TALVONIA\\TALVONIA Studio";

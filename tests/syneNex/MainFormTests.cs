@@ -9,32 +9,25 @@ using System.Windows.Forms;
 using BrinoFen;
 using Microsoft.Win32;
 using SQLAccess;
+using Tests.Support;
 using Xunit;
 
 namespace Tests.syneNex
 {
     /// <summary>
-    /// The SQL stand-in with a fresh TALVONIA database, and the registry pointing at it
-    /// (127.0.0.1,port, SQL login), as the settings dialog leaves it on a first start.
+    /// The registry pointed at the shared SQL stand-in (127.0.0.1,port, SQL login), as the settings
+    /// dialog leaves it on a first start, with the database created.
     /// </summary>
-    public sealed class SyneNexDatabase : IDisposable
+    public class SyneNexDatabase
     {
-        private readonly Process server;
-
         public SyneNexDatabase()
         {
-            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../.."));
-            string data = Path.Combine(Path.GetTempPath(), "syneNexTests" + Guid.NewGuid().ToString("N"));
-            server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(root, "stubs/SqlServer/bin/Debug/SqlServer.dll") + "\" 0 \"" + data + "\"")
-            { RedirectStandardOutput = true, UseShellExecute = false });
-            string line = server.StandardOutput.ReadLine();
-            string port = line.Split(':')[1].Split(',')[0];
             RegistryKey key = new TALVONIAStudioRegistry().Key;
-            key.SetValue("SQLServerName", "127.0.0.1," + port);
+            key.SetValue("SQLServerName", SqlServerStandIn.Shared.Server);
             key.SetValue("SQLDatabaseName", logclass.Database);
             key.SetValue("Authentication", 1);
             key.SetValue("SQLLogin", "sa");
-            key.SetValue("SQLPassword", "stand-in");
+            key.SetValue("SQLPassword", "studio");
             key.SetValue("Factory", 0);
             Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
         }
@@ -49,11 +42,6 @@ namespace Tests.syneNex
             TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
             db.WriteDatabase(serial, g, -1, 1, 0, true);
         }
-
-        public void Dispose()
-        {
-            server.Kill();
-        }
     }
 
     /// <summary>
@@ -61,6 +49,7 @@ namespace Tests.syneNex
     /// application window) on its own STA thread, works it through its menus and toolbar, and
     /// closes it.
     /// </summary>
+    [Collection("Registry")]
     public class MainFormTests : IClassFixture<SyneNexDatabase>
     {
         private readonly SyneNexDatabase db;
