@@ -895,10 +895,10 @@ namespace syneNex
                             // earlier rows are already deleted.
                             int schedId = Convert.ToInt32(Convert.ToString(dr.Cells[2].Value).Split('#')[1]);  // Separate Schedule ID out of "Load/LOCK#(underscr sympbol)SchedID" - Load/LOC doesn't matter
                             int unitID = -1;                                                                // Declare Reference Unit ID Variable
-                            // CBSearchItems holds the results of the last search; if several
+                            // The list of the target's records (loads or connect-backs); if several
                             // entries share the schedule ID the last one wins, and if none match
                             // unitID stays -1 and is passed on as is.
-                            foreach (SearchValues sv in SearchAssitant.CBSearchItems)                       // For each Search result stored from the previous query
+                            foreach (SearchValues sv in (target == 3 ? SearchAssitant.LoadSearchItems : SearchAssitant.CBSearchItems))                       // For each Search result stored from the previous query
                             {
                                 if (sv.SCHEDULEINDEX == schedId)                                            // If Sched.ID from result matches user selected, set Unit ID
                                 {
@@ -911,15 +911,14 @@ namespace syneNex
                             temp.Schedule.ScheduleID = schedId;                                             // Set Sched ID
 
                             // Connect-backs are deleted by unitID with code 4, and loads by the
-                            // same unit ID with code 3 and the extra flag; these codes match the
-                            // target values.
+                            // same unit ID with code 3; these codes match the target values.
                             if (target == 4)
                             {
                                 TALVONIAStudioDatabase.DeleteRecord(unitID, 4);                                  // Delete Only Connect Back Information for row
                             }
                             else
                             {
-                                TALVONIAStudioDatabase.DeleteRecord(temp.Unit.UnitID, 3, true);                  // Delete Only Load Information for row
+                                TALVONIAStudioDatabase.DeleteRecord(temp.Unit.UnitID, 3);                  // Delete Only Load Information for row
                             }
 
                             results.Add(new object[] { serialNo, schedId });                                // Add Object Array to Respective List

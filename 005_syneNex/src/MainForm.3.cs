@@ -430,7 +430,6 @@ namespace syneNex
                     NavigatorMoveNextItem.Enabled = true;
                     NavigatorPositionItem.Enabled = true;
                     EnableNavBar(true);
-                    CancelMenuItem.Enabled = false;
                     ReportMenuItem.Enabled = true;
                     ExitMenuItem.Enabled = true;
                     CustomersMenuItem.Enabled = true;
@@ -550,6 +549,7 @@ namespace syneNex
                         UploadToolStripButton.Enabled = false;
                         DownloadToolStripButton.Enabled = false;
                         CancelToolStripButton.Enabled = false;
+                        CancelMenuItem.Enabled = false;
 
 
 

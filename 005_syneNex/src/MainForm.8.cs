@@ -665,7 +665,7 @@ namespace syneNex
                             {
                                 uniSearchResultListBox.Items.Add(tbl_colm[0]);
                                 
-                                UniSearchItems.Add(tbl_colm[0],tbl_colm[1]);
+                                UniSearchItems.Add(tbl_colm[0],tbl_colm[tbl_colm.Length - 1]);
                             }
                         }
                         else

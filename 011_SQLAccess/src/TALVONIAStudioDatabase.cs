@@ -200,7 +200,7 @@ namespace SQLAccess {
                     // The results are collected into lists and the reader is closed before the
                     // Unit lookups below. The shared connection can only have one open reader at a
                     // time.
-                    if(BrinoFen.logclass.SearchType != 5) {
+                    if(BrinoFen.logclass.SearchType != 2) {
                         TALVONIAStudioDatabaseSqlDataReader = TALVONIAStudioDatabaseSqlCommand.ExecuteReader();
                         // read the results
                         while(TALVONIAStudioDatabaseSqlDataReader.Read()) //now we have all the ids, just need to get the serial numbers

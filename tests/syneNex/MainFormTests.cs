@@ -30,15 +30,18 @@ namespace Tests.syneNex
             key.SetValue("SQLPassword", "studio");
             key.SetValue("Factory", 0);
             Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
+            // With no record at all, MainForm_Load stops at a "No Records Available" box.
+            AddCustomer("K1000001", "Open Test");
         }
 
         /// <summary>Writes a customer record the way NewCustomer's manual path does.</summary>
-        public void AddCustomer(string serial, string customer)
+        public void AddCustomer(string serial, string customer, string group = "")
         {
             TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
             g.Unit.SerialNo = serial;
             g.Unit.Firmware = "7.01";
             g.Customer.Customer = customer;
+            g.Customer.GroupName = group;
             TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
             db.WriteDatabase(serial, g, -1, 1, 0, true);
         }
@@ -95,7 +98,7 @@ namespace Tests.syneNex
         private static void Press(Form modal, DialogResult result)
         {
             modal.Controls.OfType<Button>().Concat(modal.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()))
-                .First(b => b.DialogResult == result).PerformClick();
+                .First(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString()).PerformClick();
         }
 
         private static void Click(Form f, string item)
@@ -127,7 +130,6 @@ namespace Tests.syneNex
         [Fact]
         public void WindowOpensWithMenusAndTabs()
         {
-            db.AddCustomer("K1000001", "Open Test");
             OnMainForm(f =>
             {
                 MenuStrip menu = Get<MenuStrip>(f, "MenuStrip");
@@ -145,6 +147,8 @@ namespace Tests.syneNex
         {
             OnMainForm(f =>
             {
+                ToolStripLabel records = Get<ToolStripLabel>(f, "recordsLabel");
+                int before = int.Parse(records.Text.Split(' ')[0]);
                 WhenModal(d =>
                 {
                     if (d.GetType().Name != "NewCustomer") return false;
@@ -153,13 +157,23 @@ namespace Tests.syneNex
                     Get<ComboBox>(d, "UnitMemoryCombo").SelectedIndex = 0;
                     Get<ComboBox>(d, "FirmwareVersionCombo").SelectedIndex = 0;
                     Get<Button>(d, "CreateButton").PerformClick();
-                    WhenModal(d2 => { if (d2 != d) return false; if (d.GetType().GetField("SerialToRoute").GetValue(d) == null) return false; d.Close(); return true; });
+                    // The manual path saves on a worker thread and leaves the dialog open; it is
+                    // closed once the record is written and Create is enabled again.
+                    WhenModal(d2 =>
+                    {
+                        if (d2 != d || !Get<Button>(d, "CreateButton").Enabled
+                            || !new TALVONIAStudioDatabase().CheckIfCustomerRecordExists("K2000002")) return false;
+                        d.Close();
+                        return true;
+                    });
                     return true;
                 });
                 Click(f, "NewMenuItem");
                 Pump(1500);
+                Assert.Equal(before + 1, int.Parse(records.Text.Split(' ')[0]));
+                f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:K2000002", 1, false });
+                Pump();
                 Assert.Equal("K2000002", Shown(f).Unit.SerialNo);
-                Assert.True(new TALVONIAStudioDatabase().CheckIfCustomerRecordExists("K2000002"));
             });
         }
 
@@ -233,7 +247,9 @@ namespace Tests.syneNex
                 Shown(f).Customer.Customer = "Not Kept";
                 f.GetType().GetField("user_changed").SetValue(f, true);
                 Pump();
-                Click(f, "CancelMenuItem");
+                Assert.True(Get<ToolStripButton>(f, "CancelToolStripButton").Enabled);
+                Assert.True(Get<ToolStripMenuItem>(f, "CancelMenuItem").Enabled);
+                Click(f, "CancelToolStripButton");
                 Assert.Equal("After Edit", Shown(f).Customer.Customer);
             });
         }
@@ -257,29 +273,45 @@ namespace Tests.syneNex
         [Fact]
         public void ExportToXmlAndImportItBack()
         {
-            db.AddCustomer("K7000007", "Xml Round Trip");
+            db.AddCustomer("K7000007", "Xml Round Trip", "XmlGroup");
             string file = Path.Combine(Path.GetTempPath(), "syneNex" + Guid.NewGuid().ToString("N") + ".xml");
             OnMainForm(f =>
             {
                 f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:K7000007", 1, false });
                 Pump();
-                // The file dialogs are answered by typing the file name and pressing OK.
+                // The file dialogs are answered by typing the file name and pressing Save/Open.
                 Func<Form, bool> pick = d =>
                 {
-                    Control name = d.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
-                        .First(c => c is ComboBox || c is TextBox);
-                    name.Text = file;
-                    d.AcceptButton.PerformClick();
+                    d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    ((Button)d.AcceptButton).PerformClick();
                     return true;
                 };
+                Shown(f).Library[0].FileName = "Kept.wav";
                 WhenModal(pick);
                 Click(f, "exportToolStripMenuItem");
-                Assert.Contains("Xml Round Trip", File.ReadAllText(file));
+                string xml = File.ReadAllText(file);
+                Assert.Contains("Xml Round Trip", xml);
+                Assert.Contains("K7000007", xml);
 
-                Shown(f).Customer.Customer = "Changed";
+                // Browsing offers only Export; Import is offered where the channels are
+                // editable, e.g. on the template of an iLink group.
+                Assert.False(Get<ToolStripMenuItem>(f, "importToolStripMenuItem").Enabled);
+                WhenModal(d =>
+                {
+                    if (d.GetType().Name != "GroupPick") return false;
+                    ListBox groups = Get<ListBox>(d, "GroupList");
+                    groups.SelectedIndex = groups.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith("XmlGroup"));
+                    Get<Button>(d, "OKButton").PerformClick();
+                    return true;
+                });
+                Click(f, "GroupsMenuItem");
+                Assert.Equal(6, logclass.GlobalOpenForm);
+
+                // Import All brings in the exported library and both channels.
+                Assert.NotEqual("Kept.wav", Shown(f).Library[0].FileName);
                 WhenModal(pick);
                 Click(f, "AllImport");
-                Assert.Equal("Xml Round Trip", Shown(f).Customer.Customer);
+                Assert.Equal("Kept.wav", Shown(f).Library[0].FileName);
                 Assert.True((bool)f.GetType().GetField("user_changed").GetValue(f));
             });
             File.Delete(file);

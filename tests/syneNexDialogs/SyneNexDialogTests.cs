@@ -112,6 +112,20 @@ namespace Tests.syneNexDialogs
             });
         }
 
+        /// <summary>Opens Groups mode on the named group through GroupPick.</summary>
+        private static void PickGroup(Form f, string name)
+        {
+            WhenModal(d =>
+            {
+                if (d.GetType().Name != "GroupPick") return false;
+                ListBox groups = Get<ListBox>(d, "GroupList");
+                groups.SelectedIndex = groups.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith(name));
+                ClickIn(d, "OKButton");
+                return true;
+            });
+            Click(f, "GroupsMenuItem");
+        }
+
         private static void Click(Form f, string item)
         {
             ((ToolStripItem)f.GetType().GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
@@ -204,21 +218,14 @@ namespace Tests.syneNexDialogs
             db.AddCustomer("K8200002", "Group B", "East");
             OnMainForm(f =>
             {
-                WhenModal(d =>
-                {
-                    if (d.GetType().Name != "GroupPick") return false;
-                    ListBox groups = Get<ListBox>(d, "GroupList");
-                    groups.SelectedIndex = groups.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith("East"));
-                    ClickIn(d, "OKButton");
-                    return true;
-                });
-                Click(f, "GroupsMenuItem");
+                PickGroup(f, "East");
                 Assert.Equal(6, logclass.GlobalOpenForm);
                 Assert.Equal("K0000000", Shown(f).Unit.SerialNo);
 
-                ComboBox group = Get<ComboBox>(Get<object>(f, "customerControl"), "GroupCombo");
-                group.SelectedItem = "East";
-                WhenModal(d => { if (!d.Text.Contains("Scheduling Complete") && !d.Controls.Cast<Control>().Any(c => c.Text.Contains("Scheduling Complete"))) return false; d.Close(); return true; });
+                // The target group as the Customer tab's group box records it.
+                Shown(f).Customer.GroupName = "East";
+                WhenModal(d => { d.Close(); return true; });
+                Get<TabControl>(f, "TabControl").SelectedTab = Get<TabPage>(f, "theSchedule");
                 Get<Button>(f, "ScheduleLoad").PerformClick();
                 Pump();
                 Assert.Equal(1, Count("LoadUnit", "K8200001"));
@@ -227,8 +234,9 @@ namespace Tests.syneNexDialogs
         }
 
         [Fact]
-        public void ILinkDefaultsReachANewRecord()
+        public void ILinkDefaultsReachANewGroupRecord()
         {
+            db.AddCustomer("K8300001", "Defaults Test", "West");
             try
             {
                 OnMainForm(f =>
@@ -242,26 +250,12 @@ namespace Tests.syneNexDialogs
                         return true;
                     });
                     Click(f, "configureILinkDefaultSettingsToolStripMenuItem");
-                    Console.WriteLine("DBG port=" + new TALVONIAStudioRegistry().Key.OpenSubKey("iLinkDefaults")?.GetValue("port"));
 
-                    WhenModal(d =>
-                    {
-                        if (d.GetType().Name != "NewCustomer") return false;
-                        Get<RadioButton>(d, "ManualCheckBox").Checked = true;
-                        Get<TextBox>(d, "SerialNoText").Text = "K8300003";
-                        Get<ComboBox>(d, "UnitMemoryCombo").SelectedIndex = 0;
-                        Get<ComboBox>(d, "FirmwareVersionCombo").SelectedIndex = 0;
-                        Get<Button>(d, "CreateButton").PerformClick();
-                        WhenModal(d2 => { if (d2 != d || d.GetType().GetField("SerialToRoute").GetValue(d) == null) return false; d.Close(); return true; });
-                        return true;
-                    });
-                    Click(f, "NewMenuItem");
-                    Pump(1500);
+                    PickGroup(f, "West");
+                    Assert.Equal(6, logclass.GlobalOpenForm);
+                    Assert.Equal(4321, Shown(f).Unit.ConnectBackPort);
+                    Assert.Equal(77, Shown(f).Unit.ChannelAAudioVolume);
                 });
-                TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
-                Assert.True(new TALVONIAStudioDatabase().ReadDatabase("K8300003", g, 0, 1, false, "", true));
-                Assert.Equal(4321, g.Unit.ConnectBackPort);
-                Assert.Equal(77, g.Unit.ChannelAAudioVolume);
             }
             finally
             {

@@ -14,10 +14,13 @@ namespace BrinoFen
 
         public TALVONIAStudioRegistry()
         {
-            // First start: no SQL values yet. Like Program.Main's SingleManagement, write the default
-            // (SQL login) so the connection strings can be built and the settings dialog opens.
+            // First start: no values yet. Like Program.Main's SingleManagement, write the defaults
+            // (SQL login; the activity kept for 30 days) that SQLAccess reads with a cast, so the
+            // connection strings can be built, the settings dialog opens and records can be read.
             if (Key.GetValue("Authentication") == null)
                 Key.SetValue("Authentication", 1);
+            if (Key.GetValue("ActivityDays") == null)
+                Key.SetValue("ActivityDays", 30);
         }
 
         public static string getRegString(bool wow6432Node)
