@@ -17,6 +17,7 @@ namespace Tests.PlayScheduleTab
         private readonly Queue<object> answers;
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly Thread watcher;
+        private readonly Thread owner = Thread.CurrentThread;
         private volatile bool stop;
 
         private Dialogs(object[] answers)
@@ -46,26 +47,38 @@ namespace Tests.PlayScheduleTab
                 Thread.Sleep(200);
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (!form.Modal || seen.Contains(form))
+                    if (!form.Modal || !seen.Add(form))
                         continue;
-                    object answer;
-                    seen.Add(form);
-                    lock (answers)
+                    try
                     {
-                        if (answers.Count == 0)
-                        {
-                            form.BeginInvoke((MethodInvoker)(() =>
-                            {
-                                Unexpected.Add(form.Text + ": " + string.Join(" ", form.Controls.OfType<Control>().Select(c => c.Text)));
-                                form.Close();
-                            }));
-                            continue;
-                        }
-                        answer = answers.Dequeue();
+                        form.BeginInvoke((MethodInvoker)(() => Take(form)));
                     }
-                    form.BeginInvoke((MethodInvoker)(() => Give(form, answer)));
+                    catch (InvalidOperationException)
+                    {
+                        // closed meanwhile
+                    }
                 }
             }
+        }
+
+        // Runs on the dialog's own thread. Application.OpenForms also lists the dialogs of tests that
+        // run at the same time on other threads: only one shown on the test's own thread is answered.
+        private void Take(Form form)
+        {
+            if (Thread.CurrentThread != owner)
+                return;
+            object answer;
+            lock (answers)
+            {
+                if (answers.Count == 0)
+                {
+                    Unexpected.Add(form.Text + ": " + string.Join(" ", form.Controls.OfType<Control>().Select(c => c.Text)));
+                    form.Close();
+                    return;
+                }
+                answer = answers.Dequeue();
+            }
+            Give(form, answer);
         }
 
         private void Give(Form form, object answer)

@@ -14,7 +14,10 @@ namespace Tests.PlayScheduleTab
     /// <summary>
     /// The Channel A tab as the main window holds it (form, tab control, tab page), loaded with
     /// Reset(Global, 0); every edit is read back from the Global the control writes.
+    /// In the "Registry" collection with the other tests that answer modal dialogs, so that their
+    /// answerers, which take any modal form, never meet these tests' dialogs.
     /// </summary>
+    [Collection("Registry")]
     public class PlayScheduleControlTests : IDisposable
     {
         private readonly Form form = new Form();
