@@ -47,6 +47,12 @@ namespace PlayScheduleTab
 
         private bool TestMode = false;
 
+        /// <summary>The base class's SendDataChange also marks this channel's dirty bits.</summary>
+        protected override void DataChangeSent(string action, string entry, DataChangedValues type)
+        {
+            SendDataChange(action, entry, type);
+        }
+
         // Day cell texts by the schedule's day value: 0-9 day of week, 10-40 day of month 1-31,
         // 41 failover (day of month 32).
         private static readonly string[] DayLabels = {

@@ -124,6 +124,7 @@ namespace Tests.PlayScheduleTab
             TreeNode node = Tree.Nodes[0];
             Assert.Equal("New Playlist", global.ChannelAPlayList[1].PlayListName);
             Assert.Equal(2, global.Unit.NumberChannelAPlayLists);
+            Assert.True(global.DirtyBits.ChannelAPlaylist);
 
             Tree.SelectedNode = node;
             Click("rename");

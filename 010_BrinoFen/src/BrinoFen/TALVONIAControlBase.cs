@@ -103,6 +103,12 @@ namespace BrinoFen
 
         protected void SendDataChange(string action, string entry, DataChangedValues type)
         {
+            DataChangeSent(action, entry, type);
+        }
+
+        /// <summary>Raises DataChanged; a control that keeps dirty bits per kind of change overrides it.</summary>
+        protected virtual void DataChangeSent(string action, string entry, DataChangedValues type)
+        {
             OnDataChanged(new DataChangedEventArgs(action, entry));
         }
 
