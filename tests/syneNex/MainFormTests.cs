@@ -11,6 +11,7 @@ using Microsoft.Win32;
 using SQLAccess;
 using Tests.Support;
 using Xunit;
+using static Tests.syneNex.MainFormDriver;
 
 namespace Tests.syneNex
 {
@@ -22,28 +23,9 @@ namespace Tests.syneNex
     {
         public SyneNexDatabase()
         {
-            RegistryKey key = new TALVONIAStudioRegistry().Key;
-            key.SetValue("SQLServerName", SqlServerStandIn.Shared.Server);
-            key.SetValue("SQLDatabaseName", logclass.Database);
-            key.SetValue("Authentication", 1);
-            key.SetValue("SQLLogin", "sa");
-            key.SetValue("SQLPassword", "studio");
-            key.SetValue("Factory", 0);
-            Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
+            UseDatabase();
             // With no record at all, MainForm_Load stops at a "No Records Available" box.
             AddCustomer("K1000001", "Open Test");
-        }
-
-        /// <summary>Writes a customer record the way NewCustomer's manual path does.</summary>
-        public void AddCustomer(string serial, string customer, string group = "")
-        {
-            TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
-            g.Unit.SerialNo = serial;
-            g.Unit.Firmware = "7.01";
-            g.Customer.Customer = customer;
-            g.Customer.GroupName = group;
-            TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
-            db.WriteDatabase(serial, g, -1, 1, 0, true);
         }
     }
 
@@ -62,69 +44,10 @@ namespace Tests.syneNex
             this.db = db;
         }
 
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static TALVONIAStudioGlobal Shown(Form f)
-        {
-            return Get<TALVONIAStudioGlobal>(f, "Global");
-        }
-
-        /// <summary>Lets the GUI timer and the message loop run for a while.</summary>
-        private static void Pump(int ms = 600)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>Answers the next modal window (message box or dialog) with the given action.</summary>
-        private static void WhenModal(Func<Form, bool> act)
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (modal != null && act(modal)) t.Dispose();
-            };
-            t.Start();
-        }
-
         private static void Press(Form modal, DialogResult result)
         {
             modal.Controls.OfType<Button>().Concat(modal.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()))
                 .First(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString()).PerformClick();
-        }
-
-        private static void Click(Form f, string item)
-        {
-            ((ToolStripItem)f.GetType().GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
-            Pump();
-        }
-
-        private static void OnMainForm(Action<Form> body)
-        {
-            Exception failure = null;
-            Thread ui = new Thread(() =>
-            {
-                Form main = (Form)Activator.CreateInstance(Type.GetType("syneNex.MainForm, syneNex"));
-                main.Shown += (s, e) =>
-                {
-                    try { Pump(); body(main); }
-                    catch (Exception ex) { failure = ex; }
-                    main.Close();
-                };
-                Application.Run(main);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ui.Join();
-            if (failure != null) throw new Exception(failure.Message, failure);
         }
 
         [Fact]
@@ -180,8 +103,8 @@ namespace Tests.syneNex
         [Fact]
         public void BrowsingFirstNextPreviousLastAndHistory()
         {
-            db.AddCustomer("K3000001", "Browse A");
-            db.AddCustomer("K3000002", "Browse B");
+            AddCustomer("K3000001", "Browse A");
+            AddCustomer("K3000002", "Browse B");
             OnMainForm(f =>
             {
                 Click(f, "NavigatorMoveLastItem");
@@ -205,7 +128,7 @@ namespace Tests.syneNex
         [Fact]
         public void QuickSearchAndSearchWindowFindARecord()
         {
-            db.AddCustomer("K4000004", "Searchable Customer");
+            AddCustomer("K4000004", "Searchable Customer");
             OnMainForm(f =>
             {
                 Click(f, "serialToolStripMenuItem");
@@ -230,7 +153,7 @@ namespace Tests.syneNex
         [Fact]
         public void SaveAfterEditAndCancel()
         {
-            db.AddCustomer("K5000005", "Before Edit");
+            AddCustomer("K5000005", "Before Edit");
             OnMainForm(f =>
             {
                 f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:K5000005", 1, false });
@@ -257,7 +180,7 @@ namespace Tests.syneNex
         [Fact]
         public void DeleteRemovesTheRecord()
         {
-            db.AddCustomer("K6000006", "To Delete");
+            AddCustomer("K6000006", "To Delete");
             OnMainForm(f =>
             {
                 f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:K6000006", 1, false });
@@ -273,7 +196,7 @@ namespace Tests.syneNex
         [Fact]
         public void ExportToXmlAndImportItBack()
         {
-            db.AddCustomer("K7000007", "Xml Round Trip", "XmlGroup");
+            AddCustomer("K7000007", "Xml Round Trip", "XmlGroup");
             string file = Path.Combine(Path.GetTempPath(), "syneNex" + Guid.NewGuid().ToString("N") + ".xml");
             OnMainForm(f =>
             {

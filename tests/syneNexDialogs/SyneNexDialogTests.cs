@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using SQLAccess;
 using Tests.Support;
 using Xunit;
+using static Tests.syneNex.MainFormDriver;
 
 namespace Tests.syneNexDialogs
 {
@@ -18,24 +19,7 @@ namespace Tests.syneNexDialogs
     {
         public DialogsDatabase()
         {
-            RegistryKey key = new TALVONIAStudioRegistry().Key;
-            key.SetValue("SQLServerName", SqlServerStandIn.Shared.Server);
-            key.SetValue("Authentication", 1);
-            key.SetValue("SQLLogin", "sa");
-            key.SetValue("SQLPassword", "studio");
-            key.SetValue("SQLDatabaseName", logclass.Database);
-            key.SetValue("Factory", 0);
-            Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
-        }
-
-        public void AddCustomer(string serial, string customer, string group)
-        {
-            TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
-            g.Unit.SerialNo = serial;
-            g.Unit.Firmware = "7.01";
-            g.Customer.Customer = customer;
-            g.Customer.GroupName = group;
-            new TALVONIAStudioDatabase().WriteDatabase(serial, g, -1, 1, 0, true);
+            UseDatabase();
         }
     }
 
@@ -51,43 +35,6 @@ namespace Tests.syneNexDialogs
         public SyneNexDialogTests(DialogsDatabase db)
         {
             this.db = db;
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static TALVONIAStudioGlobal Shown(Form f)
-        {
-            return Get<TALVONIAStudioGlobal>(f, "Global");
-        }
-
-        private static void Pump(int ms = 600)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>Acts on the next modal window the action accepts.</summary>
-        private static void WhenModal(Func<Form, bool> act)
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (modal != null && act(modal)) t.Dispose();
-            };
-            t.Start();
-        }
-
-        private static void ClickIn(Form d, string button)
-        {
-            ((Button)d.Controls.Find(button, true)[0]).PerformClick();
         }
 
         /// <summary>Answers the next MyMessageBox with the given ButtonID.</summary>
@@ -126,12 +73,6 @@ namespace Tests.syneNexDialogs
             Click(f, "GroupsMenuItem");
         }
 
-        private static void Click(Form f, string item)
-        {
-            ((ToolStripItem)f.GetType().GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
-            Pump();
-        }
-
         private static void Navigate(Form f, string serial)
         {
             f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:" + serial, 1, false });
@@ -144,32 +85,10 @@ namespace Tests.syneNexDialogs
                 null, new Dictionary<string, object> { { "@sn", serial } }, true)).Count;
         }
 
-        private static void OnMainForm(Action<Form> body)
-        {
-            Exception failure = null;
-            bool ran = false;
-            Thread ui = new Thread(() =>
-            {
-                Form main = (Form)Activator.CreateInstance(Type.GetType("syneNex.MainForm, syneNex"));
-                main.Shown += (s, e) =>
-                {
-                    try { Pump(); body(main); ran = true; }
-                    catch (Exception ex) { failure = ex; }
-                    main.Close();
-                };
-                Application.Run(main);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ui.Join();
-            if (failure != null) throw new Exception(failure.Message, failure);
-            Assert.True(ran);
-        }
-
         [Fact]
         public void LoadAndConnectBackAreCreatedFromARecordAndDeleted()
         {
-            db.AddCustomer("K8100001", "Schedule Test", "");
+            AddCustomer("K8100001", "Schedule Test", "");
             OnMainForm(f =>
             {
                 Navigate(f, "K8100001");
@@ -200,7 +119,7 @@ namespace Tests.syneNexDialogs
         [Fact]
         public void CancelledChoiceCreatesNothing()
         {
-            db.AddCustomer("K8100002", "Cancel Test", "");
+            AddCustomer("K8100002", "Cancel Test", "");
             OnMainForm(f =>
             {
                 Navigate(f, "K8100002");
@@ -214,8 +133,8 @@ namespace Tests.syneNexDialogs
         [Fact]
         public void GroupLoadIsScheduledForEveryUnitOfTheGroup()
         {
-            db.AddCustomer("K8200001", "Group A", "East");
-            db.AddCustomer("K8200002", "Group B", "East");
+            AddCustomer("K8200001", "Group A", "East");
+            AddCustomer("K8200002", "Group B", "East");
             OnMainForm(f =>
             {
                 PickGroup(f, "East");
@@ -236,7 +155,7 @@ namespace Tests.syneNexDialogs
         [Fact]
         public void ILinkDefaultsReachANewGroupRecord()
         {
-            db.AddCustomer("K8300001", "Defaults Test", "West");
+            AddCustomer("K8300001", "Defaults Test", "West");
             try
             {
                 OnMainForm(f =>
@@ -268,11 +187,6 @@ namespace Tests.syneNexDialogs
     [Collection("Registry")]
     public class RegistryCleanTests
     {
-        private static void ClickIn(Form d, string button)
-        {
-            ((Button)d.Controls.Find(button, true)[0]).PerformClick();
-        }
-
         [Fact]
         public void RegistryCleanFindsAndDeletesTheModemKeys()
         {
