@@ -416,8 +416,8 @@ namespace CustomerFormControl
                    
 
                     mGroups.Add(typeString, unittype);
-                    // The list is rebuilt so the new name exists before it is selected. Selecting
-                    // it raises TextChanged, which records the group change through ValueChanged.
+                    // The list is rebuilt so the new name exists before it is selected. Selecting it
+                    // raises SelectedIndexChanged, which records the group change through ValueChanged.
                     ResetGroups(mGroups);
 
                     GroupCombo.SelectedItem = typeString;
@@ -801,7 +801,7 @@ namespace CustomerFormControl
             this.GroupCombo.Name = "GroupCombo";
             this.GroupCombo.Size = new System.Drawing.Size(115, 21);
             this.GroupCombo.TabIndex = 6;
-            this.GroupCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.GroupCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // EmailAttachmentBrowseButton
             // 

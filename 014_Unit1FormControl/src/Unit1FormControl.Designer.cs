@@ -250,7 +250,7 @@ namespace Unit1FormControl
             this.TimeZoneCombo.Name = "TimeZoneCombo";
             this.TimeZoneCombo.Size = new System.Drawing.Size(104, 21);
             this.TimeZoneCombo.TabIndex = 156;
-            this.TimeZoneCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.TimeZoneCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // BMaxBGMLabel
             // 
@@ -625,7 +625,7 @@ namespace Unit1FormControl
             this.ConnectBackRetriesCombo.Name = "ConnectBackRetriesCombo";
             this.ConnectBackRetriesCombo.Size = new System.Drawing.Size(135, 21);
             this.ConnectBackRetriesCombo.TabIndex = 161;
-            this.ConnectBackRetriesCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.ConnectBackRetriesCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // FadeTimeLabel
             // 
@@ -676,7 +676,7 @@ namespace Unit1FormControl
             this.ConnectBackMinsCombo.Name = "ConnectBackMinsCombo";
             this.ConnectBackMinsCombo.Size = new System.Drawing.Size(135, 21);
             this.ConnectBackMinsCombo.TabIndex = 162;
-            this.ConnectBackMinsCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.ConnectBackMinsCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // FadeTimeTrackBar
             // 
@@ -727,7 +727,7 @@ namespace Unit1FormControl
             this.AudioTimeOutCombo.Name = "AudioTimeOutCombo";
             this.AudioTimeOutCombo.Size = new System.Drawing.Size(41, 21);
             this.AudioTimeOutCombo.TabIndex = 163;
-            this.AudioTimeOutCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.AudioTimeOutCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // AAudioVolumeTrackBar
             // 

@@ -204,7 +204,7 @@ namespace Unit2FormControl
             this.NightMessageLengthCombo.Size = new System.Drawing.Size(188, 21);
             this.NightMessageLengthCombo.TabIndex = 245;
             this.NightMessageLengthCombo.SelectedIndexChanged += new System.EventHandler(this.NightMessageLengthCombo_SelectedIndexChanged);
-            this.NightMessageLengthCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.NightMessageLengthCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // NightAnswerModeCombo
             // 
@@ -219,7 +219,7 @@ namespace Unit2FormControl
             this.NightAnswerModeCombo.Name = "NightAnswerModeCombo";
             this.NightAnswerModeCombo.Size = new System.Drawing.Size(188, 21);
             this.NightAnswerModeCombo.TabIndex = 243;
-            this.NightAnswerModeCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.NightAnswerModeCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // NightMessageText
             // 
@@ -686,7 +686,7 @@ namespace Unit2FormControl
             this.SampleRateCombo.Name = "SampleRateCombo";
             this.SampleRateCombo.Size = new System.Drawing.Size(188, 21);
             this.SampleRateCombo.TabIndex = 269;
-            this.SampleRateCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.SampleRateCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // AnswerModeLabel
             // 
@@ -713,7 +713,7 @@ namespace Unit2FormControl
             this.AnswerModeCombo.Size = new System.Drawing.Size(188, 21);
             this.AnswerModeCombo.TabIndex = 267;
             this.AnswerModeCombo.SelectedIndexChanged += new System.EventHandler(this.AnswerModeCombo_SelectedIndexChanged);
-            this.AnswerModeCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.AnswerModeCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // ForceReloadMessage
             // 
@@ -796,7 +796,7 @@ namespace Unit2FormControl
             this.TimeZone2Combo.Name = "TimeZone2Combo";
             this.TimeZone2Combo.Size = new System.Drawing.Size(311, 21);
             this.TimeZone2Combo.TabIndex = 258;
-            this.TimeZone2Combo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.TimeZone2Combo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // SuperG3FaxCheck
             // 

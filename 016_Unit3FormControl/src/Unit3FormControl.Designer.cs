@@ -561,7 +561,7 @@ namespace Unit3FormControl
             this.SampleRateCombo.Name = "SampleRateCombo";
             this.SampleRateCombo.Size = new System.Drawing.Size(188, 21);
             this.SampleRateCombo.TabIndex = 345;
-            this.SampleRateCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.SampleRateCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // AnswerModeLabel
             // 
@@ -586,7 +586,7 @@ namespace Unit3FormControl
             this.AnswerModeCombo.Name = "AnswerModeCombo";
             this.AnswerModeCombo.Size = new System.Drawing.Size(188, 21);
             this.AnswerModeCombo.TabIndex = 343;
-            this.AnswerModeCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.AnswerModeCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // Message1Label
             // 
@@ -644,7 +644,7 @@ namespace Unit3FormControl
             this.TimeZone2Combo.Name = "TimeZone2Combo";
             this.TimeZone2Combo.Size = new System.Drawing.Size(311, 21);
             this.TimeZone2Combo.TabIndex = 333;
-            this.TimeZone2Combo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.TimeZone2Combo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // SuperG3FaxCheck
             // 
@@ -1050,7 +1050,7 @@ namespace Unit3FormControl
             this.NumberOfMessagesCombo.Name = "NumberOfMessagesCombo";
             this.NumberOfMessagesCombo.Size = new System.Drawing.Size(48, 21);
             this.NumberOfMessagesCombo.TabIndex = 419;
-            this.NumberOfMessagesCombo.TextChanged += new System.EventHandler(this.ValueChanged);
+            this.NumberOfMessagesCombo.SelectedIndexChanged += new System.EventHandler(this.ValueChanged);
             // 
             // deletebedmessage
             // 

@@ -27,8 +27,10 @@ namespace Tests.Tabs
         public void Reset_shows_the_customer_and_an_edit_reaches_the_global()
         {
             TALVONIAStudioGlobal g = Record();
+            TALVONIAStudioGroups groups = new TALVONIAStudioGroups();
+            groups.Add("Lobby", "K7");
             CustomerControl tab = new CustomerControl();
-            tab.Reset(g, new TALVONIAStudioGroups());
+            tab.Reset(g, groups);
             var changes = TabTestHelp.Changes(tab);
             TextBox customer = TabTestHelp.Find<TextBox>(tab, "CustomerText");
             Assert.Equal("Acme Diner", customer.Text);
@@ -38,6 +40,10 @@ namespace Tests.Tabs
             customer.Text = "Acme Grill";
             Assert.Equal("Acme Grill", g.Customer.Customer);
             Assert.Contains("Customer", changes);
+
+            // A pick from the drop-down list (under Mono it raises no TextChanged).
+            TabTestHelp.Find<ComboBox>(tab, "GroupCombo").SelectedIndex = 1;
+            Assert.Equal("Lobby", g.Customer.GroupName);
         }
 
         [Fact]

@@ -39,6 +39,10 @@ namespace Tests.Tabs
             Assert.False(g.Flags.Password);
             TabTestHelp.Find<TextBox>(tab, "Password2Text").Text = "NEWPW";
             Assert.True(g.Flags.Password);
+
+            // A pick from the drop-down list (under Mono it raises no TextChanged).
+            TabTestHelp.Find<ComboBox>(tab, "AnswerModeCombo").SelectedIndex = 1;
+            Assert.Equal(2, g.Unit.AnswerMode);
         }
 
         [Theory]
@@ -91,6 +95,9 @@ namespace Tests.Tabs
             phone.Text = "5550123";
             Assert.Equal("5550123", g.Unit.TelephoneNo);
             Assert.Contains("TelephoneNo", changes);
+
+            TabTestHelp.Find<ComboBox>(tab, "AnswerModeCombo").SelectedIndex = 1;
+            Assert.Equal(2, g.Unit.AnswerMode);
         }
 
         [Theory]
