@@ -49,6 +49,9 @@ namespace CustomControls
             if ((a & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom))
                 form.Height = m.Height;
             int x = (a & AnchorStyles.Left) != 0 ? m.Left - form.Width : (a & AnchorStyles.Right) != 0 ? m.Right : form.Left;
+            // Kept on the main form's screen, over the main form where the side has no room.
+            Rectangle s = Screen.FromControl(MainControl).WorkingArea;
+            x = Math.Max(s.Left, Math.Min(x, s.Right - form.Width));
             form.Location = new Point(x, m.Top);
             AppChange = false;
         }
