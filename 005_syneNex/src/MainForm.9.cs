@@ -46,7 +46,6 @@ namespace syneNex {
     [STAThread]
     static void Main() {
       Boolean runMultiple=false;
-      Process[] processes=Process.GetProcesses(Dns.GetHostName());
       TALVONIAStudioRegistry regKey=new TALVONIAStudioRegistry();
       Assembly asm=Assembly.GetExecutingAssembly();
       AssemblyProductAttribute asmProduct=asm.GetCustomAttributes(typeof(AssemblyProductAttribute),false)[0] as AssemblyProductAttribute;
@@ -57,10 +56,8 @@ namespace syneNex {
       runMultiple=true;
 
       // The running copy counts itself, so a Count of 1 means no other copy is running.
-      for(int i=0;i<processes.Length;++i) {
-        if(processes[i].ProcessName==asmProduct.Product)
-          ++Count;
-      }
+      // GetProcessesByName skips a process that exits during the count instead of throwing.
+      Count=Process.GetProcessesByName(asmProduct.Product,Dns.GetHostName()).Length;
       try {
         // A missing or non-integer value makes the cast throw, and the catch then writes 1, so
         // single-copy mode becomes the default.
