@@ -136,12 +136,14 @@ namespace Tests.syneNex
                 Pump();
                 ListBox results = Get<ListBox>(f, "uniSearchResultListBox");
                 Assert.Contains("K4000004", results.Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Equal(160, results.Width);   // the box's designed width, not its text's
                 results.SelectedIndex = results.Items.IndexOf("K4000004");
                 Pump();
                 Assert.Equal("K4000004", Shown(f).Unit.SerialNo);
 
                 Click(f, "customersearch");
                 Form search = Application.OpenForms.Cast<Form>().First(o => o.Name == "search");
+                Assert.True(Screen.FromControl(f).WorkingArea.Contains(search.Location));
                 Get<RadioButton>(search, "cutomerRadioButton").Checked = true;
                 Get<TextBox>(search, "filterString").Text = "Searchable";
                 Pump();
