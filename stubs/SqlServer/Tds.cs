@@ -301,6 +301,7 @@ class TdsReader
             case 0x6A: case 0x6C: return new(id, U8(), U8(), U8());
             case 0xA7: case 0xAF: case 0xE7: case 0xEF: { var t = new TdsType(id, U16()); P += 5; return t; }
             case 0xA5: case 0xAD: return new(id, U16());
+            case 0x63: case 0x23: { var t = new TdsType(id, I32()); P += 5; return t; } // NTEXT / TEXT: 4-byte max length, collation
             case 0x30: return new(0x26, 1) { Fixed = true };
             case 0x34: return new(0x26, 2) { Fixed = true };
             case 0x38: return new(0x26, 4) { Fixed = true };
@@ -328,6 +329,11 @@ class TdsReader
     /// <summary>Reads one parameter value: long, bool, double, decimal, DateTime, string, byte[] or null.</summary>
     public object Value(TdsType t)
     {
+        if (t.Id is 0x63 or 0x23)
+        {
+            int n = I32();
+            return n == -1 ? null : t.Id == 0x63 ? Encoding.Unicode.GetString(Bytes(n)) : Conv.Latin.GetString(Bytes(n));
+        }
         if (t.IsString || t.IsBinary)
         {
             byte[] data;

@@ -129,6 +129,14 @@ namespace Tests.SQLAccess
             Assert.Equal("AC-K5000001", read.Customer.AccountNo);
             Assert.Equal("K5000001", read.Unit.SerialNo);
             Assert.Equal("7.01", read.Unit.Firmware);
+
+            // A play list with files: its slots (four 252-parameter INSERTs) are stored and read back.
+            read.ChannelAPlayList[0].PlayListName = "Lunch";
+            read.ChannelAPlayList[0].Entries = 1000;
+            read.ChannelAPlayList[0].PlaySlot = Enumerable.Range(1, 1000).Select(n => (ushort)n).ToArray();
+            read.Unit.NumberChannelAPlayLists = 1;
+            new TALVONIAStudioDatabase().WriteDatabase("K5000001", read, -1, logclass.WRITE_FROM_CUSTOMER, 0, true);
+            Assert.Equal(read.ChannelAPlayList[0].PlaySlot, DatabaseFixture.Read("K5000001").ChannelAPlayList[0].PlaySlot);
         }
 
         [Fact]
