@@ -308,6 +308,7 @@ namespace syneNex
         private void quickScanOfAllCustomerRecordsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             StatusForm sf = new StatusForm();
+            Database.GetAllSerialNumbers(1);
             int num = Database.AllSerialNumbers.Count+1;
             sf.setit("Scanning...", num);
             sf.Show();

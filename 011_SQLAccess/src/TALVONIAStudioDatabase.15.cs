@@ -30,9 +30,9 @@ if ( mode == 1 || mode == 2 )
 	}
 if ( mode == 1 ) TALVONIAStudioDatabaseSqlCommand.CommandText = "DBCC CHECKDB('"+dbase+"',REPAIR_REBUILD)";
 if ( mode == 2 ) TALVONIAStudioDatabaseSqlCommand.CommandText = "DBCC CHECKDB('"+dbase+"',REPAIR_ALLOW_DATA_LOSS)";
-if ( mode == 0 || mode == 1 || mode == 2) ENQ();
-// Reaching this line means ENQ returned without throwing. Any error DBCC raises goes to the catch
-// block, so this box never appears after a failed check.
+// Run directly, not through ENQ (which logs and swallows errors): any error DBCC raises goes to the
+// catch block, so this box never appears after a failed check.
+if ( mode == 0 || mode == 1 || mode == 2) TALVONIAStudioDatabaseSqlCommand.ExecuteNonQuery();
 if ( mode == 0 ) System.Windows.Forms.MessageBox.Show("NO PROBLEMS"); 
 if ( mode == 1 || mode == 2 ) System.Windows.Forms.MessageBox.Show("Operation Complete"); 
 // Mode 100 only reports what it finds. Mode 101 also deletes or rebuilds what it finds. Every step
@@ -99,10 +99,15 @@ if ( temp[0] != 0 )
 l="";
 for ( z=0; z<temp[0]; z++)
 {
-if ( mode == 101 ) 
+// Entries come in pairs, the earlier unit first: the second of each pair, the duplicate, is removed
+// by its UnitID and the original kept. Rows only the duplicate used go in the orphan scan below.
+if ( mode == 101 && z % 2 == 1 ) 
 	{			
 	l += "SN#-"+unit[z]+" UnitID#"+Convert.ToString(orphid[z])+" has been removed from the system\r\n";
-	DeleteRecord(RecordSet.Unit.SerialNo,1,false);
+	TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+	TALVONIAStudioDatabaseSqlCommand.CommandText = "DELETE FROM Unit WHERE UnitID = @UnitID";
+	TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UnitID",orphid[z]));
+	ENQ();
 	}
 	else
 	l += "SN#-"+unit[z]+" UnitID#"+Convert.ToString(orphid[z])+" appears to have fragmented or duplicated IDs\r\n";
@@ -679,6 +684,9 @@ System.Windows.Forms.MessageBox.Show("Operations Completed","Duplication-Fragmen
 Disconnect();
 
 }
+// Connect() keeps the server's refusal (a missing database, a failed login) to itself: opening again
+// brings it to the catch block.
+else TALVONIAStudioDatabaseSqlConnection.Open();
 
 } // try
 catch (Exception Ex)
@@ -688,8 +696,8 @@ catch (Exception Ex)
 InsertLog("gen",Ex.ToString());
 Disconnect();
 if ( mode == 0 ) System.Windows.Forms.MessageBox.Show("Integrity Check Errors",Ex.Message);
-if ( mode == 0 ) System.Windows.Forms.MessageBox.Show("Database Repair",Ex.Message);
-if ( mode == 0 ) System.Windows.Forms.MessageBox.Show("Database Force Repair",Ex.Message);
+if ( mode == 1 ) System.Windows.Forms.MessageBox.Show("Database Repair",Ex.Message);
+if ( mode == 2 ) System.Windows.Forms.MessageBox.Show("Database Force Repair",Ex.Message);
 if ( mode == 100 | mode == 101) System.Windows.Forms.MessageBox.Show("Database Record Checking",Ex.Message);
 }
 

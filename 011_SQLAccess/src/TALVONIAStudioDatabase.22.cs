@@ -334,7 +334,7 @@ namespace SQLAccess
 
                             // The text after the first GO is split at each "-- Drop table" marker.
                             // Each piece is cut to begin at its CREATE TABLE and then run against
-                            // TALVONIAStudioDatabase.
+                            // the database the settings name (SQLDatabaseName).
                             tParts = tParts[1].Split(new string[] {
 							"-- Drop table"
 						}, StringSplitOptions.None);
@@ -343,7 +343,7 @@ namespace SQLAccess
                                 // A piece with no "CREATE TABLE" makes IndexOf return -1, so
                                 // Substring throws and the whole run returns false. Statements
                                 // already executed stay applied.
-                                tSql.Add("USE TALVONIAStudioDatabase; " + t.Substring(t.IndexOf("CREATE TABLE")));
+                                tSql.Add("USE [" + new TALVONIAStudioRegistry().Key.GetValue("SQLDatabaseName", logclass.Database) + "]; " + t.Substring(t.IndexOf("CREATE TABLE")));
                             }
 
                             foreach (string t in tSql)

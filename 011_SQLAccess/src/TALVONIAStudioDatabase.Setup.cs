@@ -11,9 +11,10 @@ namespace SQLAccess
         /// <summary>
         /// Creates the database from the install script shipped in this assembly (Install/TALVONIAStudioDatabase.sql,
         /// schema revision 120) when the server does not list the database named in the settings
-        /// (SQLDatabaseName). The script builds TALVONIAStudioDatabase, the name RunQuery and the
-        /// record helpers use (logclass.Database). Returns true when the database was there or the
-        /// script ran.
+        /// (SQLDatabaseName). The script builds the database under that name (the script's
+        /// TALVONIAStudioDatabase, logclass.Database, is renamed), so a second database such as the
+        /// restore's "-new" one can be made from the settings too. Returns true when the database was
+        /// there or the script ran.
         /// </summary>
         public bool CreateDatabase()
         {
@@ -35,7 +36,7 @@ namespace SQLAccess
             string script;
             using (Stream stream = typeof(TALVONIAStudioDatabase).Assembly.GetManifestResourceStream("SQLAccess.Install.TALVONIAStudioDatabase.sql"))
             using (StreamReader reader = new StreamReader(stream))
-                script = reader.ReadToEnd();
+                script = reader.ReadToEnd().Replace("[" + logclass.Database + "]", "[" + (string)Registry.Key.GetValue("SQLDatabaseName") + "]");
             return RunQuery(script, "master", true);
         }
 

@@ -449,7 +449,8 @@ namespace SQLAccess {
             //first we need to connect to the temp database
             ConnectTempNew();
             FullDelete(main, false);
-            //then get all the serial numbers
+            //then get all the serial numbers (from the main database: close the temp one first)
+            Disconnect();
             GetAllSerialNumbers(1);
             for(int i = 0; i < AllSerialNumbers.Count; i++) {
                 bool good = true;
@@ -461,8 +462,8 @@ namespace SQLAccess {
                     // Both reads fill separate globals. tempGlobal is written as the new record,
                     // and mainGlobal provides the activity entries. Only the second result decides
                     // "good".
-                    good = ReadDatabase(serial, mainGlobal, i, 1, false, backup, false);
-                    good = ReadDatabase(serial, tempGlobal, i, 1, false, backup, false);
+                    good = ReadDatabase(serial, mainGlobal, i, 1, false, backup, true);
+                    good = ReadDatabase(serial, tempGlobal, i, 1, false, backup, true);
                 } catch(Exception ex) {
                     InsertLog("gen", ex.ToString());
                     good = false;
@@ -482,7 +483,10 @@ namespace SQLAccess {
                             Thread.Sleep(2000); //sleep in case there's a bad record they'll want to fix it
                             continue; //continue incase there's another record to fix in there
                         }
+                        // The check and the write each close the connection: open the temp one again.
+                        ConnectTempNew();
                         WriteDatabase(serial, tempGlobal, -1, 1, 0, false);
+                        ConnectTempNew();
                         // Activity entries are read until the first one with a null description,
                         // which marks the end of the used slots.
                         for(int j = 0; j < mainGlobal.Activity.Length; j++) {
@@ -498,6 +502,7 @@ namespace SQLAccess {
                         InsertLog("gen", ex.ToString());
                         form.setit("Read Exception: " + serial + " : " + ex.Message, i, AllSerialNumbers.Count);
                     }
+                    Disconnect(); // the next record is read from the main database
                 }
             }
             Disconnect();

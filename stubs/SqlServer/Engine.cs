@@ -30,6 +30,7 @@ class Engine : IDisposable
     public long? ScopeIdentity;
     public string Host = "";
     public bool NoCount;
+    static readonly HashSet<string> SingleUser = new(StringComparer.OrdinalIgnoreCase); // databases set to SINGLE_USER (ALTER DATABASE)
 
     public Engine(string dir) { this.dir = dir; }
     public void Dispose() => conn?.Dispose();
@@ -499,11 +500,29 @@ class Engine : IDisposable
             string db = m.Groups[1].Value.Replace("''", "'");
             if (!string.Equals(db, DbName, StringComparison.OrdinalIgnoreCase) && !File.Exists(FileOf(db) ?? ""))
                 throw new SqlError(2520, $"Could not find database '{db}'. The database either does not exist, or was dropped before a statement tried to use it. Verify if the database exists by querying the sys.databases catalog view.");
-            if (m.Groups[2].Success) throw new SqlError(7919, "Repair statement not processed. Database needs to be in single user mode.");
+            if (m.Groups[2].Success)
+            {
+                lock (SingleUser)
+                    if (!SingleUser.Contains(db)) throw new SqlError(7919, "Repair statement not processed. Database needs to be in single user mode.");
+                Query("REINDEX"); // the repair SQLite has: rebuild every index from its table
+            }
             var bad = Query("PRAGMA integrity_check").Select(r => (string)r[0]).Where(x => x != "ok").ToList();
-            foreach (var b in bad) w.Message(0xAB, 8939, 0, "Table error: " + b, "");
+            if (bad.Count > 0)
+            {
+                var e = new SqlError(8939, "Table error: " + bad[0]);
+                foreach (var b in bad.Skip(1)) e.Then(8939, "Table error: " + b);
+                throw e.Then(8989, $"CHECKDB found 0 allocation errors and {bad.Count} consistency errors in database '{db}'.");
+            }
             w.Message(0xAB, 8989, 0, $"CHECKDB found 0 allocation errors and {bad.Count} consistency errors in database '{db}'.", "");
             w.Message(0xAB, 2528, 0, "DBCC execution completed. If DBCC printed error messages, contact your system administrator.", "");
+        }
+        else if ((m = Rx(s, $@"^ALTER\s+DATABASE\s+({Id})\s+SET\s+(SINGLE_USER|MULTI_USER)\b.*$")).Success)
+        {
+            string db = Unq(m.Groups[1].Value);
+            if (!File.Exists(FileOf(db) ?? ""))
+                throw new SqlError(5011, $"User does not have permission to alter database '{db}', the database does not exist, or the database is not in a state that allows access checks.", 14);
+            lock (SingleUser)
+                if (m.Groups[2].Value.ToUpperInvariant() == "SINGLE_USER") SingleUser.Add(db); else SingleUser.Remove(db);
         }
         else if ((m = Rx(s, @"^SET\s+(@\w+)\s*=\s*(.+)$")).Success)
         {
