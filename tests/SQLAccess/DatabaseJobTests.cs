@@ -265,6 +265,94 @@ namespace Tests.SQLAccess
         }
 
         [Fact]
+        public void RepairRunsOnlyInSingleUserMode()
+        {
+            List<string> boxes = DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(1));
+            Assert.Contains(boxes, b => b.Contains("Database Repair") && b.Contains("single user mode"));
+            Assert.DoesNotContain(boxes, b => b.Contains("Operation Complete"));
+            try
+            {
+                Assert.True(TALVONIAStudioDatabase.RunQuery("ALTER DATABASE [" + logclass.Database + "] SET SINGLE_USER", null, false));
+                Assert.Contains("Operation Complete", DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(1)).Last());
+            }
+            finally
+            {
+                TALVONIAStudioDatabase.RunQuery("ALTER DATABASE [" + logclass.Database + "] SET MULTI_USER", null, false);
+            }
+        }
+
+        [Fact]
+        public void IntegrityCheckReportsAMissingOrDamagedDatabase()
+        {
+            RegistryKey key = new TALVONIAStudioRegistry().Key;
+            try
+            {
+                key.SetValue("SQLDatabaseName", "RepairMissing");
+                Assert.Contains("Cannot open database \"RepairMissing\"", Assert.Single(DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(0))));
+
+                // A database of its own, made by the set-up under the settings' name, with its Customer page damaged.
+                key.SetValue("SQLDatabaseName", "RepairDamaged");
+                Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
+                DatabaseFixture.NewCustomer("K5000009", "Broken Mill");
+                long page = Convert.ToInt64(DatabaseFixture.Column("SELECT rootpage FROM sqlite_master WHERE name = 'Customer'")[0]);
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+                string file = Path.Combine(SqlServerStandIn.Shared.DataFolder, "RepairDamaged.sqlite");
+                for (int i = 0; i < 100 && File.Exists(file + "-wal"); i++) System.Threading.Thread.Sleep(50);
+                using (FileStream f = new FileStream(file, FileMode.Open, FileAccess.ReadWrite))
+                {
+                    // The page header counts one row more than the page holds.
+                    f.Position = (page - 1) * 4096 + 4;
+                    int cells = f.ReadByte();
+                    f.Position--;
+                    f.WriteByte((byte)(cells + 1));
+                }
+                string box = Assert.Single(DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(0)));
+                Assert.Contains("Integrity Check Errors", box);
+                Assert.Contains("Table error", box);
+            }
+            finally
+            {
+                DatabaseFixture.Point(key, SqlServerStandIn.Shared.Server);
+            }
+        }
+
+        [Fact]
+        public void RepairRemovesTheDuplicateAndKeepsTheOriginal()
+        {
+            DatabaseFixture.NewCustomer("K5000010", "First Mill");
+            DatabaseFixture.NewCustomer("K5000011", "Second Mill");
+            // The second unit row becomes a duplicate of the first.
+            Assert.True(TALVONIAStudioDatabase.RunQuery("UPDATE [Unit] SET [SerialNo] = 'K5000010' WHERE [SerialNo] = 'K5000011'", null, false));
+            Assert.Contains(DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(101)), b => b.Contains("SN#-K5000010") && b.Contains("has been removed"));
+            Assert.Single(DatabaseFixture.Column("SELECT [UnitID] FROM [Unit] WHERE [SerialNo] = 'K5000010'"));
+            Assert.Equal("First Mill", DatabaseFixture.Read("K5000010").Customer.Customer);
+            Assert.Empty(DatabaseFixture.Column("SELECT [CustomerID] FROM [Customer] WHERE [Customer] = 'Second Mill'"));
+        }
+
+        [Fact]
+        public void ManualRestoreCopiesEveryRecordIntoTheSecondDatabase()
+        {
+            DatabaseFixture.NewCustomer("K5000012", "Copy Mill");
+            RegistryKey key = new TALVONIAStudioRegistry().Key;
+            try
+            {
+                // The second database, made as the Settings dialog makes it: its name saved, then the set-up.
+                key.SetValue("SQLDatabaseName", logclass.Database + "-new");
+                Assert.True(new TALVONIAStudioDatabase().CreateDatabase());
+                key.SetValue("SQLDatabaseName", logclass.Database);
+                using (Form main = new Form())
+                    Assert.Contains("Operation Complete!", DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().CopyRestoreManual(main)).Last());
+                key.SetValue("SQLDatabaseName", logclass.Database + "-new");
+                Assert.Equal("Copy Mill", DatabaseFixture.Read("K5000012").Customer.Customer);
+            }
+            finally
+            {
+                DatabaseFixture.Point(key, SqlServerStandIn.Shared.Server);
+            }
+            Assert.Equal("Copy Mill", DatabaseFixture.Read("K5000012").Customer.Customer);
+        }
+
+        [Fact]
         public void AnalogUnitKeepsItsGeneralNotes()
         {
             // Analog units keep their notes in GeneralNotes (WriteGeneralNotes / ReadGeneralNotes).

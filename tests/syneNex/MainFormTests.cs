@@ -126,6 +126,23 @@ namespace Tests.syneNex
         }
 
         [Fact]
+        public void QuickScanReachesTheLastCustomerRecord()
+        {
+            AddCustomer("K3000003", "Scan A");
+            AddCustomer("K3000004", "Scan B");
+            OnMainForm(f =>
+            {
+                Click(f, "NavigatorMoveLastItem");
+                string last = Shown(f).Unit.SerialNo;
+                Click(f, "NavigatorMoveFirstItem");
+                Assert.NotEqual(last, Shown(f).Unit.SerialNo);
+                WhenModal(d => { d.Close(); return true; }); // "Scan Complete!"
+                Click(f, "quickScanOfAllCustomerRecordsToolStripMenuItem");
+                Assert.Equal(last, Shown(f).Unit.SerialNo);
+            });
+        }
+
+        [Fact]
         public void QuickSearchAndSearchWindowFindARecord()
         {
             AddCustomer("K4000004", "Searchable Customer");
