@@ -471,7 +471,7 @@ namespace SQLAccess
                         "UPDATE [LoadUnit] SET [SerialNo] = @new WHERE [SerialNo] = @old",
                         "UPDATE [ConnectBackUnit] SET [SerialNo] = @new WHERE [SerialNo] = @old",
                         "UPDATE [Logging] SET [SerialNo] = @new WHERE [SerialNo] = @old",
-                        "UPDATE [Proxy] SET [Serial] = @new WHERE [Serial] = @old",
+                        "UPDATE [Proxy] SET [SerialNo] = @new WHERE [SerialNo] = @old",
                         "UPDATE [GenrePlayUnit] SET [Serial] = @new WHERE [Serial] = @old",
                         "UPDATE [PlayLog] SET [Serial] = @new WHERE [Serial] = @old"                      
                         };

@@ -249,6 +249,17 @@ namespace Tests.SQLAccess
         }
 
         [Fact]
+        public void NewSerialMovesProxyGenrePlayAndPlayLogRows()
+        {
+            TALVONIAStudioDatabase.RunQuery("INSERT INTO [Proxy] ([SerialNo], [Type]) VALUES ('K5000010', 'CUSTOMER'); "
+                + "INSERT INTO [GenrePlayUnit] ([Serial]) VALUES ('K5000010'); INSERT INTO [PlayLog] ([Serial]) VALUES ('K5000010')", null, false);
+            Assert.True(TALVONIAStudioDatabase.UpdateSerial("K5000010", "K5000011"));
+            Assert.Equal(new object[] { "CUSTOMER" }, DatabaseFixture.Column("SELECT [Type] FROM [Proxy] WHERE [SerialNo] = 'K5000011'"));
+            Assert.Single(DatabaseFixture.Column("SELECT [Serial] FROM [GenrePlayUnit] WHERE [Serial] = 'K5000011'"));
+            Assert.Single(DatabaseFixture.Column("SELECT [Serial] FROM [PlayLog] WHERE [Serial] = 'K5000011'"));
+        }
+
+        [Fact]
         public void IntegrityCheckReportsNoProblems()
         {
             List<string> boxes = DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(0));
