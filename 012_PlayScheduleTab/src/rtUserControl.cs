@@ -457,8 +457,8 @@ namespace PlayScheduleTab
             }
             else
             {
-                // Rows 2 through 129 are the W slots.
-                for (int i = 2; i < 130; i++)
+                // Rows 2 onward are the W slots.
+                for (int i = 2; i < RTLibraryControl.Items.Count; i++)
                 {
                     RTLibraryControl.Items[i].Selected = true;
                 }

@@ -263,6 +263,18 @@ namespace Tests.PlayScheduleTab
         }
 
         [Fact]
+        public void TriggerLibrarySelectAllTakesEveryWSlot()
+        {
+            control.Reset(global, 0);
+            control.ShowRemoteTrigger(false);
+            UserControl rt = Field<UserControl>("rtUserControl");
+            ListView list = (ListView)rt.GetType().GetField("RTLibraryControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(rt);
+            list.Items[5].Selected = true;
+            ((ToolStripMenuItem)rt.GetType().GetField("selectAllToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(rt)).PerformClick();
+            Assert.Equal(TALVONIAStudioGlobal.TRIGGER_FILES - 2, list.SelectedItems.Count);
+        }
+
+        [Fact]
         public void SampleRatesReportEmptyMissingAndMatchingLibraries()
         {
             Assert.Equal(PlayScheduleControl.FileSampleRateStatus.NoFilesToCheck, control.GetSampleRates(global));
