@@ -568,7 +568,14 @@ namespace GenrePlay
         private void playToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             ListView lv = (ListView)tabControl1.SelectedTab.Controls[0];
-            Process.Start(lv.SelectedItems[0].SubItems[4].Text);
+            Process.Start(ShownPath(lv.SelectedItems[0].SubItems[4].Text));
+        }
+
+        // Column 4 shows a file as "name -> directory\"; this gives back the file's path.
+        private static string ShownPath(string shown)
+        {
+            string[] parts = shown.Split(new string[] { " -> " }, StringSplitOptions.None);
+            return Path.Combine(parts[1].Remove(parts[1].Length - 1), parts[0]);
         }
 
         private void tabControl1_MouseUp(object sender, MouseEventArgs e)
@@ -591,13 +598,13 @@ namespace GenrePlay
         {
             ListView lv = (ListView)tabControl1.SelectedTab.Controls[0];
             // Lock, delete and play are offered for a single row only when it holds a file. Play
-            // also requires the displayed path to exist.
+            // also requires the file shown in column 4 to exist.
             if (lv.SelectedItems.Count == 1 && lv.SelectedItems[0].SubItems[3].Text != "----")
             {
                 toggleLockToolStripMenuItem.Enabled = true;
                 deleteFilesToolStripMenuItem1.Enabled = true;
 
-                if (lv.SelectedItems[0].SubItems[4].Text != "----" && File.Exists(lv.SelectedItems[0].SubItems[4].Text))
+                if (lv.SelectedItems[0].SubItems[4].Text != "----" && File.Exists(ShownPath(lv.SelectedItems[0].SubItems[4].Text)))
                 {
                     playToolStripMenuItem1.Enabled = true;
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -162,6 +163,21 @@ namespace Tests.GenrePlayTests
                 Assert.Equal(new[] { "LOUNGESO", "LOUNGE~1" }, files.Select(f => f.ID));
                 Assert.Equal(new[] { one, two }, files.Select(f => f.Path));
                 Assert.False(files[0].Lock);
+
+                // Play is offered for a slot's file and starts it. Mono opens no other kind of file (its
+                // xdg-open path never runs) but starts an executable one, so this file leaves a mark.
+                string played = Path.Combine(db.Dir, "played"), script = Path.Combine(db.Dir, "Played Song.wav");
+                File.WriteAllText(script, "#!/bin/sh\ntouch '" + played + "'\n");
+                Process.Start("chmod", "+x '" + script + "'").WaitForExit();
+                Assert.True(addFile(3, script));
+                lv.Items[3].Selected = true;
+                ContextMenuStrip menu = Field<ContextMenuStrip>(form, "GenreLibraryContext");
+                typeof(ToolStripDropDown).GetMethod("OnOpening", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+                ToolStripMenuItem play = Field<ToolStripMenuItem>(form, "playToolStripMenuItem1");
+                Assert.True(play.Enabled);
+                play.PerformClick();
+                for (int i = 0; i < 50 && !File.Exists(played); i++) System.Threading.Thread.Sleep(100);
+                Assert.True(File.Exists(played));
                 form.Close();
             }
         }
