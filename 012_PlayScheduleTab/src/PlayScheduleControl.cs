@@ -595,6 +595,14 @@ namespace PlayScheduleTab
         private void AddDebug(string txt)
         {
             debuglist.Items.Add(txt);
+            // While Tools > SP Debug is on, the line is also kept for the spDebug window, under the unit and channel.
+            if (logclass.SPDEBUG != null)
+            {
+                string key = Global.Unit.SerialNo + " - Channel " + theChannel;
+                if (!logclass.SPDEBUG.ContainsKey(key))
+                    logclass.SPDEBUG.Add(key, new List<string>());
+                logclass.SPDEBUG[key].Add(txt);
+            }
         }
         private void ResetPlaylistAndLibrary(TALVONIAStudioGlobal xGlobal, int channel)
         {

@@ -101,6 +101,28 @@ namespace Tests.syneNex
         }
 
         [Fact]
+        public void SpDebugShowsThePlayListCaptureOfTheRecord()
+        {
+            OnMainForm(f =>
+            {
+                Click(f, "sPDebugToolStripMenuItem");
+                try
+                {
+                    f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:K1000001", 1, false });
+                    Pump();
+                    f.GetType().GetMethod("spLBL_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { Get<Label>(f, "spLBL"), EventArgs.Empty });
+                    TreeView tree = Get<TreeView>(Application.OpenForms.Cast<Form>().Single(w => w.Name == "spDebug"), "DebugTree");
+                    TreeNode channelA = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "K1000001 - Channel 0");
+                    Assert.Equal("Clearing Playlist Nodes", channelA.Nodes[0].Text);
+                }
+                finally
+                {
+                    Click(f, "sPDebugToolStripMenuItem");
+                }
+            });
+        }
+
+        [Fact]
         public void BrowsingFirstNextPreviousLastAndHistory()
         {
             AddCustomer("K3000001", "Browse A");
