@@ -536,6 +536,8 @@ namespace Unit3FormControl
             UnitMemory2Label.Text = "Unit Memory: " + Convert.ToString(global.Values["Memory"].Value) + " Minutes";
             base.ValuesReset(global);
             NumberOfMessagesCombo.SelectedItem = global.Values["NumberOfMessages"].Value.ToString();
+            // A count the list does not hold (0 in a record made by dialing the unit) shows the first entry.
+            if (NumberOfMessagesCombo.SelectedIndex < 0) NumberOfMessagesCombo.SelectedIndex = 0;
         }
 
         private void setbedmessage_Click(object sender, EventArgs e)

@@ -123,6 +123,20 @@ namespace Tests.syneNex
         }
 
         [Fact]
+        public void LargeTelinkRecordShowsItsTab()
+        {
+            AddCustomer("90000009", "Large Telink");
+            OnMainForm(f =>
+            {
+                f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:90000009", 1, false });
+                Pump();
+                TabControl tabs = Get<TabControl>(f, "TabControl");
+                Assert.Contains(Get<TabPage>(f, "theLARGETELINK"), tabs.TabPages.Cast<TabPage>());
+                Assert.DoesNotContain(Get<TabPage>(f, "theILINK"), tabs.TabPages.Cast<TabPage>());
+            });
+        }
+
+        [Fact]
         public void BrowsingFirstNextPreviousLastAndHistory()
         {
             AddCustomer("K3000001", "Browse A");

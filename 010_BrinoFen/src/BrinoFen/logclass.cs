@@ -554,6 +554,8 @@ namespace BrinoFen
                     return true;
                 if (sn.StartsWith("8") == true)
                     return true;
+                if (IsUnitLargeAnalog(sn) == true)
+                    return true;
             }
             catch (Exception)
             { }
