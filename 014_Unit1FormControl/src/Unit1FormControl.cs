@@ -308,13 +308,13 @@ namespace Unit1FormControl
             bool firmLock;
             firmLock = true;
 
-            // Only LockNone and LockSearch allow the newer connect-back fields, and only on
-            // firmware 7.22 or later.
+            // LockNone, LockSearch and LockSearchAndIP allow the newer connect-back fields, and
+            // only on firmware 7.22 or later.
             if (lockval == LockValues.LockAll) firmLock = false;
             if (lockval == LockValues.LockLevel1) firmLock = false;
             if (lockval == LockValues.LockNone) firmLock = true;
             if (lockval == LockValues.LockSearch) firmLock = true;
-            if (lockval == LockValues.LockSearchAndIP) firmLock = false;
+            if (lockval == LockValues.LockSearchAndIP) firmLock = true;
             if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.22M)
             {
                 firmLock = false;
@@ -346,7 +346,7 @@ namespace Unit1FormControl
             }
 
             // ImageIndex 0 is the "locked.png" image, meaning the network settings are locked.
-            if (LockNetwork.ImageIndex == 0 && (lockval == LockValues.LockNone || lockval == LockValues.LockSearch))
+            if (LockNetwork.ImageIndex == 0 && (lockval == LockValues.LockNone || lockval == LockValues.LockSearch || lockval == LockValues.LockSearchAndIP))
             {
                 ObtainIPRadio.Enabled = false;
                 UseIPRadio.Enabled = false;
@@ -359,7 +359,7 @@ namespace Unit1FormControl
             }
             else
             {
-                if (lockval == LockValues.LockNone || lockval == LockValues.LockSearch)
+                if (lockval == LockValues.LockNone || lockval == LockValues.LockSearch || lockval == LockValues.LockSearchAndIP)
                 {
 
                     // The IP mode radios need firmware 7.21 or later.
@@ -442,9 +442,7 @@ namespace Unit1FormControl
                         if (control == UnitIPAddressText) control.Enabled = false;
                         else
                         {
-                            // Under DHCP the other controls keep whatever Enabled state they
-                            // already had.
-                            if (!ObtainIPRadio.Checked) control.Enabled = true;
+                            control.Enabled = true;
                         }
                     }
                     else

@@ -52,5 +52,23 @@ namespace Tests.Tabs
             Assert.Equal(password, TabTestHelp.Find<TextBox>(tab, "PasswordText").Enabled);
             Assert.Equal(other, TabTestHelp.Find<CheckBox>(tab, "DSTCheck").Enabled);
         }
+
+        [Fact]
+        public void Connected_dhcp_unit_can_be_edited_but_its_ip()
+        {
+            TALVONIAStudioGlobal g = Record();
+            g.Unit.AutoIP = true;
+            U1 tab = new U1();
+            tab.Reset(g, false, 1);
+            // As MainForm.MainLock runs it: the transfer lockdown, then the connected view.
+            tab.Lock(U1.LockValues.AllDisabled);
+            tab.Lock(U1.LockValues.AllGreyEnabled);
+            Assert.True(TabTestHelp.Find<CheckBox>(tab, "DSTCheck").Enabled);
+            Assert.True(TabTestHelp.Find<RadioButton>(tab, "UseIPRadio").Enabled);
+            Assert.True(TabTestHelp.Find<RadioButton>(tab, "ObtainDNSRadio").Enabled);
+            Assert.True(TabTestHelp.Find<RadioButton>(tab, "ConnectByDNS1Radio").Enabled);
+            Assert.False(TabTestHelp.Find<Control>(tab, "UnitIPAddressText").Enabled);
+            Assert.False(TabTestHelp.Find<Control>(tab, "SubnetMaskIPControl").Enabled);
+        }
     }
 }
