@@ -431,8 +431,8 @@ namespace SQLAccess
                 if (Global.Unit.LCDLine1.Length > 16) Global.Unit.LCDLine1 = Global.Unit.LCDLine1.Substring(0, 16);
                 if (Global.Unit.LCDLine2.Length > 16) Global.Unit.LCDLine2 = Global.Unit.LCDLine2.Substring(0, 16);
 
-                if (Global.Unit.LCDLine1.StartsWith("\0")) Global.Unit.LCDLine1 = "";
-                if (Global.Unit.LCDLine2.StartsWith("\0")) Global.Unit.LCDLine2 = "";
+                if (Global.Unit.LCDLine1.StartsWith("\0", StringComparison.Ordinal)) Global.Unit.LCDLine1 = "";
+                if (Global.Unit.LCDLine2.StartsWith("\0", StringComparison.Ordinal)) Global.Unit.LCDLine2 = "";
 
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LCD1", Global.Unit.LCDLine1));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LCD2", Global.Unit.LCDLine2));

@@ -559,8 +559,8 @@ namespace SQLAccess
                     if (Global.Unit.LCDLine1.Length > 16) Global.Unit.LCDLine1 = Global.Unit.LCDLine1.Substring(0, 16);
                     if (Global.Unit.LCDLine2.Length > 16) Global.Unit.LCDLine2 = Global.Unit.LCDLine2.Substring(0, 16);
 
-                    if (Global.Unit.LCDLine1.StartsWith("\0")) Global.Unit.LCDLine1 = "";
-                    if (Global.Unit.LCDLine2.StartsWith("\0")) Global.Unit.LCDLine2 = "";
+                    if (Global.Unit.LCDLine1.StartsWith("\0", StringComparison.Ordinal)) Global.Unit.LCDLine1 = "";
+                    if (Global.Unit.LCDLine2.StartsWith("\0", StringComparison.Ordinal)) Global.Unit.LCDLine2 = "";
 
 
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LCD1", Global.Unit.LCDLine1));
@@ -1668,12 +1668,12 @@ namespace SQLAccess
                     // On insert, NULs inside an LCD line become spaces and the line is trimmed,
                     // after which it is cut to 16 characters again. A line that starts with NUL is
                     // still blanked.
-                    if (Global.Unit.LCDLine1.StartsWith("\0")) Global.Unit.LCDLine1 = "";
+                    if (Global.Unit.LCDLine1.StartsWith("\0", StringComparison.Ordinal)) Global.Unit.LCDLine1 = "";
                     else
                     {
                         Global.Unit.LCDLine1 = Global.Unit.LCDLine1.Replace('\0', ' ');
                     }
-                    if (Global.Unit.LCDLine2.StartsWith("\0"))
+                    if (Global.Unit.LCDLine2.StartsWith("\0", StringComparison.Ordinal))
                     {
                         Global.Unit.LCDLine2 = "";
                     }

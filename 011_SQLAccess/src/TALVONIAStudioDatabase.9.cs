@@ -322,8 +322,8 @@ namespace SQLAccess
                 if (Global.Unit.LCDLine2.Length > 16) Global.Unit.LCDLine2 = Global.Unit.LCDLine2.Substring(0, 16);
                 // A line that starts with a NUL character is treated as blank and stored as an
                 // empty string.
-                if (Global.Unit.LCDLine1.StartsWith("\x00")) Global.Unit.LCDLine1 = "";
-                if (Global.Unit.LCDLine2.StartsWith("\x00")) Global.Unit.LCDLine2 = "";
+                if (Global.Unit.LCDLine1.StartsWith("\x00", StringComparison.Ordinal)) Global.Unit.LCDLine1 = "";
+                if (Global.Unit.LCDLine2.StartsWith("\x00", StringComparison.Ordinal)) Global.Unit.LCDLine2 = "";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LCD1", Global.Unit.LCDLine1));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LCD2", Global.Unit.LCDLine2));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LCDMODE", Global.Unit.LCDMode));

@@ -260,6 +260,23 @@ namespace Tests.SQLAccess
         }
 
         [Fact]
+        public void LcdLinesAreSavedWithTheUnit()
+        {
+            TALVONIAStudioGlobal global = new TALVONIAStudioGlobal();
+            global.Unit.SerialNo = "K5000012";
+            global.Unit.Firmware = "7.30";
+            global.Unit.LCDLine1 = "WELCOME";
+            new TALVONIAStudioDatabase().WriteDatabase("K5000012", global, -1, logclass.WRITE_FROM_CUSTOMER, 0, true);
+            TALVONIAStudioGlobal read = DatabaseFixture.Read("K5000012");
+            Assert.Equal("WELCOME", read.Unit.LCDLine1);
+
+            read.Unit.LCDLine2 = "OPEN 9-5";
+            new TALVONIAStudioDatabase().WriteDatabase("K5000012", read, read.Unit.UnitID, logclass.WRITE_FROM_CUSTOMER, 0, true);
+            Assert.Equal(new object[] { "WELCOME" }, DatabaseFixture.Column("SELECT [LCD1] FROM [Unit] WHERE [SerialNo] = 'K5000012'"));
+            Assert.Equal("OPEN 9-5", DatabaseFixture.Read("K5000012").Unit.LCDLine2);
+        }
+
+        [Fact]
         public void IntegrityCheckReportsNoProblems()
         {
             List<string> boxes = DatabaseFixture.AnswerBoxes(() => new TALVONIAStudioDatabase().Repair(0));
