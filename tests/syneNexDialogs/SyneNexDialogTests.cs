@@ -143,12 +143,17 @@ namespace Tests.syneNexDialogs
 
                 // The target group as the Customer tab's group box records it.
                 Shown(f).Customer.GroupName = "East";
+                // A line typed on the template's LCD tab reaches every load.
+                Control line1 = Get<Control>(f, "lcdControl11").Controls.Find("LCDLine1Text", true)[0];
+                Assert.True(line1.Enabled);
+                line1.Text = "WELCOME";
                 WhenModal(d => { d.Close(); return true; });
                 Get<TabControl>(f, "TabControl").SelectedTab = Get<TabPage>(f, "theSchedule");
                 Get<Button>(f, "ScheduleLoad").PerformClick();
                 Pump();
                 Assert.Equal(1, Count("LoadUnit", "K8200001"));
                 Assert.Equal(1, Count("LoadUnit", "K8200002"));
+                Assert.Equal(new object[] { "WELCOME", "WELCOME" }, Tests.SQLAccess.DatabaseFixture.Column("SELECT [LCD1] FROM [LoadUnit] WHERE [SerialNo] IN ('K8200001', 'K8200002')"));
             });
         }
 
