@@ -97,6 +97,8 @@ namespace Tests.syneNexDialogs
                 Assert.Equal(3, logclass.GlobalOpenForm);
                 Assert.Equal("K8100001", Shown(f).Unit.SerialNo);
                 Assert.Equal(1, Count("LoadUnit", "K8100001"));
+                // The load view is laid out for editing: a firmware image can be queued for it.
+                Assert.True(Get<ToolStripButton>(f, "toolstripFirmwareUpdate").Enabled);
                 Answer(1);
                 NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
@@ -108,6 +110,7 @@ namespace Tests.syneNexDialogs
                 Click(f, "ConnectBacksMenuItem");
                 Assert.Equal(4, logclass.GlobalOpenForm);
                 Assert.Equal(1, Count("ConnectBackUnit", "K8100001"));
+                Assert.True(Get<ToolStripButton>(f, "toolstripFirmwareUpdate").Enabled);
                 Answer(1);
                 NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
