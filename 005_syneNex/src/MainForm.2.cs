@@ -69,6 +69,16 @@ namespace syneNex
                 createdByTXT.Text = Global.Schedule.CreatedBy;
                 createdOnTXT.Text = Global.Schedule.CreatedOn.ToString();
 
+                // A load (type 1) or connect-back (type 0) shows its own extra fields, as
+                // extraText_TextChanged stores them. A group has none.
+                if (BrinoFen.logclass.GlobalOpenForm != 6)
+                {
+                    string[] extra = Database.GetExtraFields(Global.Schedule.ScheduleID, (byte)(BrinoFen.logclass.GlobalOpenForm == 3 ? 1 : 0)) ?? new[] { "", "", "" };
+                    textBox1.Text = extra[0];
+                    textBox2.Text = extra[1];
+                    textBox3.Text = extra[2];
+                }
+
                 // The load priority control is shown only for analog units. Other units keep
                 // whatever LoadPriority they had, and the hidden control is still read back when
                 // saving.

@@ -99,6 +99,8 @@ namespace Tests.syneNexDialogs
                 Assert.Equal(1, Count("LoadUnit", "K8100001"));
                 // The load view is laid out for editing: a firmware image can be queued for it.
                 Assert.True(Get<ToolStripButton>(f, "toolstripFirmwareUpdate").Enabled);
+                // An extra field typed on the load stays with the load.
+                Get<TextBox>(f, "textBox1").Text = "Front door";
                 Answer(1);
                 NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
@@ -111,6 +113,7 @@ namespace Tests.syneNexDialogs
                 Assert.Equal(4, logclass.GlobalOpenForm);
                 Assert.Equal(1, Count("ConnectBackUnit", "K8100001"));
                 Assert.True(Get<ToolStripButton>(f, "toolstripFirmwareUpdate").Enabled);
+                Assert.Equal("", Get<TextBox>(f, "textBox1").Text);
                 Answer(1);
                 NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
