@@ -311,7 +311,21 @@ namespace SQLAccess {
 
         private const int maxarray = 32768;
 
+        /// <summary>
+        /// Marks the unit's pending connect-backs "Redundant Record", the status that Tools ▸
+        /// Delete Redundant Connect-Backs (DeleteCompleteCallback type 1) looks for. The caller
+        /// then saves the connect-back being scheduled as Pending again.
+        /// </summary>
         public void CheckForRedundentCBRecords(string serial, byte type, int fromCon) {
+            if(Connect() == true) {
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE [ConnectBackSchedule] SET [Status] = @Status WHERE [UnitID] = @UnitID AND [Status] = @Pending";
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Status", "Redundant Record"));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UnitID", serial));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Pending", "Pending"));
+                ENQ();
+                Disconnect();
+            }
         }
 
         /// <summary>

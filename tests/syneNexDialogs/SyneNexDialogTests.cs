@@ -123,6 +123,30 @@ namespace Tests.syneNexDialogs
         }
 
         [Fact]
+        public void SchedulingAConnectBackMarksTheUnitsOtherPendingOnesRedundant()
+        {
+            AddCustomer("K8100003", "Redundant Test", "");
+            AddCustomer("K8100004", "Other Unit", "");
+            OnMainForm(f =>
+            {
+                foreach (string serial in new[] { "K8100004", "K8100003", "K8100003" })
+                {
+                    Navigate(f, serial);
+                    Answer(1);
+                    Click(f, "ConnectBacksMenuItem");
+                    Get<TabControl>(f, "TabControl").SelectedTab = Get<TabPage>(f, "theSchedule");
+                    Get<Button>(f, "ScheduleButton").PerformClick();
+                    Pump();
+                }
+                Func<string, List<object>> status = sn => ((List<Dictionary<string, object>>)TALVONIAStudioDatabase.RunQueryExtended(
+                    "SELECT Status FROM ConnectBackSchedule WHERE UnitID = @sn ORDER BY ConnectBackScheduleID", null,
+                    new Dictionary<string, object> { { "@sn", sn } }, true)).Select(r => r["Status"]).ToList();
+                Assert.Equal(new object[] { "Redundant Record", "Pending" }, status("K8100003"));
+                Assert.Equal(new object[] { "Pending" }, status("K8100004"));
+            });
+        }
+
+        [Fact]
         public void CancelledChoiceCreatesNothing()
         {
             AddCustomer("K8100002", "Cancel Test", "");
