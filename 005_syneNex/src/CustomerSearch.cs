@@ -881,10 +881,10 @@ namespace syneNex
                             string serialNo = Convert.ToString(dr.Cells[3].Value);
                             evMsg = "Deleting record for Unit: '" + serialNo + "'";
                             temp.Unit.SerialNo = serialNo;                                                  // Extract Serial Number
-                            // Main records are deleted by serial with code 1; the confirmation
-                            // text above warns that this also removes the unit's load and
-                            // connect-back records.
-                            TALVONIAStudioDatabase.DeleteRecord(temp.Unit.SerialNo, 1);                          // Delete rows from all Studio Tables
+                            // Main records are deleted by serial with code 1; deleteAll also
+                            // removes the unit's load and connect-back records, as the
+                            // confirmation text above warns.
+                            TALVONIAStudioDatabase.DeleteRecord(temp.Unit.SerialNo, 1, true);                        // Delete rows from all Studio Tables
                             results.Add(new object[] { serialNo, 0  });                                           // Add Unit and corresponding schedule ID to list
                         } 
                         else

@@ -498,8 +498,8 @@ namespace SQLAccess
         }
 
         /// <summary>
-        /// Deletes a unit and its dependent rows; type 1 uses sets[0], 3 uses sets[1], 4 uses
-        /// sets[2]. Each entry is {table, column}, where the value comes from the unit row's column
+        /// Deletes a unit and its dependent rows; type 1 uses sets[0] (with deleteAll, the unit's
+        /// loads and connect-backs too), 3 uses sets[1], 4 uses sets[2]. Each entry is {table, column}, where the value comes from the unit row's column
         /// of the same name; {table, column, source}, where the value comes from the unit row's
         /// "source" column; or {table, column, filterColumn, literal}, which adds an AND on a fixed
         /// value. Returns false only if something outside the per-row deletes throws, because
@@ -728,6 +728,21 @@ namespace SQLAccess
                     }
 
                     status.Close();
+                }
+
+                // A main record deleted with deleteAll takes the unit's own loads and
+                // connect-backs with it, found by its serial; other units' stay.
+                if (type == 1 && deleteAll)
+                {
+                    foreach (string[] unit in new string[][] { new string[] {"LoadUnit", "LoadUnitID", "3"}, new string[] {"ConnectBackUnit", "ConnectBackUnitID", "4"} })
+                    {
+                        foreach (Dictionary<string, object> row in (List<Dictionary<string, object>>)RunQueryExtended(
+                            "SELECT [" + unit[1] + "] FROM [" + unit[0] + "] WHERE [SerialNo] = @SerialNo",
+                            logclass.Database, new Dictionary<string, object>() { {"@SerialNo", unitKey} }, true))
+                        {
+                            DeleteRecord(row[unit[1]], Convert.ToByte(unit[2]));
+                        }
+                    }
                 }
 
                 return true;

@@ -71,6 +71,13 @@ namespace Tests.syneNex
             t.Start();
         }
 
+        /// <summary>Presses the button of that result on a message box or dialog.</summary>
+        public static void Press(Form modal, DialogResult result)
+        {
+            modal.Controls.OfType<Button>().Concat(modal.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()))
+                .First(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString()).PerformClick();
+        }
+
         public static void ClickIn(Form d, string button)
         {
             ((Button)d.Controls.Find(button, true)[0]).PerformClick();

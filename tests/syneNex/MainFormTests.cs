@@ -44,12 +44,6 @@ namespace Tests.syneNex
             this.db = db;
         }
 
-        private static void Press(Form modal, DialogResult result)
-        {
-            modal.Controls.OfType<Button>().Concat(modal.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()))
-                .First(b => b.DialogResult == result || b.Text.Replace("&", "") == result.ToString()).PerformClick();
-        }
-
         [Fact]
         public void WindowOpensWithMenusAndTabs()
         {
@@ -190,6 +184,42 @@ namespace Tests.syneNex
                 Pump();
                 Assert.False(new TALVONIAStudioDatabase().CheckIfCustomerRecordExists("K6000006"));
                 Assert.NotEqual("K6000006", Shown(f).Unit.SerialNo);
+            });
+        }
+
+        [Fact]
+        public void SearchWindowDeletesAUnitWithItsLoadsAndConnectBacks()
+        {
+            TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
+            foreach (string sn in new[] { "K6100001", "K6100002" })
+            {
+                AddCustomer(sn, "Search Delete");
+                TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
+                db.ReadDatabase(sn, g, 0, 1, false, "", true);
+                db.CreateLoadDatabase(sn, g, DateTime.Now, DateTime.Now, "Pending", 1);
+                db.ReadDatabase(sn, g, 0, 1, false, "", true);
+                db.CreateConnectBackDatabase(sn, g, DateTime.Now, DateTime.Now, "Pending");
+            }
+            OnMainForm(f =>
+            {
+                Click(f, "customersearch");
+                Form search = Application.OpenForms.Cast<Form>().First(o => o.Name == "search");
+                Get<RadioButton>(search, "serialRadioButton").Checked = true;
+                Get<TextBox>(search, "filterString").Text = "K6100001";
+                Pump();
+                DataGridView grid = Get<DataGridView>(search, "QueryResultsDataGrid");
+                grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[3].Value) == "K6100001").Selected = true;
+                WhenModal(d => { if (d.Text != "Record Delete Warning") return false; Press(d, DialogResult.Yes); return true; });
+                WhenModal(d => { if (d.Text != "Deletion Confirmation") return false; d.Close(); return true; });
+                Get<ToolStripMenuItem>(search, "deleteSelectedRecordsToolStripMenuItem").PerformClick();
+                Pump();
+                search.Close();
+                Assert.False(db.CheckIfCustomerRecordExists("K6100001"));
+                foreach (string table in new[] { "LoadUnit", "ConnectBackUnit" })
+                {
+                    Assert.Empty(Tests.SQLAccess.DatabaseFixture.Column("SELECT [SerialNo] FROM [" + table + "] WHERE [SerialNo] = 'K6100001'"));
+                    Assert.Single(Tests.SQLAccess.DatabaseFixture.Column("SELECT [SerialNo] FROM [" + table + "] WHERE [SerialNo] = 'K6100002'"));
+                }
             });
         }
 
