@@ -174,12 +174,12 @@ namespace syneNex
             delBySerial.Text = "Submit";
             delBySerialCb.Controls.Add(delBySerial);
             delBySerialCb.ShowDialog();
+            delBySerialCb.Dispose();
         }
         private void delBySerialCb_closing(object sender, FormClosingEventArgs e)
         {
             delBySerialCb.FormClosing -= delBySerialCb_closing;
             delBySerialCb.Controls[2].Click -= deleteByCbSerial_click;
-            delBySerialCb.Dispose();
         }
         private void deleteByCbSerial_click(object sender, EventArgs e)
         {
@@ -189,6 +189,7 @@ namespace syneNex
             if (currentSerial.Length == 8 && serials.Contains(firstChar))
             {
                 List<int> itemsToDel = new List<int>();
+                SQLAccess.SearchAssitant.FillSearchItems(4);
                 foreach (SQLAccess.SearchValues sv in SQLAccess.SearchAssitant.CBSearchItems)
                 {
                     if (sv.SERIAL.ToLower() == currentSerial.ToLower())
@@ -201,13 +202,13 @@ namespace syneNex
                     {
                         delBySerialCb.FormClosing -= delBySerialCb_closing;
                         delBySerialCb.Controls[2].Click -= deleteByCbSerial_click;
-                        delBySerialCb.Close();
-                        delBySerialCb.Dispose();
                         user_changed = false;
                         foreach (int index in itemsToDel)
                             SQLAccess.TALVONIAStudioDatabase.DeleteRecord(index, BrinoFen.TALVONIAGlobals.MSSQLDatabaseEnum.iC, false);
                         MessageBox.Show("Deleted " + itemsToDel.Count + " Connect-Back records for Serial #: '" + currentSerial + "'!", "Process Completed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         reload = true;
+                        // Closed once the box is answered; disposed when its ShowDialog returns.
+                        delBySerialCb.Close();
                     }
                 }
                 else

@@ -147,6 +147,34 @@ namespace Tests.syneNexDialogs
         }
 
         [Fact]
+        public void ConnectBacksAreDeletedBySerial()
+        {
+            AddCustomer("K8100005", "By Serial", "");
+            OnMainForm(f =>
+            {
+                // A connect-back made after the window last browsed the connect-backs.
+                TALVONIAStudioGlobal cb = new TALVONIAStudioGlobal();
+                new TALVONIAStudioDatabase().ReadDatabase("K8100005", cb, 0, 1, false, "", true);
+                new TALVONIAStudioDatabase().CreateConnectBackDatabase("K8100005", cb, DateTime.Now, DateTime.Now, "Pending");
+                bool deleted = false;
+                WhenModal(d =>
+                {
+                    if (d.Text != "Delete Connect-Back Records By Serial" || d.Controls[1].Text != "") return false;
+                    WhenModal(b => { if (b.Text != "Deletetion Verification") return false; Press(b, DialogResult.Yes); return true; });
+                    WhenModal(b => { if (b == d || b.Text == "Deletetion Verification") return false; deleted = b.Text == "Process Completed"; b.Close(); if (!deleted) d.Close(); return true; });
+                    d.Controls[1].Text = "K8100005";
+                    ((Button)d.Controls[2]).PerformClick();
+                    return true;
+                });
+                Click(f, "deleteConnectBacksBySerialToolStripMenuItem");
+                Pump();
+                Assert.True(deleted);
+                Assert.Equal(0, Count("ConnectBackUnit", "K8100005"));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), o => o.Text == "Delete Connect-Back Records By Serial");
+            });
+        }
+
+        [Fact]
         public void CancelledChoiceCreatesNothing()
         {
             AddCustomer("K8100002", "Cancel Test", "");
