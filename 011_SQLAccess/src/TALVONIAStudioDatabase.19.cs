@@ -558,7 +558,12 @@ namespace SQLAccess
                                 Global.Unit.SerialNo = temp;
                                 // The schedule ID is set on Global before DeleteRecord runs.
                                 Global.Schedule.ScheduleID = luys[i];
-                                DeleteRecord(Global.Unit.UnitID, 3, true);
+                                // Only this load goes, found by its own LoadUnitID.
+                                TALVONIAStudioDatabaseSqlCommand.CommandText = "SELECT LoadUnitID FROM LoadUnit WHERE LoadScheduleID = @id";
+                                TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+                                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@id", luys[i]));
+                                Global.Unit.UnitID = (int)TALVONIAStudioDatabaseSqlCommand.ExecuteScalar();
+                                DeleteRecord(Global.Unit.UnitID, 3, false);
 
                                 Console.WriteLine("Delted!!!");
                             }

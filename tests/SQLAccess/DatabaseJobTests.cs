@@ -213,6 +213,24 @@ namespace Tests.SQLAccess
         }
 
         [Fact]
+        public void DeletesOnlyTheCompletedLoads()
+        {
+            TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
+            foreach (string sn in new[] { "K5000010", "K5000011" })
+            {
+                TALVONIAStudioGlobal g = DatabaseFixture.NewCustomer(sn, "Lock Keeper");
+                db.ReadDatabase(sn, g, 0, 1, false, "", true);
+                db.CreateLoadDatabase(sn, g, DateTime.Now, DateTime.Now, sn == "K5000010" ? "Completed" : "Pending", 1);
+            }
+
+            // Tools > Delete All Completed Loads.
+            DatabaseFixture.AnswerBoxes(() => Assert.Equal(1, db.DeleteCompleteLoads(true)));
+            Assert.Empty(DatabaseFixture.Column("SELECT [LoadUnitID] FROM [LoadUnit] WHERE [SerialNo] = 'K5000010'"));
+            Assert.Equal(new object[] { "Pending" }, DatabaseFixture.Column("SELECT [Status] FROM [LoadSchedule] WHERE [UnitID] = 'K5000011'"));
+            Assert.Single(DatabaseFixture.Column("SELECT [LoadUnitID] FROM [LoadUnit] WHERE [SerialNo] = 'K5000011'"));
+        }
+
+        [Fact]
         public void DeletesMainRecordWithItsRows()
         {
             TALVONIAStudioGlobal global = DatabaseFixture.NewCustomer("K5000007", "Old Pier Hotel");
