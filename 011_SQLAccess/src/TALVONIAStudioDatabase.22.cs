@@ -499,8 +499,8 @@ namespace SQLAccess
 
         /// <summary>
         /// Deletes a unit and its dependent rows; type 1 uses sets[0] (with deleteAll, the unit's
-        /// loads and connect-backs too), 3 uses sets[1], 4 uses sets[2]. Each entry is {table, column}, where the value comes from the unit row's column
-        /// of the same name; {table, column, source}, where the value comes from the unit row's
+        /// loads and connect-backs too), 3 uses sets[1], 4 uses sets[2]. Each entry is {table,
+        /// column}, where the value comes from the unit row's column of the same name; {table, column, source}, where the value comes from the unit row's
         /// "source" column; or {table, column, filterColumn, literal}, which adds an AND on a fixed
         /// value. Returns false only if something outside the per-row deletes throws, because
         /// RunQueryExtended swallows its own failures.
