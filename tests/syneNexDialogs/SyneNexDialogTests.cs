@@ -97,6 +97,10 @@ namespace Tests.syneNexDialogs
                 Assert.Equal(3, logclass.GlobalOpenForm);
                 Assert.Equal("K8100001", Shown(f).Unit.SerialNo);
                 Assert.Equal(1, Count("LoadUnit", "K8100001"));
+                // The load view is laid out for editing: a firmware image can be queued for it.
+                Assert.True(Get<ToolStripButton>(f, "toolstripFirmwareUpdate").Enabled);
+                // An extra field typed on the load stays with the load.
+                Get<TextBox>(f, "textBox1").Text = "Front door";
                 Answer(1);
                 NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
@@ -108,11 +112,65 @@ namespace Tests.syneNexDialogs
                 Click(f, "ConnectBacksMenuItem");
                 Assert.Equal(4, logclass.GlobalOpenForm);
                 Assert.Equal(1, Count("ConnectBackUnit", "K8100001"));
+                Assert.True(Get<ToolStripButton>(f, "toolstripFirmwareUpdate").Enabled);
+                Assert.Equal("", Get<TextBox>(f, "textBox1").Text);
                 Answer(1);
                 NoRecordsLeft();
                 Click(f, "DeleteMenuItem");
                 Pump();
                 Assert.Equal(0, Count("ConnectBackUnit", "K8100001"));
+            });
+        }
+
+        [Fact]
+        public void SchedulingAConnectBackMarksTheUnitsOtherPendingOnesRedundant()
+        {
+            AddCustomer("K8100003", "Redundant Test", "");
+            AddCustomer("K8100004", "Other Unit", "");
+            OnMainForm(f =>
+            {
+                foreach (string serial in new[] { "K8100004", "K8100003", "K8100003" })
+                {
+                    Navigate(f, serial);
+                    Answer(1);
+                    Click(f, "ConnectBacksMenuItem");
+                    Get<TabControl>(f, "TabControl").SelectedTab = Get<TabPage>(f, "theSchedule");
+                    Get<Button>(f, "ScheduleButton").PerformClick();
+                    Pump();
+                }
+                Func<string, List<object>> status = sn => ((List<Dictionary<string, object>>)TALVONIAStudioDatabase.RunQueryExtended(
+                    "SELECT Status FROM ConnectBackSchedule WHERE UnitID = @sn ORDER BY ConnectBackScheduleID", null,
+                    new Dictionary<string, object> { { "@sn", sn } }, true)).Select(r => r["Status"]).ToList();
+                Assert.Equal(new object[] { "Redundant Record", "Pending" }, status("K8100003"));
+                Assert.Equal(new object[] { "Pending" }, status("K8100004"));
+            });
+        }
+
+        [Fact]
+        public void ConnectBacksAreDeletedBySerial()
+        {
+            AddCustomer("K8100005", "By Serial", "");
+            OnMainForm(f =>
+            {
+                // A connect-back made after the window last browsed the connect-backs.
+                TALVONIAStudioGlobal cb = new TALVONIAStudioGlobal();
+                new TALVONIAStudioDatabase().ReadDatabase("K8100005", cb, 0, 1, false, "", true);
+                new TALVONIAStudioDatabase().CreateConnectBackDatabase("K8100005", cb, DateTime.Now, DateTime.Now, "Pending");
+                bool deleted = false;
+                WhenModal(d =>
+                {
+                    if (d.Text != "Delete Connect-Back Records By Serial" || d.Controls[1].Text != "") return false;
+                    WhenModal(b => { if (b.Text != "Deletetion Verification") return false; Press(b, DialogResult.Yes); return true; });
+                    WhenModal(b => { if (b == d || b.Text == "Deletetion Verification") return false; deleted = b.Text == "Process Completed"; b.Close(); if (!deleted) d.Close(); return true; });
+                    d.Controls[1].Text = "K8100005";
+                    ((Button)d.Controls[2]).PerformClick();
+                    return true;
+                });
+                Click(f, "deleteConnectBacksBySerialToolStripMenuItem");
+                Pump();
+                Assert.True(deleted);
+                Assert.Equal(0, Count("ConnectBackUnit", "K8100005"));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), o => o.Text == "Delete Connect-Back Records By Serial");
             });
         }
 
