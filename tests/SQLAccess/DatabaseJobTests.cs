@@ -278,7 +278,7 @@ namespace Tests.SQLAccess
         public void NewSerialMovesProxyGenrePlayAndPlayLogRows()
         {
             TALVONIAStudioDatabase.RunQuery("INSERT INTO [Proxy] ([SerialNo], [Type]) VALUES ('K5000010', 'CUSTOMER'); "
-                + "INSERT INTO [GenrePlayUnit] ([Serial]) VALUES ('K5000010'); INSERT INTO [PlayLog] ([Serial]) VALUES ('K5000010')", null, false);
+                + "INSERT INTO [GenrePlayUnit] ([Serial], [FirstLoad]) VALUES ('K5000010', 0); INSERT INTO [PlayLog] ([Serial]) VALUES ('K5000010')", null, false);
             Assert.True(TALVONIAStudioDatabase.UpdateSerial("K5000010", "K5000011"));
             Assert.Equal(new object[] { "CUSTOMER" }, DatabaseFixture.Column("SELECT [Type] FROM [Proxy] WHERE [SerialNo] = 'K5000011'"));
             Assert.Single(DatabaseFixture.Column("SELECT [Serial] FROM [GenrePlayUnit] WHERE [Serial] = 'K5000011'"));
