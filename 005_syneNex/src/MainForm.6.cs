@@ -325,6 +325,13 @@ namespace syneNex
                     return;
                 }
 
+                // Extended firmware (iLink 7.23 and above)
+                if (!DirectConnect.ReadExtendedFirmware())
+                {
+                    HandleException(DirectConnect.StatusMessage);
+                    return;
+                }
+
                 // Preserve V521 Stream Playback Prior to Initial V7 request
                 if (!DirectConnect.PreserveStream(0))
                 {
@@ -959,6 +966,13 @@ namespace syneNex
                     // Firmware is queried first so that we know what protocol is used in the remainder
                     // of the communication.
                     if (!DirectConnect.ReadFirmware())
+                    {
+                        this.HandleException(DirectConnect.StatusMessage);
+                        return;
+                    }
+
+                    // Extended firmware (iLink 7.23 and above)
+                    if (!DirectConnect.ReadExtendedFirmware())
                     {
                         this.HandleException(DirectConnect.StatusMessage);
                         return;

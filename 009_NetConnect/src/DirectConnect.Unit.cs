@@ -55,6 +55,16 @@ namespace NetConnect
             return true;
         }
 
+        /// <summary>Extended version (dash-separated, e.g. A-V7-36-R6): iLink units from firmware 7.23 only.</summary>
+        public bool ReadExtendedFirmware()
+        {
+            if (!logclass.IsUnitiLink(Global.Unit.SerialNo) || Convert.ToDecimal(Global.Unit.Firmware) < 7.23m) return true;
+            string v = Ask("RFX", "Extended Firmware");
+            if (v == null) return false;
+            Global.Unit.FirmwareEX = v;
+            return true;
+        }
+
         public bool ReadMACAddress()
         {
             string v = Ask("RMA", "MAC Address");

@@ -239,5 +239,60 @@ namespace Tests.syneNex
             });
             File.Delete(file);
         }
+
+        [Fact]
+        public void ConnectedILinkReadsItsExtendedVersionAndTakesGenrePlay()
+        {
+            // A fresh record of an iLink on 7.36 (U8) and a genre holding a file
+            const string serial = "K8000008";
+            TALVONIAStudioGlobal rec = new TALVONIAStudioGlobal();
+            rec.Unit.SerialNo = serial;
+            rec.Unit.Firmware = "7.01";
+            rec.Unit.IPAddress = "127.0.0.1";
+            rec.Unit.Password = "TLKDIG";
+            rec.Customer.Customer = "Genre Unit";
+            new TALVONIAStudioDatabase().WriteDatabase(serial, rec, -1, 1, 0, true);
+            using (Tests.GenrePlayTests.GenreDatabaseFixture files = new Tests.GenrePlayTests.GenreDatabaseFixture())
+            {
+                string wav = files.Wav("extchill.wav");
+                GenrePlay.DatabaseMethods.AddGenre("ExtChill");
+                GenrePlay.DatabaseMethods.SetGenreDefault("ExtChill", true);
+                GenrePlay.DatabaseMethods.SaveFile(1, "No", GenrePlay.GenreFileIdCreator.GetID(wav, "ExtChill"), wav, "ExtChill");
+                iLinkUnit.UnitServer unit = new iLinkUnit.UnitServer(0, serial, "TLKDIG", "7.36", "K-V7-36-U8");
+                unit.Start();
+                new TALVONIAStudioRegistry().Key.SetValue(global::NetConnect.DirectConnect.UnitPortValue, unit.Port);
+                try
+                {
+                    OnMainForm(f =>
+                    {
+                        f.GetType().GetMethod("Navigate").Invoke(f, new object[] { "BYSN:" + serial, 1, false });
+                        Pump();
+                        Click(f, "ConnectToolStripButton");
+                        for (int i = 0; i < 50 && !logclass.connected; i++) Pump(200);
+                        Assert.True(logclass.connected, Get<ToolStripLabel>(f, "NavigatorLabel").Text);
+                        Assert.Equal("K-V7-36-U8", Shown(f).Unit.FirmwareEX);
+
+                        // Enable Genre Play on the iLINK tab, then Upload
+                        CheckBox genrePlay = Get<Unit1FormControl.Unit1FormControl>(f, "unit1Form").EnableGenrePlayCheckBox;
+                        Assert.True(genrePlay.Enabled);
+                        WhenModal(d => { Press(d, DialogResult.Yes); return true; });
+                        genrePlay.Checked = true;
+                        Pump();
+                        Click(f, "UploadToolStripButton");
+                        for (int i = 0; i < 50 && (bool)f.GetType().GetField("uploading", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f); i++) Pump(200);
+                        Assert.Contains("@ExtChill", unit.Genres);
+                        global::NetConnect.DirectConnect dc = Get<global::NetConnect.DirectConnect>(f, "DirectConnect");
+                        Assert.Equal("ExtChill", GenrePlay.UnitHandler.GetSelectedGenre(ref dc));
+                    });
+                }
+                finally
+                {
+                    unit.Stop();
+                }
+            }
+            TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
+            new TALVONIAStudioDatabase().ReadDatabase(serial, g, 0, 1, false, "", true);
+            Assert.Equal("K-V7-36-U8", g.Unit.FirmwareEX);
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for a unit (the device).
-//   iLink over TCP:        mono iLinkUnit.exe <port> <serial> [password] [firmware]
+//   iLink over TCP:        mono iLinkUnit.exe <port> <serial> [password] [firmware] [extended firmware]
 //   analog behind a modem: mono iLinkUnit.exe <serial line> <serial> [password] [firmware] [phone number]
 //   (the serial line is the unit's side of a pseudo-terminal pair, e.g. /tmp/ttyB from
 //    socat -d -d pty,raw,echo=0,link=/tmp/ttyA pty,raw,echo=0,link=/tmp/ttyB)
@@ -13,14 +13,14 @@ namespace iLinkUnit
         {
             if (args.Length < 2)
             {
-                Console.WriteLine("usage: iLinkUnit <port> <serial> [password] [firmware]");
+                Console.WriteLine("usage: iLinkUnit <port> <serial> [password] [firmware] [extended firmware]");
                 Console.WriteLine("       iLinkUnit <serial line> <serial> [password] [firmware] [phone number]");
                 return;
             }
             int port;
             bool tcp = int.TryParse(args[0], out port);
             UnitServer unit = new UnitServer(tcp ? port : 0, args[1],
-                args.Length > 2 ? args[2] : "TLKDIG", args.Length > 3 ? args[3] : "7.32");
+                args.Length > 2 ? args[2] : "TLKDIG", args.Length > 3 ? args[3] : "7.32", tcp && args.Length > 4 ? args[4] : "----");
             if (tcp)
             {
                 unit.Start();
