@@ -1030,6 +1030,12 @@ namespace syneNex
 
                     if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5)
                     {
+                        if (!DirectConnect.WriteConnectBackPort())
+                        {
+                            HandleException(DirectConnect.StatusMessage);
+                            return;
+                        }
+
                         if (!DirectConnect.ReadConnectBackPort())
                         {
                             HandleException(DirectConnect.StatusMessage);

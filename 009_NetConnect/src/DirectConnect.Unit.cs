@@ -170,6 +170,11 @@ namespace NetConnect
             return true;
         }
 
+        public bool WriteConnectBackPort()
+        {
+            return Tell("WCP" + Global.Unit.ConnectBackPort, "ConnectBack Port", 5);
+        }
+
         public bool ReadLocalVolumeControl()
         {
             string v = Ask("RLV", "Local Volume Control");
@@ -462,7 +467,7 @@ namespace NetConnect
         /// Builds the channel's config file in the layout ParseConfigFile reads (channel A: time-out,
         /// connect-back addresses, fades, volumes; channel B: its volumes; then the schedules, the
         /// play lists and the end record) and sends it. Channel A's schedule 0 of type 1 is the
-        /// connect-back window, whose interval the file holds in seconds.
+        /// connect-back window: its day is the unit's ConnectBackDay, its interval in seconds.
         /// </summary>
         public bool WriteConfigFile(int Channel)
         {
@@ -472,6 +477,7 @@ namespace NetConnect
             TALVONIAStudioGlobal cfg = new TALVONIAStudioGlobal();
             cfg.ChannelAPlaySchedule = (TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule[])(b ? Global.ChannelBPlaySchedule : Global.ChannelAPlaySchedule).Clone();
             cfg.ChannelBPlaySchedule = cfg.ChannelAPlaySchedule;
+            if (!b && cfg.ChannelAPlaySchedule[0].Type == 1) cfg.ChannelAPlaySchedule[0].DayOfWeek = Convert.ToByte(Global.Unit.ConnectBackDay);
             if (!b && cfg.ChannelAPlaySchedule[0].Type == 1) cfg.ChannelAPlaySchedule[0].Interval = Convert.ToUInt16(cfg.ChannelAPlaySchedule[0].Interval * 60);
             TALVONIAStudioGlobal.TALVONIAStudioPlayList[] lists = b ? Global.ChannelBPlayList : Global.ChannelAPlayList;
             int schedules = b ? Global.Unit.NumberChannelBPlaySchedules : Global.Unit.NumberChannelAPlaySchedules;

@@ -150,10 +150,12 @@ namespace Tests.NetConnect
             g.Unit.ChannelABGMVolume = 33;
             g.Unit.ChannelBAudioVolume = 60;
             g.Unit.ConnectBackIPAddress1 = "127.0.0.2";
+            g.Unit.ConnectBackPort = 3018;
+            g.Unit.ConnectBackDay = 3;     // as the iLINK tab sets them
             g.Unit.FadeTimeIN = 5;
             g.Unit.FadeTimeOUT = 2;
             // schedule 0 is the connect-back window (interval in minutes), schedule 1 plays list 1
-            g.ChannelAPlaySchedule[0] = new TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule { Type = 1, DayOfWeek = 3, StartHours = 2, StartMinutes = 15, StopHours = 4, RepeatCount = 6, Interval = 5 };
+            g.ChannelAPlaySchedule[0] = new TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule { Type = 1, StartHours = 2, StartMinutes = 15, StopHours = 4, RepeatCount = 6, Interval = 5 };
             g.ChannelAPlaySchedule[1] = new TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule { Type = 2, DayOfWeek = 127, StartYear = 2024, StartMonth = 5, StartDay = 6, StartHours = 8, StopYear = 2024, StopMonth = 5, StopDay = 6, StopHours = 17, Repeat = true, Action = 1 };
             g.Unit.NumberChannelAPlaySchedules = 2;
             g.ChannelAPlayList[0] = new TALVONIAStudioGlobal.TALVONIAStudioPlayList { PlayListName = "Main", Type = 1, Entries = 2, PlaySlot = new ushort[] { 1, 1 } };
@@ -177,6 +179,7 @@ namespace Tests.NetConnect
             dc.ControlPlayLog();
             Assert.True(dc.SetExtendedCommands(), dc.StatusMessage);
             Assert.True(dc.LoadConfigFile(), dc.StatusMessage);
+            Assert.True(dc.WriteConnectBackPort(), dc.StatusMessage);
             Assert.True(dc.ReadConnectBackPort(), dc.StatusMessage);
             dc.Disconnect();
 
@@ -195,6 +198,7 @@ namespace Tests.NetConnect
             Assert.Equal(33, r.Unit.ChannelABGMVolume);
             Assert.Equal(60, r.Unit.ChannelBAudioVolume);
             Assert.Equal("127.0.0.2", r.Unit.ConnectBackIPAddress1);
+            Assert.Equal((ushort)3018, r.Unit.ConnectBackPort);
             Assert.Equal(5, r.Unit.FadeTimeIN);
             Assert.Equal(2, r.Unit.FadeTimeOUT);
             Assert.Equal(2, r.Unit.NumberChannelAPlaySchedules);
