@@ -274,6 +274,7 @@ namespace Tests.syneNex
 
                         // Enable Genre Play on the iLINK tab, then Upload
                         CheckBox genrePlay = Get<Unit1FormControl.Unit1FormControl>(f, "unit1Form").EnableGenrePlayCheckBox;
+                        for (int i = 0; i < 20 && !genrePlay.Enabled; i++) Pump(200);
                         Assert.True(genrePlay.Enabled);
                         WhenModal(d => { Press(d, DialogResult.Yes); return true; });
                         genrePlay.Checked = true;
@@ -283,6 +284,8 @@ namespace Tests.syneNex
                         Assert.Contains("@ExtChill", unit.Genres);
                         global::NetConnect.DirectConnect dc = Get<global::NetConnect.DirectConnect>(f, "DirectConnect");
                         Assert.Equal("ExtChill", GenrePlay.UnitHandler.GetSelectedGenre(ref dc));
+                        Click(f, "DisconnectToolStripButton");
+                        for (int i = 0; i < 50 && logclass.connected; i++) Pump(200);
                     });
                 }
                 finally
