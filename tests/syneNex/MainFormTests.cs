@@ -339,6 +339,7 @@ namespace Tests.syneNex
             new TALVONIAStudioDatabase().WriteDatabase(serial, rec, -1, 1, 0, true);
             using (Tests.GenrePlayTests.GenreDatabaseFixture files = new Tests.GenrePlayTests.GenreDatabaseFixture())
             {
+                Tests.GenrePlayTests.GenreDatabaseFixture.Clear(); // no genres of other tests, whose files are gone
                 string wav = files.Wav("extchill.wav");
                 GenrePlay.DatabaseMethods.AddGenre("ExtChill");
                 GenrePlay.DatabaseMethods.SetGenreDefault("ExtChill", true);
