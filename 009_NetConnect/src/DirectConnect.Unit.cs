@@ -477,8 +477,11 @@ namespace NetConnect
             TALVONIAStudioGlobal cfg = new TALVONIAStudioGlobal();
             cfg.ChannelAPlaySchedule = (TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule[])(b ? Global.ChannelBPlaySchedule : Global.ChannelAPlaySchedule).Clone();
             cfg.ChannelBPlaySchedule = cfg.ChannelAPlaySchedule;
-            if (!b && cfg.ChannelAPlaySchedule[0].Type == 1) cfg.ChannelAPlaySchedule[0].DayOfWeek = Convert.ToByte(Global.Unit.ConnectBackDay);
-            if (!b && cfg.ChannelAPlaySchedule[0].Type == 1) cfg.ChannelAPlaySchedule[0].Interval = Convert.ToUInt16(cfg.ChannelAPlaySchedule[0].Interval * 60);
+            if (!b && cfg.ChannelAPlaySchedule[0].Type == 1)
+            {
+                cfg.ChannelAPlaySchedule[0].DayOfWeek = Convert.ToByte(Global.Unit.ConnectBackDay);
+                cfg.ChannelAPlaySchedule[0].Interval = Convert.ToUInt16(cfg.ChannelAPlaySchedule[0].Interval * 60);
+            }
             TALVONIAStudioGlobal.TALVONIAStudioPlayList[] lists = b ? Global.ChannelBPlayList : Global.ChannelAPlayList;
             int schedules = b ? Global.Unit.NumberChannelBPlaySchedules : Global.Unit.NumberChannelAPlaySchedules;
             int nlists = b ? Global.Unit.NumberChannelBPlayLists : Global.Unit.NumberChannelAPlayLists;

@@ -338,12 +338,13 @@ namespace SQLAccess
                             tParts = tParts[1].Split(new string[] {
 							"-- Drop table"
 						}, StringSplitOptions.None);
+                            string use = "USE [" + new TALVONIAStudioRegistry().Key.GetValue("SQLDatabaseName", logclass.Database) + "]; ";
                             foreach (string t in tParts)
                             {
                                 // A piece with no "CREATE TABLE" makes IndexOf return -1, so
                                 // Substring throws and the whole run returns false. Statements
                                 // already executed stay applied.
-                                tSql.Add("USE [" + new TALVONIAStudioRegistry().Key.GetValue("SQLDatabaseName", logclass.Database) + "]; " + t.Substring(t.IndexOf("CREATE TABLE")));
+                                tSql.Add(use + t.Substring(t.IndexOf("CREATE TABLE")));
                             }
 
                             foreach (string t in tSql)

@@ -138,9 +138,8 @@ namespace Tests.syneNexDialogs
                     Get<Button>(f, "ScheduleButton").PerformClick();
                     Pump();
                 }
-                Func<string, List<object>> status = sn => ((List<Dictionary<string, object>>)TALVONIAStudioDatabase.RunQueryExtended(
-                    "SELECT Status FROM ConnectBackSchedule WHERE UnitID = @sn ORDER BY ConnectBackScheduleID", null,
-                    new Dictionary<string, object> { { "@sn", sn } }, true)).Select(r => r["Status"]).ToList();
+                Func<string, List<object>> status = sn => Tests.SQLAccess.DatabaseFixture.Column(
+                    "SELECT Status FROM ConnectBackSchedule WHERE UnitID = '" + sn + "' ORDER BY ConnectBackScheduleID");
                 Assert.Equal(new object[] { "Redundant Record", "Pending" }, status("K8100003"));
                 Assert.Equal(new object[] { "Pending" }, status("K8100004"));
             });
