@@ -26,13 +26,15 @@ namespace Tests.Utilities
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        static void Pump(Func<bool> done, string what, int ms = 15000)
+        // events: false where the windows belong to another thread, whose own loop runs them (under Mono a
+        // second thread reading the display races with it).
+        static void Pump(Func<bool> done, string what, int ms = 15000, bool events = true)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!done())
             {
                 Assert.True(sw.ElapsedMilliseconds < ms, "timed out waiting for " + what);
-                Application.DoEvents();
+                if (events) Application.DoEvents();
                 Thread.Sleep(20);
             }
         }
@@ -112,12 +114,12 @@ namespace Tests.Utilities
                 {
                     error = ex;
                 }
-            });
+            }) { IsBackground = true }; // a failed test leaves it in its dialog; it must not keep the test host alive
             unitNet.Start();
 
             // The user's answers in the dialog, then the "sent" notice
             Form dialog = null;
-            Pump(() => (dialog = OpenForm(f => f is NetworkAddress)) != null || !unitNet.IsAlive, "the Assign IP dialog");
+            Pump(() => (dialog = OpenForm(f => f is NetworkAddress)) != null || !unitNet.IsAlive, "the Assign IP dialog", events: false);
             if (dialog != null)
             {
                 dialog.Invoke((MethodInvoker)(() =>
@@ -129,7 +131,7 @@ namespace Tests.Utilities
                     Field<Button>(dialog, "OKButton").PerformClick();
                 }));
                 Form notice = null;
-                Pump(() => (notice = OpenForm(f => f.Text == "Assign IP" && !(f is NetworkAddress))) != null || !unitNet.IsAlive, "the sent notice");
+                Pump(() => (notice = OpenForm(f => f.Text == "Assign IP" && !(f is NetworkAddress))) != null || !unitNet.IsAlive, "the sent notice", events: false);
                 if (notice != null) notice.Invoke((MethodInvoker)notice.Close);
             }
             unitNet.Join();
