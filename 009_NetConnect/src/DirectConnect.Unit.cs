@@ -466,8 +466,9 @@ namespace NetConnect
         /// <summary>
         /// Builds the channel's config file in the layout ParseConfigFile reads (channel A: time-out,
         /// connect-back addresses, fades, volumes; channel B: its volumes; then the schedules, the
-        /// play lists and the end record) and sends it. Channel A's schedule 0 of type 1 is the
-        /// connect-back window: its day is the unit's ConnectBackDay, its interval in seconds.
+        /// play lists and the end record) and sends it. Channel A's schedule 0 is the connect-back
+        /// window (type 1), built from the unit's connect-back settings as the save builds it, with
+        /// its interval in seconds.
         /// </summary>
         public bool WriteConfigFile(int Channel)
         {
@@ -477,13 +478,24 @@ namespace NetConnect
             TALVONIAStudioGlobal cfg = new TALVONIAStudioGlobal();
             cfg.ChannelAPlaySchedule = (TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule[])(b ? Global.ChannelBPlaySchedule : Global.ChannelAPlaySchedule).Clone();
             cfg.ChannelBPlaySchedule = cfg.ChannelAPlaySchedule;
-            if (!b && cfg.ChannelAPlaySchedule[0].Type == 1)
-            {
-                cfg.ChannelAPlaySchedule[0].DayOfWeek = Convert.ToByte(Global.Unit.ConnectBackDay);
-                cfg.ChannelAPlaySchedule[0].Interval = Convert.ToUInt16(cfg.ChannelAPlaySchedule[0].Interval * 60);
-            }
             TALVONIAStudioGlobal.TALVONIAStudioPlayList[] lists = b ? Global.ChannelBPlayList : Global.ChannelAPlayList;
             int schedules = b ? Global.Unit.NumberChannelBPlaySchedules : Global.Unit.NumberChannelAPlaySchedules;
+            if (!b)
+            {
+                ref TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule w = ref cfg.ChannelAPlaySchedule[0];
+                w.Type = 1;
+                w.DayOfWeek = Convert.ToByte(Global.Unit.ConnectBackDay);
+                w.StartHours = Convert.ToSByte(Global.Unit.ConnectBackStartTime.Hour);
+                w.StartMinutes = Convert.ToSByte(Global.Unit.ConnectBackStartTime.Minute);
+                w.StopHours = Convert.ToSByte(Global.Unit.ConnectBackStopTime.Hour);
+                w.StopMinutes = Convert.ToSByte(Global.Unit.ConnectBackStopTime.Minute);
+                w.StartSeconds = w.StopSeconds = 0;
+                w.StartMonth = w.StopMonth = -1;
+                w.StartYear = w.StopYear = -1;
+                w.RepeatCount = Convert.ToUInt16(Global.Unit.ConnectBackRetries);
+                w.Interval = Convert.ToUInt16(Global.Unit.ConnectBackMins * 60);
+                schedules = Math.Max(schedules, 1);
+            }
             int nlists = b ? Global.Unit.NumberChannelBPlayLists : Global.Unit.NumberChannelAPlayLists;
 
             using (FileStream fs = new FileStream(path, FileMode.Create))

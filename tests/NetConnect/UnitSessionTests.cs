@@ -151,11 +151,15 @@ namespace Tests.NetConnect
             g.Unit.ChannelBAudioVolume = 60;
             g.Unit.ConnectBackIPAddress1 = "127.0.0.2";
             g.Unit.ConnectBackPort = 3018;
-            g.Unit.ConnectBackDay = 3;     // as the iLINK tab sets them
+            // the connect-back window as the iLINK tab sets it; the unit had none
+            g.Unit.ConnectBackDay = 3;
+            g.Unit.ConnectBackStartTime = new DateTime(2010, 1, 1, 2, 15, 0);
+            g.Unit.ConnectBackStopTime = new DateTime(2010, 1, 1, 4, 0, 0);
+            g.Unit.ConnectBackRetries = 6;
+            g.Unit.ConnectBackMins = 5;
             g.Unit.FadeTimeIN = 5;
             g.Unit.FadeTimeOUT = 2;
-            // schedule 0 is the connect-back window (interval in minutes), schedule 1 plays list 1
-            g.ChannelAPlaySchedule[0] = new TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule { Type = 1, StartHours = 2, StartMinutes = 15, StopHours = 4, RepeatCount = 6, Interval = 5 };
+            // schedule 1 plays list 1
             g.ChannelAPlaySchedule[1] = new TALVONIAStudioGlobal.TALVONIAStudioPlaySchedule { Type = 2, DayOfWeek = 127, StartYear = 2024, StartMonth = 5, StartDay = 6, StartHours = 8, StopYear = 2024, StopMonth = 5, StopDay = 6, StopHours = 17, Repeat = true, Action = 1 };
             g.Unit.NumberChannelAPlaySchedules = 2;
             g.ChannelAPlayList[0] = new TALVONIAStudioGlobal.TALVONIAStudioPlayList { PlayListName = "Main", Type = 1, Entries = 2, PlaySlot = new ushort[] { 1, 1 } };
@@ -207,6 +211,7 @@ namespace Tests.NetConnect
             Assert.Equal(6, r.Unit.ConnectBackRetries);
             Assert.Equal(2, r.Unit.ConnectBackStartTime.Hour);
             Assert.Equal(15, r.Unit.ConnectBackStartTime.Minute);
+            Assert.Equal(4, r.Unit.ConnectBackStopTime.Hour);
             Assert.Equal(17, r.ChannelAPlaySchedule[1].StopHours);
             Assert.True(r.ChannelAPlaySchedule[1].Repeat);
             Assert.Equal(1, r.Unit.NumberChannelAPlayLists);
@@ -217,10 +222,14 @@ namespace Tests.NetConnect
             Assert.StartsWith("Hello", r.Unit.LCDLine1);
             Assert.Equal(0, back.LibraryMismatch);
 
-            // an emptied slot is removed from the unit on the next upload
+            // an emptied slot is removed from the unit on the next upload; a window set to NEVER stays NEVER
             r.Library[0].FileID = "----";
+            r.Unit.ConnectBackDay = 10;
+            Assert.True(back.WriteConfigFile(1), back.StatusMessage);
             Assert.True(back.WriteLibrary(), back.StatusMessage);
             Assert.Empty(unit.Library);
+            Assert.True(back.ReadConfigFile(1), back.StatusMessage);
+            Assert.Equal(10, back.Global.Unit.ConnectBackDay);
             back.Disconnect();
         }
 
