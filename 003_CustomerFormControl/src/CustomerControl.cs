@@ -323,6 +323,20 @@ namespace CustomerFormControl
                             logon = datetimeuser.Substring(index).Trim();
                         }
 
+                        if (datetext == "")
+                        {
+                            // Without AM/PM markers, take the longest leading part that reads as a date.
+                            int index = datetimeuser.LastIndexOf(' ');
+                            DateTime parsed;
+                            while (index > 0 && !DateTime.TryParse(datetimeuser.Substring(0, index), out parsed))
+                                index = datetimeuser.LastIndexOf(' ', index - 1);
+                            if (index > 0)
+                            {
+                                datetext = datetimeuser.Substring(0, index).Trim();
+                                logon = datetimeuser.Substring(index).Trim();
+                            }
+                        }
+
                         theWholeGlobal.Notes[i].DateTime = Convert.ToDateTime(datetext);
                         theWholeGlobal.Notes[i].Logon = logon;
                         theWholeGlobal.Notes[i].Description = notetext;
@@ -395,12 +409,12 @@ namespace CustomerFormControl
                 if (theBox.textBox1.Text.Length > 0)
                 {
                     string typeString = theBox.textBox1.Text;
-                    // The new group's type is built from the unit. An 8-unit in night answer with
+                    // The new group's type is built from the unit. An 8- or 7-unit in night answer with
                     // AnswerMode 3 gets "N". K, M and S units get the letter plus "6" below
                     // firmware 7, otherwise "7". For example, a K unit on firmware 6.5 gets "K6",
                     // and on 7.1 gets "K7". Other units keep just their first serial character.
                     string unittype = theWholeGlobal.Unit.SerialNo[0].ToString();
-                    if (unittype.StartsWith("8") && theWholeGlobal.Unit.NightAnswerEnabled == true && theWholeGlobal.Unit.AnswerMode == 3)
+                    if ((unittype.StartsWith("8") || unittype.StartsWith("7")) && theWholeGlobal.Unit.NightAnswerEnabled == true && theWholeGlobal.Unit.AnswerMode == 3)
                     {
                         unittype = "N";
 
