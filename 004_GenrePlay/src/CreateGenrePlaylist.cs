@@ -53,7 +53,7 @@ namespace GenrePlay
 
         private void textBox1_TextChanged(object sender, EventArgs e)
         {
-            if (this.CurrentPlaylists.Contains(this.textBox1.Text.ToLower()))
+            if (this.textBox1.Text.Length == 0 || this.CurrentPlaylists.Contains(this.textBox1.Text.ToLower()))
             {
                 this.textBox1.ForeColor = Color.Red;
                 this.button1.Enabled = false;
