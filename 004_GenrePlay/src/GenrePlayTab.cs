@@ -185,6 +185,14 @@ namespace GenrePlay
         public void SetGenres()
         {
             //clear it out
+            for (int i = ConPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                Control old = ConPanel.Controls[i];
+                System.Drawing.Font oldFont = old.Font;
+                old.Dispose();
+                if (oldFont != ConPanel.Font)
+                    oldFont.Dispose();
+            }
             ConPanel.Controls.Clear();
             ConScroll.Visible = false;
 
