@@ -240,9 +240,9 @@ namespace GenrePlay
                 foreach (GenrePlayLibFile file in kvp.Value)
                 {
                     
-                    // Only genres other than the selected one stop at 50 files. The selected genre
-                    // is bounded only by the 1000-slot PlaySlot array.
-                    if (fileCounter == 50 && this.SelectedGenre != kvp.Key) //Break if file counter is greater than in value
+                    // Genres other than the selected one stop at 50 files. The selected genre
+                    // stops at 600 files.
+                    if ((fileCounter == 50 && this.SelectedGenre != kvp.Key) || fileCounter == 600) //Break if file counter is greater than in value
                     {
                         break;
                     }
