@@ -435,6 +435,8 @@ namespace syneNex
                 thread.Start(new object[] { this, 1 });                                                 // Start Thread
 
                 Dictionary<string, int> counter = new Dictionary<string, int>();                        // Dictionary to Hold which units had Connect-Backs created for them
+                try
+                {
 
                 foreach (DataGridViewRow dr in QueryResultsDataGrid.SelectedRows)                       // For each Unit Selected
                 {
@@ -454,9 +456,13 @@ namespace syneNex
                     // with the same serial make it throw.
                     counter.Add(dr.Cells[3].Value.ToString(), temp.Schedule.ScheduleID);                // Add Unit and corresponding schedule ID to dictionary
                 }
+                }
+                finally
+                {
                 // Setting evMsg to "" is what ends runEV's loop and closes the progress viewer, so
                 // it must come after the last database call.
                 evMsg = "";                                                                             // Clear ID so EV thread can exit
+                }
 
                 string messages = counter.Count + " Connect-Backs were created for units:\n\n";         // Prepare notifier message for results
                 foreach (KeyValuePair<string, int> kvp in counter)                                      // For each record in the dictionary
@@ -683,6 +689,8 @@ namespace syneNex
                 thread.Start(new object[] { this, 0 });                                                 // Start Thread
 
                 Dictionary<string, int> counter = new Dictionary<string, int>();                        // Dictionary to Hold which units had Loads created for them
+                try
+                {
                 foreach (DataGridViewRow dr in QueryResultsDataGrid.SelectedRows)                       // For each Unit Selected
                 {
                     TALVONIAStudioGlobal temp = new TALVONIAStudioGlobal();                                       // Ready Temp Datastruct for the Current Unit
@@ -699,7 +707,11 @@ namespace syneNex
                     Database.WriteDatabase(dr.Cells[3].Value.ToString(), temp, temp.Unit.UnitID, 3, 0, true);   // Write Load Data For Unit to Mysql Database
                     counter.Add(dr.Cells[3].Value.ToString(), temp.Schedule.ScheduleID);                // Add Unit and corresponding schedule ID to dictionary
                 }
+                }
+                finally
+                {
                 evMsg = "";                                                                             // Clear ID so EV thread can exit
+                }
 
                 string messages = counter.Count + " Loads were created for units:\n\n";                 // Prepare notifier message for results
                 foreach (KeyValuePair<string, int> kvp in counter)                                      // For each record in the dictionary
@@ -872,6 +884,8 @@ namespace syneNex
                     // One connection is opened for the whole delete loop and closed only after the
                     // summary box is dismissed.
                     Database.Connect();
+                    try
+                    {
                     foreach (DataGridViewRow dr in QueryResultsDataGrid.SelectedRows)                       // For each Unit Selected
                     {
                         TALVONIAStudioGlobal temp = new TALVONIAStudioGlobal();                                       // Ready Temp Datastruct for the Current Unit
@@ -940,7 +954,12 @@ namespace syneNex
                         }
                     }
                     MessageBox.Show(messsage, "Deletion Confirmation", MessageBoxButtons.OK, MessageBoxIcon.Information); // Show Success Message
-                    Database.Disconnect();
+                    }
+                    finally
+                    {
+                        evMsg = "";
+                        Database.Disconnect();
+                    }
                     main.DoSearchReload();                                                                  // Reload Search/Grid on Main
                 }
             }
