@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
+using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 using System.Net.Sockets;
@@ -235,7 +236,7 @@ namespace syneNex
                             desiredTabs.Add(theILINK); // iLINK form
                             // Firmware is a text such as "07.14", and Convert.ToDecimal reads it
                             // as 7.14. Text that cannot be read as a number throws here.
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                                 desiredTabs.Add(theLCD);
                             desiredTabs.Add(tabChannelA);
                             // Serials starting with "M" or "S" have only channel A. All others get
@@ -247,7 +248,7 @@ namespace syneNex
 
                             // Streaming needs firmware 7.14 or later and AllowStream. For example,
                             // "07.13" gives 7.13 and no stream tab, while "07.27" passes.
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14m && BrinoFen.logclass.AllowStream())
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14m && BrinoFen.logclass.AllowStream())
                                 desiredTabs.Add(theStream);
                         }
                        
@@ -271,7 +272,7 @@ namespace syneNex
                         else
                         {
                             desiredTabs.Add(theILINK); // iLINK form
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                                 desiredTabs.Add(theLCD);
                             desiredTabs.Add(tabChannelA);
                             if (!Global.Unit.SerialNo.StartsWith("M") && !Global.Unit.SerialNo.StartsWith("S"))
@@ -279,7 +280,7 @@ namespace syneNex
                                 desiredTabs.Add(tabChannelB);
                             }
 
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14m && BrinoFen.logclass.AllowStream())
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14m && BrinoFen.logclass.AllowStream())
                                 desiredTabs.Add(theStream);
                         }
 
@@ -307,7 +308,7 @@ namespace syneNex
                         else
                         {
                             desiredTabs.Add(theILINK); // iLINK form
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                                 desiredTabs.Add(theLCD);
                             desiredTabs.Add(tabChannelA);
                             if (!Global.Unit.SerialNo.StartsWith("M") && !Global.Unit.SerialNo.StartsWith("S"))
@@ -315,7 +316,7 @@ namespace syneNex
                                 desiredTabs.Add(tabChannelB);
                             }
 
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14m && BrinoFen.logclass.AllowStream())
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14m && BrinoFen.logclass.AllowStream())
                                 desiredTabs.Add(theStream);
                             desiredTabs.Add(theSchedule); // schedule form
                         }
@@ -333,7 +334,7 @@ namespace syneNex
                         else
                         {
                             desiredTabs.Add(theILINK); // iLINK form
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                                 desiredTabs.Add(theLCD);
                             desiredTabs.Add(tabChannelA);
                             if (!Global.Unit.SerialNo.StartsWith("M") && !Global.Unit.SerialNo.StartsWith("S"))
@@ -341,7 +342,7 @@ namespace syneNex
                                 desiredTabs.Add(tabChannelB);
                             }
 
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14m && BrinoFen.logclass.AllowStream())
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14m && BrinoFen.logclass.AllowStream())
                                 desiredTabs.Add(theStream);
                         }
 
@@ -375,7 +376,7 @@ namespace syneNex
                                 Global.Unit.SerialNo = "K0000000";
                             }
 
-                            if (Convert.ToDecimal(Global.Unit.Firmware) >= 7)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                                 desiredTabs.Add(theLCD);
                             desiredTabs.Add(tabChannelA);
                             if (!Global.Unit.SerialNo.StartsWith("M") && !Global.Unit.SerialNo.StartsWith("S"))
@@ -1039,9 +1040,6 @@ namespace syneNex
                     UpdateSchedule(false);
                 }
 
-                // Cleared before the write. If the write throws, user_changed stays false.
-                user_changed = false;
-
                 customerControl.PreSave();
                 streamControl1.PreSave();
 
@@ -1054,6 +1052,9 @@ namespace syneNex
                 // reload, mJustSaved and group_reload are set only when the write and validation
                 // succeed.
                 Database.WriteDatabase(Global.Unit.SerialNo, Global, Global.Unit.UnitID, BrinoFen.logclass.GlobalOpenForm,0, true);
+
+                // Cleared only after the write, so a failed write leaves the edits marked unsaved.
+                user_changed = false;
 
                 // clean up connect back files - ensure that all connect back files currently in the db are in the cb library, remove others
                 if (BrinoFen.logclass.GlobalOpenForm == 4 && type != -1)
