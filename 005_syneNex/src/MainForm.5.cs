@@ -1134,6 +1134,14 @@ namespace syneNex
                         ClearUserChanges();
                         HandleException(e1.Message);
                     }
+                    else if (!(e1 is ThreadAbortException))
+                    {
+                        uploading = false;
+                        uploading_library = false;
+                        logclass.UploadDownload = false;
+                        ClearUserChanges();
+                        HandleException(e1.Message);
+                    }
                 }
 
                 if (UploadUnitDataThread != null)
