@@ -690,7 +690,7 @@ namespace syneNex
                             {
                                 NavigatorLabel.Text = "";
                                 this.HandleException(DirectConnect.StatusMessage);
-                                return;
+                                goto SaveAndClose;
                             }
 
                             Application.DoEvents();
@@ -700,7 +700,7 @@ namespace syneNex
                             {
                                 NavigatorLabel.Text = "";
                                 this.HandleException(DirectConnect.StatusMessage);
-                                return;
+                                goto SaveAndClose;
                             }
 
                             Application.DoEvents();
@@ -710,7 +710,7 @@ namespace syneNex
                             {
                                 NavigatorLabel.Text = "";
                                 this.HandleException(DirectConnect.StatusMessage);
-                                return;
+                                goto SaveAndClose;
                             }
 
                             Application.DoEvents();
@@ -721,6 +721,7 @@ namespace syneNex
                         }
                     }
 
+                SaveAndClose:
                     // Save to Database Record
                     if (save_at_disconnect)
                     {
@@ -1199,6 +1200,11 @@ namespace syneNex
                     {
                         this.HandleException(ex.Message);
                     }
+                }
+                finally
+                {
+                    downloading = false;
+                    logclass.UploadDownload = false;
                 }
             }
 
