@@ -440,7 +440,7 @@ namespace syneNex
                 }
                 logclass.StreamChanged = false;
             }
-            if (TabControl.TabPages.Count < 0)
+            if (TabControl.TabPages.Count > 0)
             {
 
                 if (BrinoFen.logclass.GlobalOpenForm == 6)
