@@ -51,7 +51,7 @@ namespace syneNex
                                 unit1Form.EnableGenrePlayCheckBox.Enabled = true;
 
                                 if (!TabControl.TabPages.Contains(GenrePlayTab))
-                                    TabControl.TabPages.Insert(TabControl.TabPages.IndexOf(tabChannelA), GenrePlayTab);
+                                    TabControl.TabPages.Insert(TabControl.TabPages.Contains(tabChannelA) ? TabControl.TabPages.IndexOf(tabChannelA) : TabControl.TabPages.IndexOf(theILINK) + 1, GenrePlayTab);
                                 TabControl.TabPages.Remove(tabChannelA);
                                 TabControl.TabPages.Remove(tabChannelB);
                                 TabControl.TabPages.Remove(theStream);
