@@ -491,7 +491,7 @@ namespace syneNex
                     switch (FirmwareVersionCombo.SelectedIndex)
                     {
                         case 0:
-                            Global.Unit.Firmware = "05.01";
+                            Global.Unit.Firmware = "07.01";
                             break;
                         case 1:
                             Global.Unit.Firmware = "06.01";
@@ -794,9 +794,8 @@ namespace syneNex
                 ConnectionError = true;
             }
             // On the dial-up path, the modem connection is handed over only when all of these
-            // hold: Stay Connected was ticked, no exception occurred, no read failed, and Transfer
-            // is false, which here means the serial was already in the database.
-            if ((bool)stayCon && ReConnect && !Transfer && !ConnectionError)
+            // hold: Stay Connected was ticked, no exception occurred, and no read failed.
+            if ((bool)stayCon && ReConnect && !ConnectionError)
             {
                 CloseAndRouteTo(DirectConnect.Global.Unit.SerialNo, null, DirectConnect.ModemClient);
             }
@@ -944,7 +943,7 @@ namespace syneNex
                         StatusStrip.Invoke(new StatusLabelDelegate(UpdateStatusLabel), new object[] { "Disconnecting from Database..." });
                         StatusStrip.Invoke(new StatusLabelDelegate(UpdateStatusLabel), new object[] { "This Serial# " + DirectConnect.Global.Unit.SerialNo + " already exists in your Database." });
                         AlreadyExists = true;
-                        Transfer = false;
+                        Transfer = true;
                     }
                     else
                     {
@@ -996,8 +995,7 @@ namespace syneNex
             this.CreateButton.Invoke(new ButtonDelegate(this.UpdateCloseButton), new object[] { true });
             this.Invoke(new MethodInvoker(() => { stayConnCheckBox.Enabled = true; }));
             // The network socket is handed to the owner only when Stay Connected was ticked and
-            // Transfer is still true. Transfer is cleared when the serial already exists or an
-            // exception occurred.
+            // Transfer is still true. Transfer is cleared when an exception occurred.
             if ((bool)stayCon && Transfer)
             {
                 CloseAndRouteTo(DirectConnect.Global.Unit.SerialNo, DirectConnect.Client, null);
