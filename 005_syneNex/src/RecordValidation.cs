@@ -282,14 +282,17 @@ namespace syneNex
       {
         // Fragmentation Step Finish
         case 0:
-          // Blocks until the user answers and the fix threads are started. The step advance below
-          // therefore waits for the reply but not for the deletions.
+          // Blocks until the user answers and, when fixing, until the deletions finish and the form
+          // is reset. The step advance below therefore waits for the reply and the deletions.
           FinishFragmentation("Found " + recIssues.Count.ToString() + " fragmented records. Due to the nature of fragmented records they can only be fixed by deletion, how would you like to proceed?",
             "Fragmented");
           
-          mainProgress.Value = mainProgress.Value + 1;
-          mainLabel.Text = "Validation Progress - 2 of 6 - Duplication";
-          infoLabel.Text = "Duplicated Record Count: 0";
+          this.Invoke((MethodInvoker)(() =>
+          {
+            mainProgress.Value = mainProgress.Value + 1;
+            mainLabel.Text = "Validation Progress - 2 of 6 - Duplication";
+            infoLabel.Text = "Duplicated Record Count: 0";
+          }));
           step = 1;
 
           Application.DoEvents();
@@ -491,6 +494,12 @@ namespace syneNex
             chkThread.IsBackground = true;
             // ToList copies each batch before its thread starts.
             chkThread.Start(recIssues.Skip(i * 500).Take((i == numThreads - 1 ? 500 + lastRows : 500)).ToList());
+          }
+
+          // Waits until the display thread has reset the form after the last deletion.
+          while (recIssues.Count > 0 && !stop)
+          {
+            Thread.Sleep(250);
           }
         }
       }
