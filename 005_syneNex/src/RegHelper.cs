@@ -57,31 +57,31 @@ namespace syneNex
                     if (regkey.Name.Contains("HKEY_CURRENT_USER"))
                     {
                         RegistryKey k1 = Microsoft.Win32.Registry.CurrentUser;
-                        k1.DeleteSubKey(regkey.Name.Replace("HKEY_CURRENT_USER\\", ""), true);
+                        k1.DeleteSubKeyTree(regkey.Name.Replace("HKEY_CURRENT_USER\\", ""));
                         k1.Close();
                     }
                     else if (regkey.Name.Contains("HKEY_CLASSES_ROOT"))
                     {
                         RegistryKey k2 = Microsoft.Win32.Registry.ClassesRoot;
-                        k2.DeleteSubKey(regkey.Name.Replace("HKEY_CLASSES_ROOT\\", ""), true);
+                        k2.DeleteSubKeyTree(regkey.Name.Replace("HKEY_CLASSES_ROOT\\", ""));
                         k2.Close();
                     }
                     else if (regkey.Name.Contains("HKEY_USERS"))
                     {
                         RegistryKey k3 = Microsoft.Win32.Registry.Users;
-                        k3.DeleteSubKey(regkey.Name.Replace("HKEY_USERS\\", ""), true);
+                        k3.DeleteSubKeyTree(regkey.Name.Replace("HKEY_USERS\\", ""));
                         k3.Close();
                     }
                     else if (regkey.Name.Contains("HKEY_LOCAL_MACHINE"))
                     {
                         RegistryKey k4 = Microsoft.Win32.Registry.LocalMachine;
-                        k4.DeleteSubKey(regkey.Name.Replace("HKEY_LOCAL_MACHINE\\", ""), true);
+                        k4.DeleteSubKeyTree(regkey.Name.Replace("HKEY_LOCAL_MACHINE\\", ""));
                         k4.Close();
                     }
                     else if (regkey.Name.Contains("HKEY_CURRENT_CONFIG"))
                     {
                         RegistryKey k5 = Microsoft.Win32.Registry.CurrentConfig;
-                        k5.DeleteSubKey(regkey.Name.Replace("HKEY_CURRENT_CONFIG\\", ""), true);
+                        k5.DeleteSubKeyTree(regkey.Name.Replace("HKEY_CURRENT_CONFIG\\", ""));
                         k5.Close();
                     }
                 }
