@@ -331,6 +331,8 @@ namespace selneTor
 					// characters after one more separator. For example, with '-' at index 10, the
 					// MAC spans 11-27 and the serial spans 29-36. Only packets longer than '-' +
 					// 18 are treated as carrying a serial.
+					try
+					{
 					if(RxBuffer.Length > RxBuffer.IndexOf('-') + 18)
                     {
 						//Packet with Serial Number
@@ -349,9 +351,15 @@ namespace selneTor
 							""
 						});
 					}
+					}
+					catch (ArgumentOutOfRangeException){}
 				}
 			}
-			catch (Exception){}
+			catch (Exception)
+			{
+				if (!Shutdown)
+					this.BeginInvoke(new MethodInvoker(StopScan));
+			}
 			
 			// Kill Thread
 			if (ilinkScanNetworkThread != null)
@@ -390,7 +398,7 @@ namespace selneTor
 			catch (Exception){}
 			
 			// Kill Thread
-			if (ilinkLoadIPThread != null)
+			if (ilinkLoadIPThread != null && ilinkLoadIPThread == Thread.CurrentThread)
 			{
 				ilinkLoadIPThread.Abort();
 				ilinkLoadIPThread = null;
