@@ -259,7 +259,7 @@ namespace SelmeRa
 			                    IntPtr.Zero, DIGCF_PRESENT);                
            // An invalid handle from SetupDiGetClassDevsA is compared as -1, so no device list
            // exists to destroy on this path.
-           if (FResDeviceInfoSet.ToInt32() == -1)
+           if (FResDeviceInfoSet.ToInt64() == -1)
 			{
 			   FResourceType = TypR;
 			   FResourceOpen = true;
@@ -355,7 +355,7 @@ namespace SelmeRa
         /// </summary>
         public static bool CloseResources()
         {
-			if (FBufForRes != IntPtr.Zero) Marshal.FreeHGlobal(FBufForRes);
+			if (FBufForRes != IntPtr.Zero) { Marshal.FreeHGlobal(FBufForRes); FBufForRes = IntPtr.Zero; }
 			if (!FResourceOpen) return false;
 			FResourceOpen = false;
 			FResourceType = 0;
@@ -406,10 +406,10 @@ namespace SelmeRa
 					}
                  
 			size = nD;
-			// The size reported by the system is kept as the return value; the buffer below is a
-			// fixed MAX_DEV_LEN of 1000 bytes regardless of this size.
+			// The size reported by the system is kept as the return value; the buffer below is at
+			// least MAX_DEV_LEN of 1000 bytes and grows to this size when it is larger.
 			sizeResFu = size;
-            FBufForRes = Marshal.AllocHGlobal(MAX_DEV_LEN);
+            FBufForRes = Marshal.AllocHGlobal((int)Math.Max(size, (uint)MAX_DEV_LEN));
 
             rezCM = CM_Get_Res_Des_Data(ResHandle, FBufForRes, size, 0);
   	        // On -4 NextResExist keeps the value the caller passed in, and the handle is not
