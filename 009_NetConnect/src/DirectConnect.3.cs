@@ -610,12 +610,10 @@ namespace NetConnect
                                     dt = new DateTime(2010, 1, 1, Convert.ToInt32(tGlobal.ChannelAPlaySchedule[0].StopHours), Convert.ToInt32(tGlobal.ChannelAPlaySchedule[0].StopMinutes), 0);
                                     tGlobal.Unit.ConnectBackStopTime = dt;
                                     tGlobal.Unit.ConnectBackRetries = Convert.ToInt16(tGlobal.ChannelAPlaySchedule[0].RepeatCount);
-                                    // Interval is divided by 60 in the shared schedule itself, not
-                                    // only in the copy. For example, 300 becomes 5, and 5 is also
-                                    // stored as ConnectBackMins. A second pass over the same data
-                                    // would divide again.
-                                    tGlobal.ChannelAPlaySchedule[0].Interval = Convert.ToUInt16(tGlobal.ChannelAPlaySchedule[0].Interval / 60);
-                                    tGlobal.Unit.ConnectBackMins = Convert.ToInt16(tGlobal.ChannelAPlaySchedule[0].Interval);
+                                    // Interval is divided by 60 only for ConnectBackMins; the
+                                    // shared schedule keeps its stored value. For example, 300
+                                    // gives a ConnectBackMins of 5.
+                                    tGlobal.Unit.ConnectBackMins = Convert.ToInt16(tGlobal.ChannelAPlaySchedule[0].Interval / 60);
                                     tGlobal.Unit.ConnectBackPort = 3002;
                                 }
                                 else
@@ -655,10 +653,12 @@ namespace NetConnect
         /// <summary>
         /// Writes one schedule entry in the layout ParseConfigFile reads: a 1001 header, then nine
         /// nested records of 1 + 2 + 1 + 4 bytes, giving 0x45 (69) bytes in all. Field values are
-        /// taken from ChannelAPlaySchedule[Index].
+        /// taken from ChannelBPlaySchedule[Index] for channel 2 and from ChannelAPlaySchedule[Index]
+        /// otherwise.
         /// </summary>
         private void WriteScheduleEntry(FileStream FileS, TALVONIAStudioGlobal Global, int Channel, int Index)
         {
+            var Schedule = (Channel == 2) ? Global.ChannelBPlaySchedule : Global.ChannelAPlaySchedule;
             FileS.Write(BitConverter.GetBytes((short)1001), 0, 2);
             // Only the low byte of the short is written, which is the value on a little-endian
             // machine, giving the single type byte. The parser requires 8 here.
@@ -669,7 +669,7 @@ namespace NetConnect
             FileS.Write(BitConverter.GetBytes((short)1002), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)5), 0, 1);
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(1)), 0, 2);
-            FileS.Write(BitConverter.GetBytes((short)Global.ChannelAPlaySchedule[Index].Type), 0, 1);
+            FileS.Write(BitConverter.GetBytes((short)Schedule[Index].Type), 0, 1);
             // Types 100 to 109 map to stream numbers 1 to 10. For example, type 103 gives stream
             // 4.
             if ((Global.ChannelAPlaySchedule[Index].Type >= 100 && Global.ChannelAPlaySchedule[Index].Type <= 109) && (Channel == 0 || Channel == 1))
@@ -679,49 +679,49 @@ namespace NetConnect
             FileS.Write(BitConverter.GetBytes((short)1006), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)5), 0, 1);
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(1)), 0, 2);
-            FileS.Write(BitConverter.GetBytes((short)Global.ChannelAPlaySchedule[Index].DayOfWeek), 0, 1);
+            FileS.Write(BitConverter.GetBytes((short)Schedule[Index].DayOfWeek), 0, 1);
             FileS.Write(BitConverter.GetBytes((short)1005), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)5), 0, 1);
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(1)), 0, 2);
-            FileS.Write(BitConverter.GetBytes((short)Global.ChannelAPlaySchedule[Index].DayOfMonth), 0, 1);
+            FileS.Write(BitConverter.GetBytes((short)Schedule[Index].DayOfMonth), 0, 1);
             FileS.Write(BitConverter.GetBytes((short)1003), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)10), 0, 1);
             // The time payload is 7 bytes, matching the 7-byte layout the parser reads for 1003
             // and 1004.
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(0x07)), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Global.ChannelAPlaySchedule[Index].StartYear), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StartMonth)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StartDay)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StartHours)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StartMinutes)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StartSeconds)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Schedule[Index].StartYear), 0, 2);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StartMonth)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StartDay)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StartHours)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StartMinutes)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StartSeconds)), 0, 1);
             FileS.Write(BitConverter.GetBytes((short)1004), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)10), 0, 1);
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(0x07)), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Global.ChannelAPlaySchedule[Index].StopYear), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StopMonth)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StopDay)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StopHours)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StopMinutes)), 0, 1);
-            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Global.ChannelAPlaySchedule[Index].StopSeconds)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Schedule[Index].StopYear), 0, 2);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StopMonth)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StopDay)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StopHours)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StopMinutes)), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Convert.ToInt16(Schedule[Index].StopSeconds)), 0, 1);
             FileS.Write(BitConverter.GetBytes((short)1008), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)0), 0, 1);
             // The bool is written by BitConverter as one byte, so the payload size is 1.
             FileS.Write(BitConverter.GetBytes((short)1), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Global.ChannelAPlaySchedule[Index].Repeat), 0, 1);
+            FileS.Write(BitConverter.GetBytes(Schedule[Index].Repeat), 0, 1);
             FileS.Write(BitConverter.GetBytes((short)1009), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)1), 0, 1);
             // RepeatCount, Interval and Action are UInt16 values, each with a 2-byte payload.
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(2)), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Global.ChannelAPlaySchedule[Index].RepeatCount), 0, 2);
+            FileS.Write(BitConverter.GetBytes(Schedule[Index].RepeatCount), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)1007), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)1), 0, 1);
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(2)), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Global.ChannelAPlaySchedule[Index].Interval), 0, 2);
+            FileS.Write(BitConverter.GetBytes(Schedule[Index].Interval), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)1010), 0, 2);
             FileS.Write(BitConverter.GetBytes((short)1), 0, 1);
             FileS.Write(BitConverter.GetBytes(Convert.ToInt16(2)), 0, 2);
-            FileS.Write(BitConverter.GetBytes(Global.ChannelAPlaySchedule[Index].Action), 0, 2);
+            FileS.Write(BitConverter.GetBytes(Schedule[Index].Action), 0, 2);
         }
     }
 }
