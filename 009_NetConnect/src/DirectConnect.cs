@@ -450,6 +450,7 @@ namespace NetConnect {
                     int cnt = 0;
                 
                     bool tt = true;
+                    BinaryWriter mysWriter = null;
                     try {
                         if (!IsInsideFolder(BrinoFen.logclass.userLibDIR + "\\", tempPath) || !IsInsideFolder(tempPath, tempPath + fname)) {
                             throw new UnauthorizedAccessException("File path is outside the library folder: " + tempPath + fname);
@@ -458,7 +459,7 @@ namespace NetConnect {
                             Directory.CreateDirectory(tempPath);
                         }
                         FileStream myStream = new FileStream(tempPath + fname, FileMode.Create, FileAccess.ReadWrite);
-                        BinaryWriter mysWriter = new BinaryWriter(myStream);
+                        mysWriter = new BinaryWriter(myStream);
                         while (tt == true) {
                             Application.DoEvents();
                             bytes_read = Client.Receive(RxByteBuffer);
@@ -485,6 +486,7 @@ namespace NetConnect {
 
                     }
                     catch (Exception MyExcep) {
+                        if (mysWriter != null) mysWriter.Close();
                         SQLAccess.TALVONIAStudioDatabase.InsertLog("gen", MyExcep.ToString());
                     }
                 }
