@@ -32,7 +32,7 @@ namespace BrinoFen
                     {
                         
                         RegistryKey base2 = Registry.CurrentUser;
-                        base2.DeleteSubKey(regkey.Name.Replace(@"HKEY_CURRENT_USER\",""), true);
+                        base2.DeleteSubKeyTree(regkey.Name.Replace(@"HKEY_CURRENT_USER\",""));
                         base2.Close();
                         
                     }
@@ -45,7 +45,7 @@ namespace BrinoFen
                             
 
                         RegistryKey base2 = Registry.ClassesRoot;
-                        base2.DeleteSubKey(regkey.Name.Replace(@"HKEY_CLASSES_ROOT\",""), true);
+                        base2.DeleteSubKeyTree(regkey.Name.Replace(@"HKEY_CLASSES_ROOT\",""));
                         base2.Close();
 
                     }
@@ -56,7 +56,7 @@ namespace BrinoFen
                      {
                        RegistryKey base2 = Registry.Users;
                    
-                        base2.DeleteSubKey(regkey.Name.Replace(@"HKEY_USERS\",""), true);
+                        base2.DeleteSubKeyTree(regkey.Name.Replace(@"HKEY_USERS\",""));
                      
                         base2.Close();
                        
@@ -67,7 +67,7 @@ namespace BrinoFen
                      {
                         RegistryKey base2 = Registry.LocalMachine;
                     
-                        base2.DeleteSubKey(regkey.Name.Replace(@"HKEY_LOCAL_MACHINE\", ""), true);
+                        base2.DeleteSubKeyTree(regkey.Name.Replace(@"HKEY_LOCAL_MACHINE\", ""));
                        
                         base2.Close();
                      
@@ -80,7 +80,7 @@ namespace BrinoFen
                      {
                         RegistryKey base2 = Registry.CurrentConfig;
 
-                        base2.DeleteSubKey(regkey.Name.Replace(@"HKEY_CURRENT_CONFIG\",""), true);
+                        base2.DeleteSubKeyTree(regkey.Name.Replace(@"HKEY_CURRENT_CONFIG\",""));
 
                         base2.Close();
 
@@ -322,9 +322,12 @@ namespace BrinoFen
         {
             if (gs == 100)
             {
-                if (m_box.Items.Count > 500) m_box.Items.Clear();
-                m_box.Items.Add("Searching.......................");
-                m_box.SelectedIndex = m_box.Items.Count - 1;
+                if (m_box != null)
+                {
+                    if (m_box.Items.Count > 500) m_box.Items.Clear();
+                    m_box.Items.Add("Searching.......................");
+                    m_box.SelectedIndex = m_box.Items.Count - 1;
+                }
 
                 gs = 0;
             }
