@@ -115,7 +115,7 @@ namespace BrinoFen {
 
         public static string MakeSQLConnectionString(byte type = 0)
         {
-            if ((Server == "") || (DB == "") || (User == "") || (Pass == ""))
+            if ((Server == "") || (DB == "") || (SQLAuth && ((User == "") || (Pass == ""))))
 
                 {
                 return TALVONIAStudioRegistry.MakeConnectionString(null);
@@ -127,7 +127,7 @@ namespace BrinoFen {
             
                 if (SQLAuth)
                 {
-                    return "Server = tcp:" + Server + "; Database = " + DB + "; User ID = " + User + "; Password = " + Pass + "; Trusted_Connection = True";
+                    return "Server = tcp:" + Server + "; Database = " + DB + "; User ID = " + User + "; Password = " + Pass + "; Trusted_Connection = False";
                 }
                 else
                 {
@@ -139,7 +139,7 @@ namespace BrinoFen {
                 if (SQLAuth)
                 {
 
-                    return "Server = tcp:" + Server + "; User ID = " + User + "; Password = " + Pass + "; Trusted_Connection = True";
+                    return "Server = tcp:" + Server + "; User ID = " + User + "; Password = " + Pass + "; Trusted_Connection = False";
                 }
                 else
                 {
