@@ -457,7 +457,7 @@ namespace BrinoFen
 							if (UIData[key].Modifier is ComboBox)
 							{
 								ComboBox tb = (ComboBox)UIData[key].Modifier;
-								tb.SelectedIndex = (int)var.Value;
+								tb.SelectedIndex = Convert.ToInt32(var.Value);
 
 							}
 							else if (UIData[key].Modifier is NumericUpDown)
@@ -468,7 +468,7 @@ namespace BrinoFen
 							else if (UIData[key].Modifier is TrackBar)
 							{
 								TrackBar tb = (TrackBar)UIData[key].Modifier;
-								tb.Value = (int)var.Value;
+								tb.Value = Convert.ToInt32(var.Value);
 							}
 						}
 
