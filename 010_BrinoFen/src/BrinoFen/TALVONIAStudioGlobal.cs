@@ -3527,6 +3527,7 @@ namespace BrinoFen
                 (s1.StartHours != s2.StartHours) ||
                 (s1.StartMinutes != s2.StartMinutes) ||
                 (s1.StartSeconds != s2.StartSeconds) ||
+                (s1.StopMonth != s2.StopMonth) ||
                 (s1.StopDay != s2.StopDay) ||
                 (s1.StopYear != s2.StopYear) ||
                 (s1.StopHours != s2.StopHours) ||
@@ -3710,7 +3711,7 @@ namespace BrinoFen
                     // is refilled. Structs are copied by value into temp.
                     TALVONIAStudioPlaySchedule[] temp = new TALVONIAStudioPlaySchedule[ChannelAPlaySchedule.Length];
                     // Make a temp Copy of Playschedule
-                    CopyPlayschedules(temp, ChannelAPlaySchedule, ChannelAPlaySchedule.Length);
+                    Array.Copy(ChannelAPlaySchedule, temp, ChannelAPlaySchedule.Length);
                     // Clear the current playschedule
                     ClearSchedules(ChannelAPlaySchedule);
                     // Copy the scheduled playtimes (only 3 can exist) as is.
