@@ -278,7 +278,7 @@ namespace BrinoFen
             }
             foundfirmver = foundfirmver.Substring(foundfirmver.IndexOf('7'), 3);
             foundfirmver = foundfirmver.Insert(1, ".");
-            return Convert.ToDecimal(foundfirmver);
+            return Convert.ToDecimal(foundfirmver, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
