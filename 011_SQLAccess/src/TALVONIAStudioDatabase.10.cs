@@ -59,7 +59,8 @@ namespace SQLAccess
                 System.Console.WriteLine(ex.Message);
             }
 
-            TALVONIAStudioDatabaseSqlDataReader.Close();
+            if (TALVONIAStudioDatabaseSqlDataReader != null)
+                TALVONIAStudioDatabaseSqlDataReader.Close();
             return FirmwareFile;
 
         }
