@@ -737,8 +737,8 @@ namespace SQLAccess
                         }
                         Global.Library[ii].Keep = (bool)TALVONIAStudioDatabaseSqlDataReader.GetBoolean(8);
                             // lib_entry counts rows, not the highest file number. The filler below
-                            // starts at index lib_entry, so it lines up with the gaps only when
-                            // the stored file numbers run 1, 2, 3 and so on without holes.
+                            // fills only the slots that no row has set, so gaps in the stored
+                            // file numbers are filled wherever they fall.
                             lib_entry = lib_entry + 1;
                     }
                     TALVONIAStudioDatabaseSqlDataReader.Close();
@@ -750,8 +750,9 @@ namespace SQLAccess
                         // Example: 600 stored rows numbered 1 to 600 give filler slots 600 to 999,
                         // which are file numbers 601 to 1000.
                         System.Console.WriteLine("Correcting missing library files!");
-                        for (int i = lib_entry; i < 1000; i++)
+                        for (int i = 0; i < 1000; i++)
                         {
+                            if (Global.Library[i].FileNumber != 0) continue;
                             Global.Library[i].LibraryID = libint2;
                             Global.Library[i].FileNumber = (short)(i + 1);
                             Global.Library[i].FileID = "----";
