@@ -259,8 +259,8 @@ namespace SQLAccess
                     }
 
                     // Setting evMsg back to the empty string ends the loop in runEV, which then
-                    // closes the progress window. Any path that leaves this method must reach this
-                    // line, or the window stays open.
+                    // closes the progress window. Any path that leaves this method must clear it,
+                    // or the window stays open.
                     evMsg = "";
 
                     if (connect)
@@ -271,6 +271,7 @@ namespace SQLAccess
             }
             catch (Exception e)
             {
+                evMsg = "";
                 InsertLog("gen", e.ToString());
                 if (connect)
                 {
@@ -520,7 +521,7 @@ namespace SQLAccess
 
                         for (int i = 0; i < LoadUnitIDs.Length; i++)
                         {
-                            DeleteRecord((object)Global.Unit.UnitID, (int)DatabaseRecordType.LoadUnit, true);
+                            DeleteRecord((object)LoadUnitIDs[i], (int)DatabaseRecordType.LoadUnit, false);
                         }
                     }
                     TALVONIAStudioDatabaseSqlDataReader.Close();
