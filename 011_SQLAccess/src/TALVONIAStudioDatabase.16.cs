@@ -64,9 +64,10 @@ namespace SQLAccess
                                 // count of 1200 this issues deletes for 1001 through 1209.
                                 for (int Index2 = 1001; Index2 < ArraySerialNumberCount + 10; Index2++)
                                 {
-                                    TALVONIAStudioDatabaseSqlCommand.CommandText = "DELETE FROM Library WHERE FileNumber=@FileNumber";
+                                    TALVONIAStudioDatabaseSqlCommand.CommandText = "DELETE FROM Library WHERE FileNumber=@FileNumber AND LibraryID=@LibraryID";
                                     TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@FileNumber", Index2));
+                                    TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@LibraryID", ArrayLibraryID[Index1]));
                                     ENQ();
                                 }
                                 // In repair mode the message names the serial number only, not how
