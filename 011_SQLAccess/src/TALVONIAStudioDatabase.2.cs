@@ -101,7 +101,7 @@ namespace SQLAccess
                 // Units on firmware below 7.21 get no stream rewrite and an empty result. The text
                 // must parse as a decimal, or Convert throws here, outside any try block, and the
                 // connection opened by Connect stays open.
-                if (Convert.ToDecimal(fw) < 7.21M) { return ret; }
+                if (Convert.ToDecimal(fw) < 7.21M) { Disconnect(); return ret; }
 
                 // Stream numbers arrive 1-based and are stored as schedule Type codes from 100
                 // upward, so adding 99 maps stream 1 to Type 100 and stream 5 to Type 104.
@@ -196,9 +196,9 @@ namespace SQLAccess
                             // zero-based slot. For example, stream 3 becomes Type 102 and reads
                             // slot 2. A requested stream above 20 falls outside the array.
                             string application = streams[(streama - 100)][1];
-                            // A name still holding the "Channel #" placeholder is replaced by the
-                            // bare stream number in the message.
-                            if (application.Contains("Channel #")) { application = (streama - 99).ToString(); }
+                            // A missing name, or one still holding the "Channel #" placeholder, is
+                            // replaced by the bare stream number in the message.
+                            if (application == null || application.Contains("Channel #")) { application = (streama - 99).ToString(); }
                             ret = "Updated Channel A Stream To: " + (streama - 99).ToString() + " - " + application;
                             stream = streama;
                             table = "ChannelAPlaySchedule";
@@ -207,7 +207,7 @@ namespace SQLAccess
                         {
                             len = blen;
                             string application = streams[(streamb - 100)][1];
-                            if (application.Contains("Channel #")) { application = (streamb - 99).ToString(); }
+                            if (application == null || application.Contains("Channel #")) { application = (streamb - 99).ToString(); }
                             table = "ChannelBPlaySchedule";
                             stream = streamb;
                             ret += ", Updated Channel B Stream To: " + (streamb - 99).ToString() + " - " + application;
@@ -656,9 +656,8 @@ namespace SQLAccess
                                     string tp = SN.Substring(0, 1);
                                     // Serials starting with K, M or S get a 6 or 7 suffix from
                                     // their firmware, so 6.5 gives "K6" and 7.21 gives "K7". Empty
-                                    // firmware text makes the decimal conversion throw and aborts
-                                    // the whole search.
-                                    if (Convert.ToDecimal(FW) < 7)
+                                    // firmware text counts as below 7.
+                                    if (FW.Length == 0 || Convert.ToDecimal(FW) < 7)
                                     {
                                         tp += "6";
                                     }
