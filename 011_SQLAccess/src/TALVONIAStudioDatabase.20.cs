@@ -230,7 +230,7 @@ namespace SQLAccess
                                             break;
                                         }
                                     }
-                                    if (!found2)
+                                    if (!found2 && cnt < userEmails.Length)
                                         userEmails[cnt++] = userEmail;
                                     if (!(cnt < userEmails.Length)) cnt = (int)userEmails.Length;
                                 }
@@ -510,8 +510,8 @@ namespace SQLAccess
                                 Global.RemoteApp.UserPlaylists[j][slot - 1].PlayListName = TALVONIAStudioDatabaseSqlDataReader.GetString(2);
                                 Global.RemoteApp.UserPlaylists[j][slot - 1].Type = Convert.ToByte(TALVONIAStudioDatabaseSqlDataReader.GetInt32(3));
                                 Global.RemoteApp.UserPlaylists[j][slot - 1].Entries = Convert.ToUInt16(TALVONIAStudioDatabaseSqlDataReader.GetInt32(4));
+                                validplaylist = true;
                             }
-                            validplaylist = true;
                         }
                         TALVONIAStudioDatabaseSqlDataReader.Close();
 
