@@ -469,43 +469,43 @@ namespace SQLAccess
                 string UnitID = oldgroup;
                 string Group = newgroup;
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserGroup = REPLACE (UserGroup,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserGroup = REPLACE (UserGroup,@OldGroup,@NewGroup) WHERE UserGroup = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
                 ENQ();
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserLibrary SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserLibrary SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
                 ENQ();
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserPlayList SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserPlayList SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
                 ENQ();
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserPlayListTable SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserPlayListTable SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
                 ENQ();
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserSchedule SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserSchedule SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
                 ENQ();
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
                 ENQ();
 
-                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserID = REPLACE (UserID,@OldGroup,@NewGroup)";
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserID = REPLACE (UserID,@OldGroup,@NewGroup) WHERE UserID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
@@ -696,7 +696,7 @@ namespace SQLAccess
                 while (TALVONIAStudioDatabaseSqlDataReader.Read())
                 {
                     Serial[succss] = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
-                    Group[succss] = TALVONIAStudioDatabaseSqlDataReader.GetString(1);
+                    Group[succss] = TALVONIAStudioDatabaseSqlDataReader.IsDBNull(1) ? null : TALVONIAStudioDatabaseSqlDataReader.GetString(1);
                     if (Group[succss] == null) Group[succss] = "NONE";
                     if (Group[succss].Length == 0) Group[succss] = "NONE";
                     if (Group[succss].ToLower().Contains("none")) Group[succss] = "NONE";
