@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using BrinoFen;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 using CustomControls;
 
@@ -506,7 +507,7 @@ namespace SQLAccess
 
                         // Firmware is parsed as a decimal, so "7.14" compares numerically. A
                         // Firmware text that does not parse throws here.
-                        if (logclass.IsTypeiLink(db.Unit.SerialNo) && Convert.ToDecimal(db.Unit.Firmware) >= (decimal)7.14)
+                        if (logclass.IsTypeiLink(db.Unit.SerialNo) && Convert.ToDecimal(db.Unit.Firmware, CultureInfo.InvariantCulture) >= (decimal)7.14)
                         {
                             string[] streamTable = { "", "CUSTOMER", "", "LOAD", "CONNECTBACK" };
 
