@@ -95,7 +95,7 @@ namespace SQLAccess
                             {
                                 // insert into genrePlayUnit
                                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                                TALVONIAStudioDatabaseSqlCommand.CommandText = "INSERT INTO [GenrePlayUnit] VALUES (@serial, @selectedGenre, @enabledGenres)";
+                                TALVONIAStudioDatabaseSqlCommand.CommandText = "INSERT INTO [GenrePlayUnit] VALUES (@serial, @selectedGenre, @enabledGenres, 1, 1)";
                                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@serial", dr.GetString(0).ToString()));
                                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@selectedGenre", dr.GetString(1).ToString()));
                                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@enabledGenres", defaultGenreString));
