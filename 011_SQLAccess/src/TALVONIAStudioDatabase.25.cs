@@ -492,7 +492,7 @@ namespace SQLAccess
                             TALVONIAStudioDatabaseSqlDataReader = TALVONIAStudioDatabaseSqlCommand.ExecuteReader();
                             while (TALVONIAStudioDatabaseSqlDataReader.Read())
                             {
-                                serialNumVersion.Add(new string[2] { TALVONIAStudioDatabaseSqlDataReader.GetString(0), TALVONIAStudioDatabaseSqlDataReader.GetString(1) });
+                                serialNumVersion.Add(new string[2] { TALVONIAStudioDatabaseSqlDataReader.GetString(0), Convert.ToString(TALVONIAStudioDatabaseSqlDataReader.GetValue(1)) });
                             }
                             TALVONIAStudioDatabaseSqlDataReader.Close();
 
@@ -571,8 +571,11 @@ namespace SQLAccess
                         {
                             InsertLog("gen", ex.ToString());
                             //Parse the name of the default constraint that needs to be dropped from the error message.
-                            test = ex.ToString().Remove(0, ex.ToString().IndexOf("The object '") + "The object '".Length);
-                            test = test.Substring(0, test.IndexOf("' is dependent"));
+                            if (ex.ToString().Contains("The object '") && ex.ToString().Contains("' is dependent"))
+                            {
+                                test = ex.ToString().Remove(0, ex.ToString().IndexOf("The object '") + "The object '".Length);
+                                test = test.Substring(0, test.IndexOf("' is dependent"));
+                            }
                         }
 
                         try
