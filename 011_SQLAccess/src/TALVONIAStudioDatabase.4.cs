@@ -140,6 +140,7 @@ namespace SQLAccess
                 // This runs at most twice. If no RecType 1 row exists, it tries again with RecType
                 // 0. If no RecType 0 row exists either, the loop ends without loading phone or
                 // file settings.
+                String BaseSerialNo = SerialNo;
                 do
                 {
                     if (RecType == 1)
@@ -336,7 +337,10 @@ namespace SQLAccess
                     TALVONIAStudioDatabaseSqlDataReader.Close();
                     // This runs only when no row was found for the current RecType.
                     if (RecType == 1) 
+                    {
                         RecType = 0; 
+                        SerialNo = BaseSerialNo;
+                    }
                     else 
                         break;
                 }
@@ -390,6 +394,10 @@ namespace SQLAccess
                     Console.WriteLine(Ex.Message);
                 }
 
+            }
+            else
+            {
+                TALVONIAStudioDatabaseSqlDataReader.Close();
             }
         }
         /// <summary>
