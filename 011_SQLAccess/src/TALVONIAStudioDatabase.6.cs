@@ -31,7 +31,7 @@ namespace SQLAccess
                         {
                             // Each entry takes the value of its successor, so the global entry at
                             // ch is overwritten by the one after it.
-                            for (int insub = ch; insub < ind.ChannelAPlaySchedule.Length; insub++)
+                            for (int insub = ch; insub < ind.ChannelAPlaySchedule.Length - 1; insub++)
                             {
                                 ind.ChannelAPlaySchedule[insub] = ind.ChannelAPlaySchedule[insub + 1];
                                 rebuild = true;
@@ -39,6 +39,8 @@ namespace SQLAccess
                                 // schedule, so shifting stops once it has been moved down.
                                 if (ind.ChannelAPlaySchedule[insub].Type == 0) break;
                             }
+                            // The entry moved into slot ch is examined again on the next pass.
+                            ch--;
                         }
                         else
                         {
@@ -75,7 +77,7 @@ namespace SQLAccess
                 {
 
                     int count=0,fixes=0;
-                    // Rows are buffered in fixed arrays holding at most 10000 entries.
+                    // Rows are buffered in arrays starting at 10000 entries and grown as needed.
                     string[] unitid = new string[10000];
                     string[] telephoneno = new string[10000];
 
@@ -85,6 +87,11 @@ namespace SQLAccess
 
                     while (TALVONIAStudioDatabaseSqlDataReader.Read())
                     {
+                        if (count == unitid.Length)
+                        {
+                            Array.Resize(ref unitid, count * 2);
+                            Array.Resize(ref telephoneno, count * 2);
+                        }
                         unitid[count] = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
                         // Numbers are trimmed before the prefix test, so leading spaces do not
                         // hide the prefix.
