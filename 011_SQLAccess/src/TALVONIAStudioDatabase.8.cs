@@ -88,7 +88,7 @@ namespace SQLAccess
                     Global.Unit.AutoIP = true;
                     Global.Unit.SubnetMask = "0.0.0.0";
                     Global.Unit.DefaultGateway = "0.0.0.0";
-                    Global.Unit.AutoIP = true;
+                    Global.Unit.AutoDNS = true;
                     Global.Unit.PreferredDNS = "0.0.0.0";
                     Global.Unit.AlternateDNS = "0.0.0.0";
                     if (mode == 1)
