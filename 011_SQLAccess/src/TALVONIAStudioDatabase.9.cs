@@ -225,7 +225,7 @@ namespace SQLAccess
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@Attempts", Global.Schedule.Attempts));
                 // The schedule row is written before the unit row exists, so it is keyed to the
                 // unit by serial number rather than by LoadUnitID.
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UnitID", Global.Unit.SerialNo));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UnitID", Global.Unit.SerialNo ?? SerialNo));
                 // "ANY" is written as the host for every new load job this method creates.
                 HostID = "ANY";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@HostID", HostID));
