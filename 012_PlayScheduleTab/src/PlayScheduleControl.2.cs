@@ -684,7 +684,7 @@ namespace PlayScheduleTab
             {
                 // A row that plays the selected genre playlist is kept, and the user is told once
                 // after the loop.
-                if (row.Cells[7].Value.ToString() == "Play List: " + Global.Unit.SelectedGenre)   // can't delete GenrePlay schedule
+                if (Convert.ToString(row.Cells[7].Value) == "Play List: " + Global.Unit.SelectedGenre)   // can't delete GenrePlay schedule
                 {
                     showGenreDeleteErr = true;
                 }
@@ -770,7 +770,7 @@ namespace PlayScheduleTab
             // again.
             ChannelPlayScheduleDataGrid.Rows[rowIndex].DefaultCellStyle.ForeColor = System.Drawing.SystemColors.Highlight;
             CheckedCurrentSchedules = false;
-            this.SendDataChange(ChannelPlayScheduleDataGrid.Columns[columnIndex].Name, ChannelPlayScheduleDataGrid.Rows[rowIndex].Cells[columnIndex].Value.ToString(), DataChangedValues.PlaySchedule);
+            this.SendDataChange(ChannelPlayScheduleDataGrid.Columns[columnIndex].Name, Convert.ToString(ChannelPlayScheduleDataGrid.Rows[rowIndex].Cells[columnIndex].Value), DataChangedValues.PlaySchedule);
         }
 
 
@@ -817,11 +817,11 @@ namespace PlayScheduleTab
                     {
                         // The dragged file moves to the target's playlist at the target's
                         // position.
-                        TreeNode potentialNewParent = PlaylistControl.Nodes[targetNode.Parent.Index];
+                        TreeNode potentialNewParent = targetNode.Parent == null ? targetNode : PlaylistControl.Nodes[targetNode.Parent.Index];
                         TreeNode  oldParent = PlaylistControl.Nodes[dragNode.Parent.Index];
 
                         oldParent.Nodes.Remove(dragNode);
-                        potentialNewParent.Nodes.Insert(targetNode.Index, dragNode);
+                        potentialNewParent.Nodes.Insert(targetNode.Parent == null ? targetNode.Nodes.Count : targetNode.Index, dragNode);
 
                         dragNode = null;
                         this.SendDataChange("Files Added to Playlist", "", DataChangedValues.Playlist);
