@@ -101,6 +101,17 @@ namespace PlayScheduleTab
                 if (locked.Contains("yes")) // this one was locked, already skipped
                     continue;
 
+                File tagLibfileForGenre;
+                try
+                {
+                    tagLibfileForGenre = TagLib.File.Create(cur_file_info.FullName);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Could not read file: \"" + cur_file_info.FullName + "\".");
+                    continue;
+                }
+
                 // See if this slot is shared, remote update...
                 if (this.theChannel == 100 ||
                 this.theChannel == 101)
@@ -122,9 +133,8 @@ namespace PlayScheduleTab
                 lvi.Text = cur_file_info.Name;
                 lvi.SubItems[1].Text = short_filename;
                 lvi.SubItems[2].Text = cur_file_info.FullName;
-                // Only the first genre tag is kept. TagLib reads the file here, so an unreadable
-                // file throws before the remaining columns are set, leaving the row half-updated.
-                File tagLibfileForGenre = TagLib.File.Create(cur_file_info.FullName);
+                // Only the first genre tag is kept. TagLib read the file before the row was
+                // changed, so an unreadable file leaves the row untouched.
 
                 if (tagLibfileForGenre.Tag.Genres.Length != 0)
                 {
@@ -1005,9 +1015,8 @@ namespace PlayScheduleTab
                                 {
                                     // Existing "Mixed Genres #n" names are parsed so the new one
                                     // takes the next number above the highest; a name with extra
-                                    // text breaks Convert.ToInt32.
-                                    int value = Convert.ToInt32(playlist.Text.Replace("Mixed Genres #", ""));
-                                    if (playlistNamesCounter <= value)
+                                    // text is not a number and is ignored.
+                                    if (int.TryParse(playlist.Text.Replace("Mixed Genres #", ""), out int value) && playlistNamesCounter <= value)
                                     {
                                         playlistNamesCounter = value + 1;
                                     }
@@ -1016,6 +1025,7 @@ namespace PlayScheduleTab
                             #endregion
 
                             TreeNode nodePlaylist = AddPlaylist("Mixed Genres #" + playlistNamesCounter, false);
+                            if (nodePlaylist == null) return;
 
                             #region setup playlist prettyification
                             int selectMusicIconIndex = 0;
