@@ -793,10 +793,10 @@ namespace PlayScheduleTab
                     int slot_to_map = (xplayList.PlaySlot[playindex] & 0x7fff) - 1; // get rid of '1' from older code, can't "++"" because we still need the original value
                     AddDebug("Maps To Slot -> " + slot_to_map.ToString());
 
-                    if (slot_to_map < 0) continue;
+                    if (slot_to_map < 0 || slot_to_map >= Library.Length) continue;
 
-                    // Library is indexed with the mapped slot without a bounds check, so a slot
-                    // value above the library length throws here.
+                    // Library is indexed with the mapped slot; slots outside the library are
+                    // skipped above.
                     string fileid = Library[slot_to_map].FileID; // Assigned FileID to Library Entry
                     AddDebug("Which Maps To Library -> " + fileid);
                     if (fileid == null) fileid = "";
@@ -963,7 +963,7 @@ namespace PlayScheduleTab
             {
                 //PS2 Option Before Setup and Backup - "Failover"
                 if(xGlobal.Unit.Firmware.Length>0)
-                  if (Convert.ToDecimal(xGlobal.Unit.Firmware) >= (decimal)7.23 && allow_stream)
+                  if (Convert.ToDecimal(xGlobal.Unit.Firmware, System.Globalization.CultureInfo.InvariantCulture) >= (decimal)7.23 && allow_stream)
                   {
                       ChannelADayColumn.Items.Add("Failover");
                   }
