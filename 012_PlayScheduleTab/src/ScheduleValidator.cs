@@ -32,7 +32,7 @@ namespace PlayScheduleTab
         else if (Convert.ToUInt16(row.Cells[6].Value) > (ushort) 0)
           dataGridViewRowList2.Add(row);
       }
-      // CheckDates and CheckTimes append leftover groups to CheckDayList while they run, so the
+      // CheckDates appends leftover groups to CheckDayList while it runs, so the
       // list must start empty for each mode.
       CheckDayList.Clear();
       bool flag1 = false;
@@ -50,8 +50,7 @@ namespace PlayScheduleTab
             {
               foreach (List<DataGridViewRow> rows in list)
               {
-                // CheckDayList may grow while this loop runs. The day groups were already built by
-                // CheckDays, so those later additions are not seen here.
+                // The day groups were already built by CheckDays.
                 List<DataGridViewRow> dataGridViewRowList3 = ScheduleValidator.CheckTimes(rows);
                 if (dataGridViewRowList3.Count > 1)
                 {
@@ -156,7 +155,8 @@ namespace PlayScheduleTab
 
     /// <summary>
     /// Returns the rows whose start time falls in the earliest-starting row's window, with that row
-    /// added last. For example, with a window of 09:00–10:00, a row at 09:30 is kept and a row at
+    /// added last, or the overlapping group among the other rows when the window holds no other
+    /// row. For example, with a window of 09:00–10:00, a row at 09:30 is kept and a row at
     /// 10:00 is not, because the end is exclusive. A window that crosses midnight matches nothing.
     /// </summary>
     private static List<DataGridViewRow> CheckTimes(List<DataGridViewRow> rows)
@@ -177,13 +177,13 @@ namespace PlayScheduleTab
             dataGridViewRowList2.Add(row);
         }
       }
-      // Rows outside the window are checked by date again and added to CheckDayList as a new
-      // group. They are not checked by time in this call.
+      // Rows outside the window are checked by time among themselves. Their overlapping group is
+      // returned when the window holds no other row.
       if (dataGridViewRowList2.Count > 1)
       {
-        List<DataGridViewRow> collection = ScheduleValidator.CheckDates(dataGridViewRowList2);
-        if (collection.Count > 1)
-          ScheduleValidator.CheckDayList.Add(collection);
+        List<DataGridViewRow> collection = ScheduleValidator.CheckTimes(dataGridViewRowList2);
+        if (collection.Count > 1 && dataGridViewRowList1.Count == 0)
+          return collection;
       }
       dataGridViewRowList1.Add(startDate);
       return dataGridViewRowList1;
