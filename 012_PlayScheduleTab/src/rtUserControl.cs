@@ -90,7 +90,7 @@ namespace PlayScheduleTab
                     string force = "No";
                     if (Global.TriggerLibrary[i].ForceReload == true)
                     {
-                        force = "YES";
+                        force = "Yes";
                     }
                     // Row i gets its slot label from its index: rows 0 and 1 become H1 and H2, and
                     // row i from 2 on becomes W(i-1). So row 2 is W1 and row 129 is W128.
@@ -218,7 +218,9 @@ namespace PlayScheduleTab
             // Grows in 5-pixel steps: starting from 0, it takes 125 steps to reach 625 and stop.
             while(this.Width < 624)
             {
+                int before = this.Width;
                 width += 5;
+                if (this.Width == before) break;
             }
             hideShow("showCon");
             Thread.CurrentThread.Abort();
@@ -554,7 +556,7 @@ namespace PlayScheduleTab
                         int inc = 0;
                         foreach (int item in curIndices)
                         {
-                            if (RTLibraryControl.Items[item].SubItems[4].Text != "----")
+                            if (RTLibraryControl.Items[item].SubItems[4].Text == "----")
                             {
                                 // Remove(1) keeps only the first character, so "W12" becomes "W".
                                 // Only rows of the majority type are filled.
@@ -564,7 +566,7 @@ namespace PlayScheduleTab
                                     // Blank the row before building its replacement so
                                     // makeListViewItem sees this slot as free. The original row is
                                     // kept in temp and put back if no item is made.
-                                    RTLibraryControl.Items[item] = new ListViewItem(new string[] {"----", "----", "----", RTLibraryControl.Items[curIndices[0]].SubItems[3].Text,"----","----" });
+                                    RTLibraryControl.Items[item] = new ListViewItem(new string[] {"----", "----", "----", RTLibraryControl.Items[item].SubItems[3].Text,"----","----" });
                                     // Files are consumed in selection order; inc advances only
                                     // when a row is actually filled.
                                     ListViewItem newItem = addItems(new String[] { fileDia.FileNames[inc] }, item, false);
@@ -644,6 +646,7 @@ namespace PlayScheduleTab
             fileDia.Multiselect = true;
             dirty = true;
             DialogResult results = fileDia.ShowDialog();
+            if (results == DialogResult.Cancel) return;
 
             // With no selection, row 2 is used, so the files go to W slots. Selecting row 0 or 1
             // sends them to H slots instead.
@@ -686,7 +689,7 @@ namespace PlayScheduleTab
                             if (RTLibraryControl.Items[item].SubItems[3].Text.Remove(1) == majority)
                             {
                                 ListViewItem temp = RTLibraryControl.Items[item];
-                                RTLibraryControl.Items[item] = new ListViewItem(new string[] { "----", "----", "----", RTLibraryControl.Items[curIndices[0]].SubItems[3].Text, "----", "----"});
+                                RTLibraryControl.Items[item] = new ListViewItem(new string[] { "----", "----", "----", RTLibraryControl.Items[item].SubItems[3].Text, "----", "----"});
                                 // Same blank-then-build order as in addFilesToSlots; on failure
                                 // the original row is restored.
                                 ListViewItem newItem = addItems(new String[] { fileDia.FileNames[inc] }, item, false);
@@ -804,7 +807,9 @@ namespace PlayScheduleTab
             {
                 Point pt = RTLibraryControl.PointToClient(new Point(e.X, e.Y));
                 // The drop must land on a row; the row's index picks H or W slots.
-                int index = RTLibraryControl.GetItemAt(pt.X, pt.Y).Index;
+                ListViewItem target = RTLibraryControl.GetItemAt(pt.X, pt.Y);
+                if (target == null) return;
+                int index = target.Index;
                 string[] file = (string[])e.Data.GetData(DataFormats.FileDrop);
                 addItems(file, index, true);
             }
@@ -854,7 +859,7 @@ namespace PlayScheduleTab
                 foreach (string path in dirs)
                 {
                     string checkExt = System.IO.Path.GetExtension(path);
-                    if (checkExt != ".mp3")
+                    if (!string.Equals(checkExt, ".mp3", StringComparison.OrdinalIgnoreCase))
                     {
                         badPaths.Add(path);
                         continue;
