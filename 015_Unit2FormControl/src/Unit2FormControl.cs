@@ -825,6 +825,8 @@ namespace Unit2FormControl
         private void noteBlink()
         {
             Color org = noteIndecator.BackColor;
+            try
+            {
             while (RunNoteIndicator)
             {
                 if (noteIndecator.BackColor != Color.Red)
@@ -851,6 +853,11 @@ namespace Unit2FormControl
                 noteIndecator.Visible = false;
                 RunNoteIndicator = true;
             });
+            }
+            catch (InvalidOperationException)
+            {
+                // The control was closed while blinking, so the thread just ends.
+            }
         }
 
         public event EventHandler NoteIndiClick;
