@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -421,7 +422,7 @@ namespace CustomerFormControl
                     }
                      else if (unittype.StartsWith("M") || unittype.StartsWith("K") || unittype.StartsWith("S"))
                     {
-                        if (Convert.ToDecimal(theWholeGlobal.Unit.Firmware) < 7)
+                        if (Convert.ToDecimal(theWholeGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7)
                             unittype += "6";
                         else
                             unittype += "7";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using BrinoFen;
@@ -868,7 +869,7 @@ namespace syneNex
                     // numbers. For example, 5.50 falls in the (5, 6) window used below, 6.00 takes
                     // the two-part config write, and 6.29 and above load the config file instead
                     // of starting normal play.
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 6)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 6)
                     {
                         if (!DirectConnect.WriteConfigFile(1))
                         {
@@ -902,8 +903,8 @@ namespace syneNex
                     // firmware strictly between 5 and 6. On other firmware these flags are ignored
                     // during upload.
                     if (Global.Flags.ChannelBVolume &&
-                        (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5 &&
-                         Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6))
+                        (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5 &&
+                         Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6))
                     {
                         if (!DirectConnect.WriteChannelBAudioVolume())
                         {
@@ -913,8 +914,8 @@ namespace syneNex
                     }
 
                     if (Global.Flags.ChannelBVolume &&
-                        (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5 &&
-                         Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6))
+                        (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5 &&
+                         Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6))
                     {
                         if (!DirectConnect.WriteChannelBBGMVolume())
                         {
@@ -945,8 +946,8 @@ namespace syneNex
                         return;
                     }
 
-                    if (Global.Flags.ChannelBStatus && (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5 &&
-                                                        Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6))
+                    if (Global.Flags.ChannelBStatus && (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5 &&
+                                                        Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6))
                     {
                         if (!DirectConnect.WriteChannelBStatus())
                         {
@@ -955,8 +956,8 @@ namespace syneNex
                         }
                     }
 
-                    if (Global.Flags.ChannelBSelection && (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5 &&
-                                                           Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6))
+                    if (Global.Flags.ChannelBSelection && (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5 &&
+                                                           Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6))
                     {
                         if (!DirectConnect.WriteChannelBSelection())
                         {
@@ -990,7 +991,7 @@ namespace syneNex
                         return;
                     }
 
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 7)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                     {
                         if (!DirectConnect.SetLCD())
                         {
@@ -1011,7 +1012,7 @@ namespace syneNex
                     // Firmware 6.29 and above applies settings by loading the config file. Older
                     // firmware is told to start normal play instead, and exactly one of the two
                     // calls runs.
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 6.29M)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 6.29M)
                     {
                         if (!DirectConnect.LoadConfigFile())
                         {
@@ -1028,7 +1029,7 @@ namespace syneNex
                         }
                     }
 
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5)
                     {
                         if (!DirectConnect.WriteConnectBackPort())
                         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
@@ -386,7 +387,7 @@ namespace syneNex
                 }
 
                 // Mac Address is version dependant
-                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5M)
+                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5M)
                 {
                     if (!DirectConnect.ReadMACAddress())
                     {
@@ -415,7 +416,7 @@ namespace syneNex
 
                 // Firmware 6 and above reads config files 1 and 2, in that order. Anything lower
                 // reads config file 0 only.
-                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 6M)
+                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 6M)
                 {
                     // Read 700 Units
                     if (!DirectConnect.ReadConfigFile(1))
@@ -454,7 +455,7 @@ namespace syneNex
                     return;
                 }
 
-                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5M)
+                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5M)
                 {
                     // Audio Volume
                     if (!DirectConnect.ReadChannelBAudioVolume())
@@ -501,8 +502,8 @@ namespace syneNex
 
                 // The channel B status and selection reads only apply to firmware strictly between
                 // 5 and 6.
-                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5M &&
-                    Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6M)
+                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5M &&
+                    Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6M)
                 {
                     // Unused for 700 Protocol
                     if (!DirectConnect.ReadChannelBStatus())
@@ -519,7 +520,7 @@ namespace syneNex
                     }
                 }
 
-                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 7M)
+                if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7M)
                 {
                     if (!DirectConnect.GetLCD())
                     {
@@ -980,7 +981,7 @@ namespace syneNex
                     }
 
                     // Mac Address is version dependant
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5M)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5M)
                     {
                         if (!DirectConnect.ReadMACAddress())
                         {
@@ -1018,7 +1019,7 @@ namespace syneNex
                     }
 
                     // Determine Protocol based on firmware
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 6M)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 6M)
                     {
                         // Read 700 Units
                         if (!DirectConnect.ReadConfigFile(1))
@@ -1058,7 +1059,7 @@ namespace syneNex
                         return;
                     }
 
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5M)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5M)
                     {
                         // Audio Volume
                         if (!DirectConnect.ReadChannelBAudioVolume())
@@ -1103,7 +1104,7 @@ namespace syneNex
                         return;
                     }
 
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 7M)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7M)
                     {
                         if (!DirectConnect.GetLCD())
                         {
@@ -1133,8 +1134,8 @@ namespace syneNex
                         return;
                     }
 
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5M &&
-                        Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6M)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5M &&
+                        Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6M)
                     {
                         // Unused for 700 Protocol
                         if (!DirectConnect.ReadChannelBStatus())

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -503,10 +504,10 @@ namespace syneNex
 
                 // Units at firmware 7 and above take .tar images from the 7.31 folder, or from the
                 // 7.32 folder from 7.32 on. Convert.ToDecimal parses using the current culture.
-                if (logclass.IsTypeiLink(Global.Unit.SerialNo) && Convert.ToDecimal(Global.Unit.Firmware) >= 7)
+                if (logclass.IsTypeiLink(Global.Unit.SerialNo) && Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                 {
                     OpenFileDialog.InitialDirectory = logclass.AppDIR + "\\firmware\\v7.xx_units_only\\7.31.xx";
-                    if (Convert.ToDecimal(Global.Unit.Firmware) >= (decimal)7.32)
+                    if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= (decimal)7.32)
                     {
                         OpenFileDialog.InitialDirectory = logclass.AppDIR + "\\firmware\\v7.xx_units_only\\7.32.xx";
                     }

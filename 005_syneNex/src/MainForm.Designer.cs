@@ -1,6 +1,7 @@
 namespace syneNex
 {
     using System;
+    using System.Globalization;
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
@@ -114,7 +115,7 @@ namespace syneNex
                         if (!Global.Unit.SerialNo.StartsWith("S") && !Global.Unit.SerialNo.StartsWith("M"))
                             TabControl.TabPages.Insert(TabControl.TabPages.IndexOf(theILINK) + 1, tabChannelB);
                     if (!TabControl.TabPages.Contains(theStream))
-                        if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14M && BrinoFen.logclass.AllowStream())
+                        if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14M && BrinoFen.logclass.AllowStream())
                             TabControl.TabPages.Add(theStream);
                 }
 

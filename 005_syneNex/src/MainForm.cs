@@ -361,7 +361,7 @@ namespace syneNex
             // The threshold is decimal 727 with scale 2, i.e. 7.27. The Messages/Background labels
             // apply only to iLINK units in mixer mode whose firmware is below 7.27. Every other
             // case restores the Channel A/B names.
-            if (mixerMode && logclass.IsUnitiLink(this.Global.Unit.SerialNo) && Convert.ToDecimal(this.Global.Unit.Firmware) < new decimal(727, 0, 0, false, 2))
+            if (mixerMode && logclass.IsUnitiLink(this.Global.Unit.SerialNo) && Convert.ToDecimal(this.Global.Unit.Firmware, CultureInfo.InvariantCulture) < new decimal(727, 0, 0, false, 2))
             {
                 this.tabChannelA.Text = "Messages";
                 this.tabChannelB.Text = "Background";

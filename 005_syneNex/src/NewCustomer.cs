@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -865,7 +866,7 @@ namespace syneNex
                     // Convert.ToDecimal parses with the current culture. Where '.' is the decimal
                     // separator, "05.01" gives 5.01, "06.01" gives 6.01 and "07.01" gives 7.01. A
                     // firmware of exactly 5.00 fails this > 5 test.
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5)
                     {
                         DirectConnect.ReadMACAddress();
                     }
@@ -876,7 +877,7 @@ namespace syneNex
                     DirectConnect.WriteClock();
                     // Firmware 6.01 and 7.01 read config files 1 and 2. Anything below 6, such as
                     // 5.01, reads only config file 0.
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 6)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 6)
                     {
                         DirectConnect.ReadConfigFile(1);
                         DirectConnect.ReadConfigFile(2);
@@ -887,7 +888,7 @@ namespace syneNex
                     }
                     DirectConnect.ReadChannelAAudioVolume();
                     DirectConnect.ReadChannelABGMVolume();
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5)
                     {
                         DirectConnect.ReadChannelBAudioVolume();
                         DirectConnect.ReadChannelBBGMVolume();
@@ -898,12 +899,12 @@ namespace syneNex
                     DirectConnect.ReadLibrary(false);
                     // This is true only for 5.x firmware above 5.00, such as 5.01. Firmware 6.01
                     // and 7.01 skip the channel B status and selection reads.
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) > 5 && Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) < 6)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) > 5 && Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) < 6)
                     {
                         DirectConnect.ReadChannelBStatus();
                         DirectConnect.ReadChannelBSelection();
                     }
-                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware) >= 7)
+                    if (Convert.ToDecimal(DirectConnect.Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7)
                     {
                         DirectConnect.GetLCD();
                     }

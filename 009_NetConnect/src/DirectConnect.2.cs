@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
@@ -377,7 +378,7 @@ namespace NetConnect
         {
             int Value;
 
-            if (Convert.ToDecimal(Global.Unit.Firmware) >= Convert.ToDecimal("7.27"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= Convert.ToDecimal("7.27", CultureInfo.InvariantCulture))
             {
                 UpdateStatusLabel("Writing - Fade Volume...");
 
@@ -428,7 +429,7 @@ namespace NetConnect
 
             if (logclass.IsUnitAnalog(Global.Unit.SerialNo) == false)
             {
-                if (Convert.ToDecimal(Global.Unit.Firmware) < 7)
+                if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7)
                 {
                     // Firmware below 7 works on a 0-64 scale, so the 0-100 value is rescaled. For
                     // example, 50 becomes 50*64/100 = 32.
@@ -508,7 +509,7 @@ namespace NetConnect
 
             // Firmware 7.14 and below has no proxy support, so settings are cleared locally
             // without contacting the unit.
-            if (Convert.ToDecimal(Global.Unit.Firmware) <= Convert.ToDecimal("7.14"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) <= Convert.ToDecimal("7.14", CultureInfo.InvariantCulture))
             {
                 Global.Unit.ActivateProxy = false;
                 Global.Unit.ProxyServer = "";
@@ -572,7 +573,7 @@ namespace NetConnect
             Global.Unit.LCDLine2 = RxBuffer.Substring(16, 16);
             Global.Unit.LCDMode = Convert.ToInt32(RxBuffer.Substring(32, 1));
 
-            if (Convert.ToDecimal(Global.Unit.Firmware) >= Convert.ToDecimal("7.07"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= Convert.ToDecimal("7.07", CultureInfo.InvariantCulture))
             {
                 Global.Unit.UserLock = Convert.ToInt32(RxBuffer.Substring(33, 1));
             }
@@ -582,7 +583,7 @@ namespace NetConnect
 
         public bool GetExtendedCommands(TALVONIAStudioGlobal tGlobal, String fwv)
         {
-            if (Convert.ToDecimal(fwv) < Convert.ToDecimal("7.22"))
+            if (Convert.ToDecimal(fwv, CultureInfo.InvariantCulture) < Convert.ToDecimal("7.22", CultureInfo.InvariantCulture))
             {
                 return true;
             }
@@ -673,7 +674,7 @@ namespace NetConnect
         {
             // Only firmware before 7.23 needs this password command to make the unit save its
             // local settings; newer units skip it.
-            if (Convert.ToDecimal(Global.Unit.Firmware) < Convert.ToDecimal("7.23"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < Convert.ToDecimal("7.23", CultureInfo.InvariantCulture))
             {
                 UpdateStatusLabel("Synchronizing Unit Settings...");
 
@@ -694,7 +695,7 @@ namespace NetConnect
 
         public bool SetExtendedCommands()
         {
-            if (Convert.ToDecimal(Global.Unit.Firmware) < Convert.ToDecimal("7.22"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < Convert.ToDecimal("7.22", CultureInfo.InvariantCulture))
             {
                 return true;
             }
@@ -823,7 +824,7 @@ namespace NetConnect
         {
             UpdateStatusLabel("Updating - Proxy Settings..");
 
-            if (Convert.ToDecimal(Global.Unit.Firmware) <= Convert.ToDecimal("7.14"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) <= Convert.ToDecimal("7.14", CultureInfo.InvariantCulture))
             {
                 return true;
             }
@@ -857,7 +858,7 @@ namespace NetConnect
         {
             UpdateStatusLabel("Updating - Unit Permission Settings..");
 
-            if (Convert.ToDecimal(Global.Unit.Firmware) >= Convert.ToDecimal("7.2"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= Convert.ToDecimal("7.2", CultureInfo.InvariantCulture))
             {
                 // The code byte is sent as a single raw character after "PER".
                 TxBuffer = Convert.ToChar((byte)0x01).ToString() +
@@ -890,7 +891,7 @@ namespace NetConnect
             L1 = L1.PadRight(16, Convert.ToChar(0));
             L2 = L2.PadRight(16, Convert.ToChar(0));
 
-            if (Convert.ToDecimal(Global.Unit.Firmware) >= Convert.ToDecimal("7.07"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= Convert.ToDecimal("7.07", CultureInfo.InvariantCulture))
             {
                 // The user-lock digit is sent only to firmware 7.07 or later, matching the reply
                 // layout GetLCD expects.
@@ -917,7 +918,7 @@ namespace NetConnect
 
         public bool SetPacketSize()
         {
-            if ((logclass.IsTypeiLink(Global.Unit.SerialNo)) && (Convert.ToDecimal(Global.Unit.Firmware) >= Convert.ToDecimal("7")))
+            if ((logclass.IsTypeiLink(Global.Unit.SerialNo)) && (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= Convert.ToDecimal("7", CultureInfo.InvariantCulture)))
             {
 
                 // iLink on firmware 7 or later uses a fixed 1300-byte packet. DynamicWindow is
@@ -942,7 +943,7 @@ namespace NetConnect
             }
             
             // Firmware before 6.54 is limited to 512-byte packets, and no HSM command is sent.
-            if (Convert.ToDecimal(Global.Unit.Firmware) < Convert.ToDecimal("6.54"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < Convert.ToDecimal("6.54", CultureInfo.InvariantCulture))
             {
                 if (DynamicWindow > 0) 
                 {
@@ -990,7 +991,7 @@ namespace NetConnect
 
         public bool ReadFadeVolume()
         {
-            if (Convert.ToDecimal(Global.Unit.Firmware) >= Convert.ToDecimal("7.27"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= Convert.ToDecimal("7.27", CultureInfo.InvariantCulture))
             {
                 UpdateStatusLabel("Reading - Fade Volume...");
 
@@ -1042,7 +1043,7 @@ namespace NetConnect
 
             Global.Unit.ChannelABGMVolume = Convert.ToByte(Convert.ToByte(RxBuffer) & 0x7F);
 
-            if (Convert.ToDecimal(Global.Unit.Firmware) < Convert.ToDecimal("7"))
+            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < Convert.ToDecimal("7", CultureInfo.InvariantCulture))
             {
                 // Firmware below 7 reports BGM volume on a 0-64 scale, so it is mapped back to
                 // 0-100. For example, 32 becomes 32*100/64 = 50, and anything over 100 is capped.

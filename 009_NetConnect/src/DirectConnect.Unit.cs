@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -36,7 +37,7 @@ namespace NetConnect
 
         private bool Below7()
         {
-            return Convert.ToDecimal(Global.Unit.Firmware) < 7;
+            return Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7;
         }
 
         public bool ReadTheSerialNo(bool Store)
@@ -58,7 +59,7 @@ namespace NetConnect
         /// <summary>Extended version (dash-separated, e.g. A-V7-36-R6): iLink units from firmware 7.23 only.</summary>
         public bool ReadExtendedFirmware()
         {
-            if (!logclass.IsUnitiLink(Global.Unit.SerialNo) || Convert.ToDecimal(Global.Unit.Firmware) < 7.23m) return true;
+            if (!logclass.IsUnitiLink(Global.Unit.SerialNo) || Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7.23m) return true;
             string v = Ask("RFX", "Extended Firmware");
             if (v == null) return false;
             Global.Unit.FirmwareEX = v;

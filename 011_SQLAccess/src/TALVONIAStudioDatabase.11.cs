@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Data;
@@ -415,7 +416,7 @@ namespace SQLAccess
                         // scale 2, which is 7.14. A Firmware string that does not parse throws, so
                         // it is logged below and the streams are skipped.
                         if (logclass.IsTypeiLink(Global.Unit.SerialNo) && 
-                            (Convert.ToDecimal(Global.Unit.Firmware) >= new decimal(714,0,0,false,2)))
+                            (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= new decimal(714,0,0,false,2)))
                         {
 
                             // Channels are numbered 1 to 20 in the table and 0 to 19 in the
@@ -525,7 +526,7 @@ namespace SQLAccess
 
                             // Proxy rows are read under the same iLink and firmware 7.14 rule as
                             // the streams.
-                            if (logclass.IsTypeiLink(Global.Unit.SerialNo) && (Convert.ToDecimal(Global.Unit.Firmware) >= new decimal(714,0,0,false,2)))
+                            if (logclass.IsTypeiLink(Global.Unit.SerialNo) && (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= new decimal(714,0,0,false,2)))
                             {
 
                             TALVONIAStudioDatabaseSqlCommand.CommandText =

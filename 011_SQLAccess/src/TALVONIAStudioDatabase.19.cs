@@ -1,6 +1,7 @@
 namespace SQLAccess
 {
     using System;
+    using System.Globalization;
     using System.Collections.Generic;
     using System.Windows.Forms;
 
@@ -332,7 +333,7 @@ namespace SQLAccess
             if (logclass.IsUnitiLink(Global.Unit.SerialNo) == true)
             {
                 string tmp1 = Global.Unit.Firmware;
-                if (Convert.ToDecimal(tmp1) >= 7.23m)
+                if (Convert.ToDecimal(tmp1, CultureInfo.InvariantCulture) >= 7.23m)
                 {
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@SerialNo", Global.Unit.SerialNo));
@@ -358,7 +359,7 @@ namespace SQLAccess
             if (logclass.IsUnitiLink(serial) == true)
             {
                 string tmp1 = firm;
-                if (Convert.ToDecimal(tmp1) >= 7.23m)
+                if (Convert.ToDecimal(tmp1, CultureInfo.InvariantCulture) >= 7.23m)
                 {
                     if (Connect() == true)
                     {
@@ -389,7 +390,7 @@ namespace SQLAccess
             if (logclass.IsUnitiLink(Global.Unit.SerialNo) == true)
             {
                 string tmp1 = Global.Unit.Firmware;
-                if (Convert.ToDecimal(tmp1) >= 7.23m)
+                if (Convert.ToDecimal(tmp1, CultureInfo.InvariantCulture) >= 7.23m)
                 {
                     result = true;
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
@@ -101,7 +102,7 @@ namespace SQLAccess
                 // Units on firmware below 7.21 get no stream rewrite and an empty result. The text
                 // must parse as a decimal, or Convert throws here, outside any try block, and the
                 // connection opened by Connect stays open.
-                if (Convert.ToDecimal(fw) < 7.21M) { Disconnect(); return ret; }
+                if (Convert.ToDecimal(fw, CultureInfo.InvariantCulture) < 7.21M) { Disconnect(); return ret; }
 
                 // Stream numbers arrive 1-based and are stored as schedule Type codes from 100
                 // upward, so adding 99 maps stream 1 to Type 100 and stream 5 to Type 104.
@@ -657,7 +658,7 @@ namespace SQLAccess
                                     // Serials starting with K, M or S get a 6 or 7 suffix from
                                     // their firmware, so 6.5 gives "K6" and 7.21 gives "K7". Empty
                                     // firmware text counts as below 7.
-                                    if (FW.Length == 0 || Convert.ToDecimal(FW) < 7)
+                                    if (FW.Length == 0 || Convert.ToDecimal(FW, CultureInfo.InvariantCulture) < 7)
                                     {
                                         tp += "6";
                                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
@@ -170,7 +171,7 @@ namespace SQLAccess
                             if (logclass.IsTypeiLink(sn))
                             {
                                 // if fw is 6.56 or later
-                                if (Convert.ToDecimal(fw) >= 6.56M)
+                                if (Convert.ToDecimal(fw, CultureInfo.InvariantCulture) >= 6.56M)
                                 {
                                     cnt2++;
                                     message = "Unit#" + Convert.ToString(cnt2) + " SN->" + sn;
@@ -588,7 +589,7 @@ namespace SQLAccess
                             Global.RemoteApp.UserSchedules[j][i].Action = Convert.ToUInt16(TALVONIAStudioDatabaseSqlDataReader.GetInt32(20));
 
                             //  older firmware limits the interval ...
-                            if (Convert.ToDecimal(Global.Unit.Firmware) < 7.23M)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7.23M)
                             {
                                 if (Global.RemoteApp.UserSchedules[j][i].Interval > 9999)
                                     Global.RemoteApp.UserSchedules[j][i].Interval = 9999;
@@ -616,7 +617,7 @@ namespace SQLAccess
                         Global.RemoteApp.UserMessage = TALVONIAStudioDatabaseSqlDataReader.GetString(5);
                         if (Global.RemoteApp.UserMessage == null) Global.RemoteApp.UserMessage = "";
 
-                        if (Convert.ToDecimal(Global.Unit.Firmware) < 7.23M)
+                        if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7.23M)
                         {
                             for (int k = 0; k < 2; k++)
                             {

@@ -624,7 +624,7 @@ namespace SQLAccess
                         // from the stream block above; Parameters.Clear is called only after it.
                         // The two firmware checks use different helpers (IsTypeiLink at 7.14,
                         // IsUnitiLink at 7.23).
-                        if (logclass.IsUnitiLink(db.Unit.SerialNo) && Convert.ToDecimal(db.Unit.Firmware) >= (decimal)7.23)
+                        if (logclass.IsUnitiLink(db.Unit.SerialNo) && Convert.ToDecimal(db.Unit.Firmware, CultureInfo.InvariantCulture) >= (decimal)7.23)
                         {
                             cmd.CommandText = "SELECT [Version] FROM [UnitExtended] WHERE SerialNo = @SerialNo";
 

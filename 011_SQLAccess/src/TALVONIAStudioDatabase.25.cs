@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
@@ -160,7 +161,7 @@ namespace SQLAccess
                                 // Only units that pass IsTypeiLink with firmware below 7 are
                                 // rescaled. Firmware must parse as a decimal in the current
                                 // culture, or Convert.ToDecimal throws FormatException.
-                                if ((logclass.IsTypeiLink(S)) && (Convert.ToDecimal(f) < 7))
+                                if ((logclass.IsTypeiLink(S)) && (Convert.ToDecimal(f, CultureInfo.InvariantCulture) < 7))
                                 {
                                     byte volAudioA = Convert.ToByte(AudioA[x]);
                                     byte volBGMA = Convert.ToByte(BGMA[x]);

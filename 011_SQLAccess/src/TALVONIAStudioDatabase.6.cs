@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Data.SqlClient;
 using System.Data.Odbc;
@@ -18,7 +19,7 @@ namespace SQLAccess
             bool rebuild = false;
             // Only firmware from 7.00 up to, but not including, 7.23 gets this treatment. The
             // Firmware text must parse as a decimal, or Convert.ToDecimal throws.
-            if (Convert.ToDecimal(ind.Unit.Firmware) >= 7.00M && Convert.ToDecimal(ind.Unit.Firmware) < 7.23M)
+            if (Convert.ToDecimal(ind.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.00M && Convert.ToDecimal(ind.Unit.Firmware, CultureInfo.InvariantCulture) < 7.23M)
             {
 
                 for (int ch = 0; ch < ind.ChannelAPlaySchedule.Length; ch++)

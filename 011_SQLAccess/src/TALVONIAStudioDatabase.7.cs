@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -254,7 +255,7 @@ namespace SQLAccess
                         // write without stopping the save. A null Firmware converts to 0 and also
                         // skips it.
                         if (BrinoFen.logclass.IsTypeiLink(Global.Unit.SerialNo) &&
-                            (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14M))
+                            (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14M))
                         {
                             string proxy_type = "";
                             int proxy_sched = 0;
@@ -317,7 +318,7 @@ namespace SQLAccess
                         // proxy row. A failure here is logged separately as WriteStream and does
                         // not undo the proxy write.
                         if (BrinoFen.logclass.IsTypeiLink(Global.Unit.SerialNo) &&
-                            (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14M))
+                            (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14M))
                         {
                             string stream_type = "";
                             int stream_sched = 0;
@@ -1721,7 +1722,7 @@ namespace SQLAccess
                         // source_form is always the customer form, so the type is "CUSTOMER" and
                         // the schedule is 0.
                         if (BrinoFen.logclass.IsTypeiLink(Global.Unit.SerialNo) &&
-                            (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14M))
+                            (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14M))
                         {
                             string proxy_type = "";
                             int proxy_sched = 0;
@@ -1771,7 +1772,7 @@ namespace SQLAccess
                     try
                     {
                         if (BrinoFen.logclass.IsTypeiLink(Global.Unit.SerialNo) &&
-                            (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14M))
+                            (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14M))
                         {
                             string stream_type = "";
                             int stream_sched = 0;

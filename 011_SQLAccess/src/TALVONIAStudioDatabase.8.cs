@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.SqlClient;
 using BrinoFen;
 
@@ -83,7 +84,7 @@ namespace SQLAccess
                 // Firmware below 7.22, or mode 2, resets the unit's addressing to automatic and
                 // clears the call-back settings. Only modes 1 and 2 change Global.Unit; other
                 // modes send its current values unchanged.
-                if (Convert.ToDecimal(Global.Unit.Firmware) < 7.22M || mode == 2)
+                if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7.22M || mode == 2)
                 {
                     Global.Unit.AutoIP = true;
                     Global.Unit.SubnetMask = "0.0.0.0";

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -84,7 +85,7 @@ namespace PlayScheduleTab
             {
                 if (Global.Unit.Firmware.Length > 0)
                 {
-                    if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.23m)
+                    if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.23m)
                     {
                         if (allow_stream)
                             ChannelADayColumn.Items.Add("Failover");
@@ -143,7 +144,7 @@ namespace PlayScheduleTab
             // does not convert to a decimal, the column keeps its existing Maximum.
             try
             {
-                if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.23m)
+                if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.23m)
                 {
                     ChannelAIntervalColumn.Maximum = 65535;
                 }
@@ -453,7 +454,7 @@ namespace PlayScheduleTab
             {
                 // Streams need firmware 7.14 or later and a serial number that IsTypeiLink
                 // accepts, in addition to allow_stream.
-                if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.14m && logclass.IsTypeiLink(Global.Unit.SerialNo))    // allow Stream Play
+                if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.14m && logclass.IsTypeiLink(Global.Unit.SerialNo))    // allow Stream Play
                 {
                     for (int x = 0; x < 20; x++)
                     {
@@ -466,7 +467,7 @@ namespace PlayScheduleTab
                             // On firmware below 7.3 the loop stops once slot index 9 (the tenth
                             // slot) has been listed. If that slot is "NONE:NONE", later slots are
                             // still scanned.
-                            if (Convert.ToDecimal(Global.Unit.Firmware) < 7.3m && x == 9)
+                            if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) < 7.3m && x == 9)
                                 break;
                         }
                     }
@@ -546,7 +547,7 @@ namespace PlayScheduleTab
                 int MaxRows = TALVONIAStudioGlobal.MAX_SCHEDULES;
                 if (theChannel == 100)
                 {
-                    if (Convert.ToDecimal(Global.Unit.Firmware) >= 7.23m)
+                    if (Convert.ToDecimal(Global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.23m)
                     {
                         MaxRows = TALVONIAStudioGlobal.MAX_USER_SCHEDULES;
                     }

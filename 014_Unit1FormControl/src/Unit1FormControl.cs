@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
@@ -181,7 +182,7 @@ namespace Unit1FormControl
         {
             // Firmware strings such as "07.27" convert to 7.27. Mixer mode needs at least that
             // version, and the fade volume bar is usable only while mixer mode is checked.
-            if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.27M)
+            if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.27M)
             {
                 BtoALoopModeCheck.Enabled = true;
 
@@ -315,7 +316,7 @@ namespace Unit1FormControl
             if (lockval == LockValues.LockNone) firmLock = true;
             if (lockval == LockValues.LockSearch) firmLock = true;
             if (lockval == LockValues.LockSearchAndIP) firmLock = true;
-            if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.22M)
+            if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7.22M)
             {
                 firmLock = false;
             }
@@ -363,7 +364,7 @@ namespace Unit1FormControl
                 {
 
                     // The IP mode radios need firmware 7.21 or later.
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.21M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.21M)
                     {
                         ObtainIPRadio.Enabled = true;
                         UseIPRadio.Enabled = true;
@@ -378,7 +379,7 @@ namespace Unit1FormControl
 
                     // From 7.23 the address fields follow the radios: DHCP disables mask and
                     // gateway, and automatic DNS disables both DNS servers.
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.23M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.23M)
                     {
                         if (ObtainIPRadio.Checked)
                         {
@@ -541,7 +542,7 @@ namespace Unit1FormControl
                 bool enableTrueIP = !ObtainIPRadio.Checked;
                 UnitIPAddressText.Enabled = enableTrueIP;
 
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.23M) enableTrueIP = false;
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7.23M) enableTrueIP = false;
 
                 SubnetMaskIPControl.Enabled = enableTrueIP;
                 DefaultGatewayIPControl.Enabled = enableTrueIP;
@@ -598,7 +599,7 @@ namespace Unit1FormControl
             if (sender == BtoALoopModeCheck)
             {
                 mTotalGlobal.Unit.LoopThrough = BtoALoopModeCheck.Checked;
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7M)
                 {
                     InitializeTrackbarLabels(true);
                     if (!mTotalGlobal.Unit.LoopThrough)
@@ -617,7 +618,7 @@ namespace Unit1FormControl
                 delta_a_audio_volumne = AAudioVolumeTrackBar.Value - last_a_audio_volume_trackbar;
                 last_a_audio_volume_trackbar = AAudioVolumeTrackBar.Value;
                 Console.WriteLine("Delta:" + Convert.ToString(delta_a_audio_volumne));
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7M)
                 {
                     // On firmware below 7 with loop-through on and the mixer locked, the other
                     // three bars move by the same delta, each clamped to 0-100.
@@ -707,7 +708,7 @@ namespace Unit1FormControl
                 global.Flags.Password = false;
 
                 // The second connect-back port appears only from firmware 7.21.
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.21M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7.21M)
                 {
                     ConnectBackPort2Combo.Visible = false;
                     ConnectBackPort2Label.Visible = false;
@@ -718,7 +719,7 @@ namespace Unit1FormControl
                     ConnectBackPort2Label.Visible = true;
                 }
 
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7M)
                 {
                     BtoALoopModeCheck.Visible = true;
                     picture_lock.Visible = true;
@@ -728,10 +729,10 @@ namespace Unit1FormControl
                 {
                     picture_lock.Visible = false;
                     // From 7.15 the proxy box is shown only while the user has it opened.
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.15M && proxyStateButton.Text == "Hide") Proxy.Visible = true;
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.15M && proxyStateButton.Text == "Hide") Proxy.Visible = true;
                     else Proxy.Visible = false;
 
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.27M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.27M)
                     {
                         BtoALoopModeCheck.Visible = true;
                     }
@@ -748,9 +749,9 @@ namespace Unit1FormControl
                 TimeZoneCombo.Items.AddRange(m_zones);
 
                 // The warning shows for 7.x below 7.2, or for older firmware below 6.7.
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.0M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.0M)
                 {
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.2M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7.2M)
                     {
                         fw_warning.Visible = true;
                     }
@@ -761,7 +762,7 @@ namespace Unit1FormControl
                 }
                 else
                 {
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 6.7M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 6.7M)
                     {
                         fw_warning.Visible = true;
                     }
@@ -785,7 +786,7 @@ namespace Unit1FormControl
             // From 7.23 the displayed version comes from FirmwareEX. With four or more
             // dash-separated parts, parts 1-3 are joined by dots and part 0 is dropped, e.g.
             // "P-7-38-A1" shows "7.38.A1".
-            if (Convert.ToDecimal(global.Unit.Firmware) >= 7.23M)
+            if (Convert.ToDecimal(global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.23M)
             {
                 string[] firma;
                 firma = global.Unit.FirmwareEX.Split(new Char[] { '-' });
@@ -1115,7 +1116,7 @@ namespace Unit1FormControl
 
             // On firmware below 7 with loop-through, the four bars are relabelled as message, BGM
             // and faded BGM, and the A BGM bar is hidden.
-            if (mTotalGlobal.Unit.LoopThrough && Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7M)
+            if (mTotalGlobal.Unit.LoopThrough && Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7M)
             {
                 barvalue = AAudioVolumeTrackBar.Value;
                 AAudioVolumeLabel.Text = "MSG Volume : " + barvalue.ToString();
@@ -1197,7 +1198,7 @@ namespace Unit1FormControl
             {
                 ConnectBackIP1Text.Enabled = ConnectByIP1Radio.Checked;
                 ConnectBackIP2Text.Enabled = ConnectByIP2Radio.Checked;
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) > 7.2M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) > 7.2M)
                 {
                     ConnectByDNS2Text.Enabled = !ConnectByIP2Radio.Checked;
                     ConnectByDNS1Text.Enabled = !ConnectByIP1Radio.Checked;
@@ -1237,7 +1238,7 @@ namespace Unit1FormControl
                 ConnectByIP2Radio.Enabled = enable;
 
                 // DNS connect-back needs firmware above 7.2; 7.2 itself keeps the DNS radios off.
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) > 7.2M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) > 7.2M)
                 {
                     ConnectByDNS1Radio.Enabled = enable;
                     ConnectByDNS2Radio.Enabled = enable;
@@ -1411,7 +1412,7 @@ namespace Unit1FormControl
         {
             try
             {
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.21M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7.21M)
                 {
                     ConnectBackPort2Combo.Visible = false;
                     ConnectBackPort2Label.Visible = false;
@@ -1422,7 +1423,7 @@ namespace Unit1FormControl
                     ConnectBackPort2Label.Visible = true;
                 }
 
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7M)
                 {
                     BtoALoopModeCheck.Visible = true;
                     picture_lock.Visible = true;
@@ -1431,10 +1432,10 @@ namespace Unit1FormControl
                 else
                 {
                     picture_lock.Visible = false;
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.15M && proxyStateButton.Text == "Hide") Proxy.Visible = true;
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.15M && proxyStateButton.Text == "Hide") Proxy.Visible = true;
                     else Proxy.Visible = false;
 
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.27M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.27M)
                     {
                         BtoALoopModeCheck.Visible = true;
                     }
@@ -1445,9 +1446,9 @@ namespace Unit1FormControl
                     }
                 }
 
-                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.0M)
+                if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.0M)
                 {
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 7.2M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 7.2M)
                     {
                         fw_warning.Visible = true;
                     }
@@ -1458,7 +1459,7 @@ namespace Unit1FormControl
                 }
                 else
                 {
-                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) < 6.7M)
+                    if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) < 6.7M)
                     {
                         fw_warning.Visible = true;
                     }

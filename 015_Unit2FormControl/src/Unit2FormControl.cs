@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -386,7 +387,7 @@ namespace Unit2FormControl
                     OnDataChanged(new BrinoFen.TALVONIAControlBase.DataChangedEventArgs("SampleRate", value2.Value));
                     // The index meaning depends on the list Reset built. With two entries index 0
                     // is 69; with three it is 34. This test must match the one in Reset.
-                    if(Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= (decimal)7.01)
+                    if(Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= (decimal)7.01)
                     {
                         switch (SampleRateCombo.SelectedIndex)
                         {
@@ -509,7 +510,7 @@ namespace Unit2FormControl
 
             }
             // "07.01" parses to 7.01. For example, "06.50" gives 6.50 and the three-rate list.
-            if (Convert.ToDecimal(global.Unit.Firmware) >= (decimal)7.01)// >= 07.01
+            if (Convert.ToDecimal(global.Unit.Firmware, CultureInfo.InvariantCulture) >= (decimal)7.01)// >= 07.01
             {
                 SampleRateCombo.Items.Add("69 Kbps");
                 SampleRateCombo.Items.Add("92 Kbps");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
@@ -270,7 +271,7 @@ namespace Unit3FormControl
                         // On firmware 7.01 or later the combo holds two entries: index 0 stores 69
                         // and index 1 stores 92. Older firmware maps indexes 0, 1 and 2 to 34, 69
                         // and 92.
-                        if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware) >= 7.01M)
+                        if (Convert.ToDecimal(mTotalGlobal.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.01M)
                         {
                             switch (SampleRateCombo.SelectedIndex)
                             {
@@ -394,7 +395,7 @@ namespace Unit3FormControl
                 // Convert.ToDecimal throws on firmware text that is not a number. The catch
                 // replaces it with "7.00", so every later comparison takes the older-firmware
                 // branch. The comparison with 1 only forces the conversion.
-                if (Convert.ToDecimal(global.Unit.Firmware) >= 1) Console.WriteLine("Serial looks Ok!");
+                if (Convert.ToDecimal(global.Unit.Firmware, CultureInfo.InvariantCulture) >= 1) Console.WriteLine("Serial looks Ok!");
             }
             catch (Exception)
             {
@@ -402,7 +403,7 @@ namespace Unit3FormControl
             }
 
 
-            if (Convert.ToDecimal(global.Unit.Firmware) >= 7.01M)
+            if (Convert.ToDecimal(global.Unit.Firmware, CultureInfo.InvariantCulture) >= 7.01M)
             {
                 SampleRateCombo.Items.Add("69 Kbps");
                 SampleRateCombo.Items.Add("92 Kbps");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using BrinoFen;
 
 namespace PlayLogViewer
@@ -13,7 +14,7 @@ namespace PlayLogViewer
         {
             decimal firmware;
             return logclass.IsTypeiLink(unitGlobal.Unit.SerialNo)
-                && decimal.TryParse(unitGlobal.Unit.Firmware, out firmware) && firmware >= 7;
+                && decimal.TryParse(unitGlobal.Unit.Firmware, NumberStyles.Number, CultureInfo.InvariantCulture, out firmware) && firmware >= 7;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using static BrinoFen.TALVONIAStudioGlobal;
@@ -278,7 +279,7 @@ namespace BrinoFen
             }
             foundfirmver = foundfirmver.Substring(foundfirmver.IndexOf('7'), 3);
             foundfirmver = foundfirmver.Insert(1, ".");
-            return Convert.ToDecimal(foundfirmver, System.Globalization.CultureInfo.InvariantCulture);
+            return Convert.ToDecimal(foundfirmver, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -289,12 +290,12 @@ namespace BrinoFen
         {
             decimal firm = GetFirmwareVerFromPath(path);
 
-            if ((Convert.ToDecimal(firmware) >= 7.32m) && (firm < 7.32m))
+            if ((Convert.ToDecimal(firmware, CultureInfo.InvariantCulture) >= 7.32m) && (firm < 7.32m))
             {
                 System.Windows.Forms.MessageBox.Show("You have chosen a version of firmware that is not compatible with your unit. Select a firmware greater than or equal to v7.32 and try agin...");
                 return false;
             }
-            else if ((Convert.ToDecimal(firmware) < 7.32m) && (firm >= 7.32m))
+            else if ((Convert.ToDecimal(firmware, CultureInfo.InvariantCulture) < 7.32m) && (firm >= 7.32m))
             {
                 System.Windows.Forms.MessageBox.Show("You have chosen a version of firmware that is not compatible with your unit. Select a firmware less than or equal to v7.31 and try agin...");
                 return false;
@@ -310,7 +311,7 @@ namespace BrinoFen
         static public bool ValidateFirmwareName(String name, String fw, bool msg)
         {
             bool ISNEW = false;
-            if (Convert.ToDecimal(fw) >= 7m) ISNEW = true; else ISNEW = false;
+            if (Convert.ToDecimal(fw, CultureInfo.InvariantCulture) >= 7m) ISNEW = true; else ISNEW = false;
             if (name == null) return false;
             if (name.Length == 0) return false;
             name = name.Trim();
