@@ -143,6 +143,21 @@ namespace Tests.Examples
             Assert.Equal("NAK", Send("shopadmin|wrong"));
             Assert.True(host.Join(10000));
         }
+
+        [Fact]
+        public void RenameGroupLeavesGroupsWithALongerName()
+        {
+            Connect("barsadmin");
+            Assert.Equal("ACK", Send("barsadmin|pw-barsadmin"));
+            foreach (string group in new[] { "Bars", "Barstow" })
+                TALVONIAStudioDatabase.RunQueryExtended("INSERT INTO [iLinkUsers] ([UserID], [UnitID], [UserGroup]) VALUES (@Group, @Group, @Group)",
+                    null, new Dictionary<string, object> { { "@Group", group } }, false);
+            Directory.CreateDirectory(Path.Combine(userlib, "Bars"));
+            Assert.Equal("ACK", Send("RENAMEGROUP|Bars|Pubs"));
+            Assert.Equal(new object[] { "Barstow", "Pubs" },
+                DatabaseFixture.Column("SELECT [UserGroup] FROM [iLinkUsers] WHERE [UserID] IN ('Pubs', 'Barstow') ORDER BY [UserGroup]"));
+            Assert.True(Directory.Exists(Path.Combine(userlib, "Pubs")));
+        }
     }
 
     /// <summary>One pass of the Scheduler example (job 66) over loads in the stand-in database.</summary>

@@ -135,8 +135,16 @@ namespace Tests.SQLAccess
             read.ChannelAPlayList[0].Entries = 1000;
             read.ChannelAPlayList[0].PlaySlot = Enumerable.Range(1, 1000).Select(n => (ushort)n).ToArray();
             read.Unit.NumberChannelAPlayLists = 1;
+            read.Library[999].FileID = "F1000";
             new TALVONIAStudioDatabase().WriteDatabase("K5000001", read, -1, logclass.WRITE_FROM_CUSTOMER, 0, true);
             Assert.Equal(read.ChannelAPlayList[0].PlaySlot, DatabaseFixture.Read("K5000001").ChannelAPlayList[0].PlaySlot);
+
+            // With a file missing from the middle of the library, the read fills only that gap: the last file stays.
+            TALVONIAStudioDatabase.RunQueryExtended("DELETE FROM [Library] WHERE [LibraryID] = @LibraryID AND [FileNumber] = 5", null,
+                new Dictionary<string, object> { { "@LibraryID", read.Library[0].LibraryID } }, false);
+            TALVONIAStudioGlobal gap = DatabaseFixture.Read("K5000001");
+            Assert.Equal("F1000", gap.Library[999].FileID);
+            Assert.Equal("----", gap.Library[4].FileID);
         }
 
         [Fact]

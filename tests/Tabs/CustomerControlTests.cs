@@ -46,11 +46,13 @@ namespace Tests.Tabs
             Assert.Equal("Lobby", g.Customer.GroupName);
         }
 
-        [Fact]
-        public void A_note_edited_in_the_list_is_written_to_the_global_on_presave()
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("de-DE")] // times without AM/PM
+        public void A_note_edited_in_the_list_is_written_to_the_global_on_presave(string name)
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
             try
             {
                 TALVONIAStudioGlobal g = Record();
@@ -75,6 +77,7 @@ namespace Tests.Tabs
                 tab.PreSave();
                 Assert.Equal("Call after noon", g.Notes[0].Description);
                 Assert.Equal("alex", g.Notes[0].Logon);
+                Assert.Equal(new DateTime(2024, 3, 2, 14, 30, 0), g.Notes[0].DateTime);
                 Assert.Null(g.Notes[1].Description);
             }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
