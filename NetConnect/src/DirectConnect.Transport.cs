@@ -53,7 +53,7 @@ namespace NetConnect
         private ToolStripStatusLabel VirtualToolStripStatusLabel;
         private RegistryKey Key;
 
-        // Config file parser state (DirectConnect.3.cs)
+        // Config file parser state (DirectConnect.ConfigFile.cs)
         private FileInfo FileI;
         private FileStream FileS;
         private short DataId, DataSize, EntrySize, PlayScheduleSize, PlayListSize;

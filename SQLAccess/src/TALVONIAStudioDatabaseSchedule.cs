@@ -21,5 +21,5 @@ namespace SQLAccess
     }
 }
 
-// TALVONIAStudioDatabase.17.cs imports this namespace; nothing of it is used.
+// TALVONIAStudioDatabase.ConnectBackCreate.cs imports this namespace; nothing of it is used.
 namespace BrinoFen.Declarations { }

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Updaters
 {
-    /// <summary>Check for Updates through syneNex.UpdateWindow (MainForm.8.cs) against an FTP server.</summary>
+    /// <summary>Check for Updates through syneNex.UpdateWindow (MainForm.MenuEvents.cs) against an FTP server.</summary>
     [Collection("Registry")]
     public class FtpUpdateWindowTests
     {
