@@ -1,4 +1,4 @@
-// Example host of the remote-user command session (jobs.md job 65, hosts.md §2.6): the part of the
+// Example host of the remote-user command session: the part of the
 // absent server program that listens on Settings.Port, takes a connection slot and runs
 // NetConnect.DirectConnect's dispatcher on the accepted socket, against SQLAccess.
 //   RemoteSession.exe [sqlserver [webadmin password]]

@@ -1,4 +1,4 @@
-// Example host of the load and connect-back scheduler's database calls (jobs.md job 66): one pass of
+// Example host of the load and connect-back scheduler's database calls: one pass of
 // the absent scheduler program over the schedule tables, through SQLAccess.
 //   Scheduler.exe [sqlserver [mac]]
 // sqlserver (e.g. 127.0.0.1,1433) points the program's registry settings at a SQL Server and sets the

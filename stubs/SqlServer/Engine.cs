@@ -535,7 +535,7 @@ class Engine : IDisposable
         Done(w, tok, null);
     }
 
-    /// <summary>The T-SQL that SQLite reads differently, rewritten (hosts.md §1e).</summary>
+    /// <summary>The T-SQL that SQLite reads differently, rewritten.</summary>
     string Rewrite(string s, Dictionary<string, Param> pars)
     {
         s = Regex.Replace(s, @"\[?\bINFORMATION_SCHEMA\b\]?\s*\.\s*\[?\bTABLES\b\]?", "INFORMATION_SCHEMA_TABLES", RxO);

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Examples
 {
     /// <summary>
-    /// The remote-user session (job 65) through the RemoteSession example's host on a free loopback
+    /// The remote-user session through the RemoteSession example's host on a free loopback
     /// port, the test playing the web app; the database is the SQL Server stand-in.
     /// </summary>
     [Collection("Registry")]
@@ -160,7 +160,7 @@ namespace Tests.Examples
         }
     }
 
-    /// <summary>One pass of the Scheduler example (job 66) over loads in the stand-in database.</summary>
+    /// <summary>One pass of the Scheduler example over loads in the stand-in database.</summary>
     [Collection("Registry")]
     public class SchedulerTests : IClassFixture<DatabaseFixture>
     {
