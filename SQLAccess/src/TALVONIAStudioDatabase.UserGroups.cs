@@ -466,49 +466,46 @@ namespace SQLAccess
                     return false;
                 }
 
-                string UnitID = oldgroup;
-                string Group = newgroup;
-
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserGroup = REPLACE (UserGroup,@OldGroup,@NewGroup) WHERE UserGroup = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserLibrary SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserPlayList SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserPlayListTable SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE UserSchedule SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UnitID = REPLACE (UnitID,@OldGroup,@NewGroup) WHERE UnitID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
                 TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserID = REPLACE (UserID,@OldGroup,@NewGroup) WHERE UserID = @OldGroup";
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", UnitID));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", Group));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldGroup", oldgroup));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NewGroup", newgroup));
                 ENQ();
 
             }
