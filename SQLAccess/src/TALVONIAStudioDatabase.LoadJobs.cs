@@ -179,8 +179,8 @@ namespace SQLAccess
                         if (TALVONIAStudioDatabaseSqlDataReader.Read() == true)
                         {
                             SerialNo = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
-                            TALVONIAStudioDatabaseSqlDataReader.Close();
                         }
+                        TALVONIAStudioDatabaseSqlDataReader.Close();
 
                         TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE LoadSchedule SET Status = @Status WHERE LoadScheduleID = @LoadScheduleID";
                         TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();

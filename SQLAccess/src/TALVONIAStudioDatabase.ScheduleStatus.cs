@@ -155,7 +155,7 @@ namespace SQLAccess
             int tries;
 
             // Up to 10 attempts are made, 100 ms apart. After the last failure the error is only
-            // logged and is not thrown, so callers do not learn that the write failed.
+            // logged and is not thrown; enqFailed is set, which only SaveUnit reads.
             tries = 10;
 
             while (true)
@@ -173,6 +173,7 @@ namespace SQLAccess
                     // retry.
                     if (updating == true)
                     {
+                        enqFailed = true;
                         break;
                     }
                     tries--;
@@ -187,6 +188,7 @@ namespace SQLAccess
                         }
                         continue;
                     }
+                    enqFailed = true;
                 }
                 break;
             }
@@ -407,8 +409,8 @@ namespace SQLAccess
                         if (TALVONIAStudioDatabaseSqlDataReader.Read() == true)
                         {
                             SerialNo = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
-                            TALVONIAStudioDatabaseSqlDataReader.Close();
                         }
+                        TALVONIAStudioDatabaseSqlDataReader.Close();
 
                         // Set the schedule to NetAssigned with the HostID. Keeps other TeLinks from getting this schedule.
                         TALVONIAStudioDatabaseSqlCommand.CommandText = @"UPDATE LoadSchedule SET Status = @Status, HostID = @HostID WHERE LoadScheduleID = @LoadScheduleID";
@@ -472,8 +474,8 @@ namespace SQLAccess
                         if (TALVONIAStudioDatabaseSqlDataReader.Read() == true)
                         {
                             SerialNo = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
-                            TALVONIAStudioDatabaseSqlDataReader.Close();
                         }
+                        TALVONIAStudioDatabaseSqlDataReader.Close();
 
                         // Set the schedules now to active.
                         TALVONIAStudioDatabaseSqlCommand.CommandText = @"UPDATE LoadSchedule SET Status = @Status WHERE LoadScheduleID = @LoadScheduleID";

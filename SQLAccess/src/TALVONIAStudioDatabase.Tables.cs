@@ -12,8 +12,9 @@ namespace SQLAccess
     {
         /// <summary>
         /// Rewrites everything stored for Global.RemoteApp.TargetUnit: library, both channels'
-        /// playlists and schedules, then the iLinkUsers settings row. Returns true when every step
-        /// ran, and false after logging and showing any exception.
+        /// playlists and schedules, then the iLinkUsers settings row, in one transaction. Returns true
+        /// when every write went through; a failed write (logged by ENQ) is rolled back and gives
+        /// false, and any exception is rolled back, logged, shown and gives false.
         /// </summary>
         public bool SaveUnit(TALVONIAStudioGlobal Global)
         {
@@ -26,6 +27,13 @@ namespace SQLAccess
 
                 int i;
                 CloseTheReader();
+
+                // A write that fails undoes the deletes and writes before it, so the unit keeps
+                // what it had.
+                enqFailed = false;
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "BEGIN TRANSACTION";
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+                ENQ();
 
                 // Each table is cleared for the unit before its rows are re-inserted. Without the
                 // delete, every save would add a second copy of each row.
@@ -276,13 +284,21 @@ namespace SQLAccess
                     ENQ();
                 }
 
+                // ENQ has logged any write that failed.
+                TALVONIAStudioDatabaseSqlCommand.CommandText = enqFailed ? "ROLLBACK TRANSACTION" : "COMMIT TRANSACTION";
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+                ENQ();
+
                 Disconnect();
-                return (true);
+                return (!enqFailed);
             }
             catch (Exception eeX)
             {
-                // Any failure is logged, shown to the user in a message box, and reported as false
-                // after disconnecting.
+                // Any failure is rolled back, logged, shown to the user in a message box, and
+                // reported as false after disconnecting.
+                TALVONIAStudioDatabaseSqlCommand.CommandText = "ROLLBACK TRANSACTION";
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+                ENQ();
                 InsertLog("gen", eeX.ToString());
                 MessageBox.Show(eeX.StackTrace, eeX.Message);
                 Disconnect();

@@ -889,17 +889,11 @@ namespace SQLAccess
                             }
                         }
                         //SIMPLY ADD UNIT ID
+                        // A filtered serial is not counted, so the count is AllSerialNumbers.Count.
                         if (logclass.AllowSpecialUnits(SN))
                         {
                             AllSerialNumbers.Add(SN);
                             loop++;
-                        }
-                        else
-                        {
-                            // A filtered serial lowers the running count by one but never below
-                            // zero, so the return value can be smaller than
-                            // AllSerialNumbers.Count.
-                            if (loop > 0) loop--;
                         }
                     }
                     catch (Exception oExp) { InsertLog("gen", oExp.ToString()); Console.WriteLine(oExp.Message); }

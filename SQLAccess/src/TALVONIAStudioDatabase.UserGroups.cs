@@ -230,7 +230,7 @@ namespace SQLAccess
         {
 
             // given a user and password, create an admin account in the iLinkUsers table
-            // or update an existing account
+            // or update an existing account; the password is stored hashed (HashPassword)
 
             int AdminLevel = 0;
 
@@ -291,7 +291,7 @@ namespace SQLAccess
                         TALVONIAStudioDatabaseSqlCommand.CommandText = "Update iLinkUsers SET UserPW = @UserPW, UserType = @UserType from iLinkUsers Where UserID = @UserID";
                         TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                         TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserID", name));
-                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", pwd));
+                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", HashPassword(pwd, null)));
                         TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserType", AdminLevel));
                     }
                     else
@@ -299,7 +299,7 @@ namespace SQLAccess
                         TALVONIAStudioDatabaseSqlCommand.CommandText = "Update iLinkUsers SET UserPW = @UserPW from iLinkUsers Where UserID = @UserID";
                         TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                         TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserID", name));
-                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", pwd));
+                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", HashPassword(pwd, null)));
                     }
                     ENQ();
                     return true;
@@ -310,7 +310,7 @@ namespace SQLAccess
 
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserID", name));
-                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", pwd));
+                TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", HashPassword(pwd, null)));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserType", AdminLevel));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UnitID", uid));
                 TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@NumberOfSchedules", Zero));

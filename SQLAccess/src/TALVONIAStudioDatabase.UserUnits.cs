@@ -3,6 +3,9 @@ using System.Globalization;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using System.Net.NetworkInformation;
@@ -15,6 +18,28 @@ namespace SQLAccess
     public partial class TALVONIAStudioDatabase
     {
         #region Users
+
+        /// <summary>
+        /// A web user's password as UserPW keeps it: an 8-byte salt and a 16-byte PBKDF2 key
+        /// (SHA-256, 10000 rounds) of the password, 32 base64 characters, the column's width. The
+        /// salt is the one in stored when that is such a hash, else a new random one.
+        /// </summary>
+        private static string HashPassword(string password, string stored)
+        {
+            byte[] salt = new byte[8];
+            if (IsPasswordHash(stored))
+                Array.Copy(Convert.FromBase64String(stored), salt, salt.Length);
+            else
+                using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+                    random.GetBytes(salt);
+            using (Rfc2898DeriveBytes key = new Rfc2898DeriveBytes(password, salt, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(salt.Concat(key.GetBytes(16)).ToArray());
+        }
+
+        private static bool IsPasswordHash(string stored)
+        {
+            return stored != null && Regex.IsMatch(stored, "^[A-Za-z0-9+/]{32}$");
+        }
 
         public int ValidateUser(string user, string password)
         {
@@ -36,14 +61,16 @@ namespace SQLAccess
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserID", user));
                     TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@SnType", snType));
                     TALVONIAStudioDatabaseSqlDataReader = TALVONIAStudioDatabaseSqlCommand.ExecuteReader();
+                    string pw = null;
                     if (TALVONIAStudioDatabaseSqlDataReader.Read())
                     {
-                        string pw = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
+                        pw = TALVONIAStudioDatabaseSqlDataReader.GetString(0);
                         type = TALVONIAStudioDatabaseSqlDataReader.GetInt32(1);
 
                         String message = "User:" + user + " --> type=" + Convert.ToString(type);
                         logclass.FLELOG("DATABASE", message);
-                        if (password.Equals(pw))
+                        // A password from before hashing is still in plain text.
+                        if (IsPasswordHash(pw) ? HashPassword(password, pw) == pw : password.Equals(pw))
                         {
                             logclass.FLELOG("DATABASE", "VALIDATED!");
                             result = type;
@@ -54,6 +81,16 @@ namespace SQLAccess
                         }
                     }
                     TALVONIAStudioDatabaseSqlDataReader.Close();
+                    // ... and is stored hashed once it has been used.
+                    if (result != -1 && !IsPasswordHash(pw))
+                    {
+                        TALVONIAStudioDatabaseSqlCommand.CommandText = "UPDATE iLinkUsers SET UserPW = @UserPW WHERE UserID = @UserID and UserPW = @OldPW";
+                        TALVONIAStudioDatabaseSqlCommand.Parameters.Clear();
+                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserPW", HashPassword(password, null)));
+                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@UserID", user));
+                        TALVONIAStudioDatabaseSqlCommand.Parameters.Add(new SqlParameter("@OldPW", pw));
+                        ENQ();
+                    }
                 }
                 catch (Exception e)
                 {

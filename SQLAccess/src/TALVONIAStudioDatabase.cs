@@ -137,6 +137,8 @@ namespace SQLAccess {
         public bool Force700Update = false;
         public bool Force700UpdateCustomer = false;
         private bool updating = false;
+        // Set by ENQ when a write fails for good; SaveUnit clears it and rolls back on it.
+        private bool enqFailed = false;
         private string evMsg = "";
 
         /// <summary>

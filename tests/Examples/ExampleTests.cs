@@ -137,11 +137,22 @@ namespace Tests.Examples
         }
 
         [Fact]
-        public void WrongPasswordIsRefused()
+        public void PasswordsAreKeptHashedAndAWrongOneIsRefused()
         {
             Connect("shopadmin");
+            Assert.DoesNotContain("pw-shopadmin", DatabaseFixture.Column("SELECT [UserPW] FROM [iLinkUsers] WHERE [UserID] = 'shopadmin'"));
             Assert.Equal("NAK", Send("shopadmin|wrong"));
             Assert.True(host.Join(10000));
+
+            // An administrator stored in plain text before still logs on, and is then stored hashed.
+            TALVONIAStudioDatabase.RunQueryExtended("INSERT INTO [iLinkUsers] ([UserID], [UserPW], [UserType]) VALUES ('oldadmin', 'old-pw', 129)", null, null, false);
+            TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
+            db.Connect();
+            Assert.Equal(129, db.ValidateUser("oldadmin", "old-pw"));
+            Assert.DoesNotContain("old-pw", DatabaseFixture.Column("SELECT [UserPW] FROM [iLinkUsers] WHERE [UserID] = 'oldadmin'"));
+            Assert.Equal(129, db.ValidateUser("oldadmin", "old-pw"));
+            Assert.Equal(-1, db.ValidateUser("oldadmin", "wrong"));
+            db.Disconnect();
         }
 
         [Fact]
@@ -205,6 +216,20 @@ namespace Tests.Examples
             Assert.Equal("Active", Status(telink));
             Assert.Equal("Active", Status(ilink));
             Assert.Equal(new object[] { "0011223344AA" }, DatabaseFixture.Column("SELECT [HostID] FROM [LoadSchedule] WHERE [LoadScheduleID] = " + telink));
+
+            // A due load whose unit row is gone is still claimed by the calling TeLink, and found by it.
+            int bare = Load("80072002", DateTime.Now.AddSeconds(-5));
+            TALVONIAStudioDatabase.RunQueryExtended("DELETE FROM [LoadUnit] WHERE [LoadScheduleID] = " + bare, null, null, false);
+            Assert.Equal(0, db.AssignNETTelink("0011223344BB"));
+            Assert.Equal("Net Assigned", Status(bare));
+            string serial = "";
+            Assert.Equal(0, db.SearchForNETTelink(ref serial, "0011223344BB"));
+            Assert.Equal("Active", Status(bare));
+            // ... and so is an iLink's.
+            bare = Load("K7200002", DateTime.Now.AddSeconds(-4));
+            TALVONIAStudioDatabase.RunQueryExtended("DELETE FROM [LoadUnit] WHERE [LoadScheduleID] = " + bare, null, null, false);
+            Assert.Equal(0, db.SearchForValidLoadRecord(ref serial, 0, 0, false));
+            Assert.Equal("Active", Status(bare));
         }
     }
 }

@@ -156,6 +156,12 @@ namespace Tests.SQLAccess
             new TALVONIAStudioDatabase().getSearchNeeds(l[0], l[1], l[2], l[3], l[4], l[5], 1, 4);
             Assert.Equal("Quayside Books", l[1][l[0].IndexOf("K5000002")]);
 
+            // A serial that the unit mode leaves out is not counted.
+            DatabaseFixture.NewCustomer("M5000002", "Riverside Stream");
+            TALVONIAStudioDatabase db = new TALVONIAStudioDatabase();
+            Assert.Equal(db.GetAllSerialNumbers(1), db.AllSerialNumbers.Count);
+            Assert.DoesNotContain("M5000002", db.AllSerialNumbers.Cast<string>());
+
             SearchAssitant.FillSearchItems(255);
             SearchValues sv = SearchAssitant.SearchItems.Single(s => s.SERIAL == "K5000002");
             Assert.Equal(-1, sv.SCHEDULEINDEX);
@@ -181,6 +187,25 @@ namespace Tests.SQLAccess
             {
                 logclass.SearchType = saved;
             }
+        }
+
+        [Fact]
+        public void AWebUsersSaveThatFailsKeepsWhatTheUnitHad()
+        {
+            // The remote session's COMMIT: a play list of the web user's unit.
+            TALVONIAStudioGlobal g = new TALVONIAStudioGlobal();
+            g.RemoteApp.TargetUnit = "K5000020";
+            g.RemoteApp.UserMessage = "Commited";
+            g.Customer.GroupName = "North";
+            g.RemoteApp.UserPlaylists[0][1].PlayListNumber = 1;
+            g.RemoteApp.UserPlaylists[0][1].PlayListName = "Morning";
+            g.RemoteApp.UserPlaylists[0][1].PlaySlot = new ushort[TALVONIAStudioGlobal.MAX_USER_SLOTS];
+            Assert.True(new TALVONIAStudioDatabase().SaveUnit(g));
+
+            // A name longer than its column fails its insert: the whole save is undone.
+            g.RemoteApp.UserPlaylists[0][1].PlayListName = new string('x', 40);
+            Assert.False(new TALVONIAStudioDatabase().SaveUnit(g));
+            Assert.Equal(new object[] { "Morning" }, DatabaseFixture.Column("SELECT [PlayListName] FROM [UserPlayList] WHERE [UnitID] = 'K5000020'"));
         }
 
         [Fact]
