@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -70,8 +71,10 @@ namespace syneNex
                 }
                 catch (WebException ex)
                 {
+                    // A server that cannot be reached gives no response; the listing below then
+                    // fails and is reported.
                     FtpWebResponse response = (FtpWebResponse)ex.Response;
-                    if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                    if (response != null && response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
                     {
                         ALLOWED = false;
                     }
@@ -92,7 +95,10 @@ namespace syneNex
                     using (Stream stream = response.GetResponseStream())
                     using (StreamReader reader = new StreamReader(stream))
                     {
-                        String[] fileList = reader.ReadToEnd().Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                        // Only names of the form <name>_<year>_<letter><sub> are versions; anything
+                        // else in the folder is passed over.
+                        String[] fileList = reader.ReadToEnd().Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                            .Where(f => Regex.IsMatch(f, @"^[^_]*_\d+_.\d+$")).ToArray();
                         Dictionary<int, List<int>> versions = new Dictionary<int, List<int>>();
                         foreach (String f in fileList)
                         {

@@ -57,7 +57,8 @@ namespace Tests.Updaters
         [Fact]
         public void NewerUpdateManagerIsFoundAndDownloaded()
         {
-            Assert.Equal("Update Manager updated successfully, starting now!", Check("ID1", "ID1", "UM_2015_v3", "UM_2016_v2", "UM_2015_v7"));
+            // A file that is no version (readme) is passed over.
+            Assert.Equal("Update Manager updated successfully, starting now!", Check("ID1", "ID1", "UM_2015_v3", "UM_2016_v2", "readme", "UM_2015_v7"));
             Assert.Equal("update manager UM_2016_v2", File.ReadAllText(Path.Combine(TempDir, "UM_2016_v2")));
             Assert.False(File.Exists(Path.Combine(TempDir, "UM_2015_v7")));
         }

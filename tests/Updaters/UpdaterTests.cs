@@ -129,7 +129,7 @@ namespace Tests.Updaters
         static readonly string FirmwareDir = Path.Combine(logclass.AppDIR, "firmware", "v7.xx_units_only", "7.32.xx");
 
         // Serves the given versions, then checks for updates on a UI thread with the setting pointing here.
-        static void Check(string studio, string firmware, Action<Updater> body)
+        static void Check(string studio, string firmware, Action<Updater> body, bool serveFirmware = true)
         {
             Directory.CreateDirectory(TempDir);
             Directory.CreateDirectory(FirmwareDir);
@@ -139,7 +139,7 @@ namespace Tests.Updaters
             {
                 http.Put("server/version", "{\"studio\": \"" + studio + "\", \"firmware\": \"" + firmware + "\", \"token\": \"t0k3n\"}");
                 http.Put("server/iConnect Studio Installer.exe", "installer " + studio);
-                http.Put("server/" + firmware + ".tar", "firmware " + firmware);
+                if (serveFirmware) http.Put("server/" + firmware + ".tar", "firmware " + firmware);
                 UpdaterTestHelp.WithSetting("UpdateAPIBase", "http://127.0.0.1:" + http.Port, () => UpdaterTestHelp.OnUiThread(() =>
                 {
                     Updater updater = new Updater(true);
@@ -174,9 +174,19 @@ namespace Tests.Updaters
         public void OnlyNewFirmwareIsDownloadedAndCompletes()
         {
             Check(typeof(Updater).Assembly.GetName().Version.ToString(), "iLink_v7_99_02", updater =>
-                Assert.Equal("Download complete.", Download(updater, 1)));
+            {
+                Assert.Equal("Download complete.", Download(updater, 1));
+                Assert.True(UpdaterTestHelp.Field<Button>(updater, "ignore").Enabled);
+            });
             Assert.True(File.Exists(Path.Combine(TempDir, "iLink_v7_99_02.tar")));
             Assert.False(File.Exists(Path.Combine(TempDir, "iConnect Studio Installer.exe")));
+
+            // A download that fails is reported as failed, and the window can be closed.
+            Check(typeof(Updater).Assembly.GetName().Version.ToString(), "iLink_v7_99_03", updater =>
+            {
+                Assert.StartsWith("Download failed: ", Download(updater, 1));
+                Assert.True(UpdaterTestHelp.Field<Button>(updater, "ignore").Enabled);
+            }, false);
         }
 
         [Fact]

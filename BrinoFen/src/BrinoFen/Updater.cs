@@ -143,10 +143,22 @@ namespace BrinoFen
         }
 
         private int done = 0;
+        private string failed = null;
         private void dlprg_complete(object sender, AsyncCompletedEventArgs e)
         {
             done++;
-            if ((this.dlApp && this.dlFirm && done == 2) || (this.dlApp && done == 1))
+            if (e.Error != null) failed = e.Error.Message;
+            this.ignore.Enabled = true;
+            this.download.Enabled = true;
+            // A failed download is reported, not offered for install.
+            if (failed != null)
+            {
+                this.lbl1.Text = "Download failed: " + failed;
+                this.download.Visible = false;
+                this.ignore.Text = "OK";
+                this.ignore.Dock = DockStyle.Fill;
+            }
+            else if ((this.dlApp && this.dlFirm && done == 2) || (this.dlApp && done == 1))
             {
                 this.lbl1.Text = "Download complete. Would you like to install the iConnect Studio update now? WARNING, this will close Management and Distribution.";
 
