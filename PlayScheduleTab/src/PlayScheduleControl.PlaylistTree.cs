@@ -494,6 +494,9 @@ namespace PlayScheduleTab
 
         private void DeletePlaylistOrFile()
         {
+            // Nothing to delete, e.g. in an empty tree.
+            if (this.PlaylistControl.SelectedNode == null)
+                return;
             bool multiselect = false;
             string str = "";
             bool changed = false;
@@ -1012,9 +1015,9 @@ namespace PlayScheduleTab
                             {
                                 if (tmplib[idx].FileID == null)
                                 {
-                                    // A null FileID sets the flag back to true, even if an earlier
-                                    // entry had already cleared it.
-                                    allemptyFileIds = true;
+                                    // A null FileID is not playable and leaves the flag as an
+                                    // earlier entry set it.
+                                    continue;
                                 }
                                 else if ((!tmplib[idx].FileID.Equals("----") || (tmplib[idx].FileID.Length == 0)))
                                 {
@@ -1035,7 +1038,7 @@ namespace PlayScheduleTab
                     string tmpurl = this.Global.Unit.GetStreamIps(tmpstreamid);
                     if (!base.IsValidStreamIP(ref tmpurl))
                     {
-                        streamsWithoutUrls.Add(i);
+                        streamsWithoutUrls.Add(tmpstreamid);
                     }
 
 
@@ -1068,8 +1071,8 @@ namespace PlayScheduleTab
                 foreach (int remindex in streamsWithoutUrls)
                 {
 
-                    // The row label is built from the schedule index plus one and the stream name
-                    // at that same index.
+                    // The row label is built as ResetStream builds it: the stream id plus one and
+                    // the stream name at that id.
                     string remitem = "Stream: " + ( remindex + 1).ToString() + " - " + this.Global.Unit.GetStreamNames(remindex);
                     this.DeleteScheduleNamed(remitem);
                 }

@@ -378,9 +378,9 @@ namespace PlayScheduleTab
 
             OnDataChanged(new DataChangedEventArgs(name, value));
 
-            // Everything and PlaylistAndPlayschedule are caught by this first test, so for those
-            // values only the schedule dirty bit is set. Channels other than 0 and 1 set no
-            // per-channel dirty bit here.
+            // Everything and PlaylistAndPlayschedule set the schedule dirty bit here and the
+            // playlist dirty bit below. Channels other than 0 and 1 set no per-channel dirty bit
+            // here.
             if ((whatChanged == DataChangedValues.PlaySchedule) || (whatChanged == DataChangedValues.Everything) || (whatChanged == DataChangedValues.PlaylistAndPlayschedule))
             {
                 if (theChannel == 0)
@@ -388,7 +388,7 @@ namespace PlayScheduleTab
                 else if (theChannel == 1)
                     Global.DirtyBits.ChannelBPlaySchedule = true;
             }
-            else
+            if (whatChanged != DataChangedValues.PlaySchedule)
             {
                 if ((whatChanged == DataChangedValues.Playlist) || (whatChanged == DataChangedValues.Everything) || (whatChanged == DataChangedValues.PlaylistAndPlayschedule))
                 {

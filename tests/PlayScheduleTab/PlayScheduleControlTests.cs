@@ -142,6 +142,8 @@ namespace Tests.PlayScheduleTab
             Assert.Empty(Tree.Nodes);
             Assert.Equal(1, global.Unit.NumberChannelAPlayLists);
             Assert.Equal("", global.ChannelAPlayList[1].PlayListName);
+            // The Delete key in the empty tree has nothing to delete.
+            Raise(Tree, "OnKeyUp", new KeyEventArgs(Keys.Delete));
         }
 
         [Fact]
@@ -239,6 +241,39 @@ namespace Tests.PlayScheduleTab
             Assert.True(global.ChannelAPlaySchedule[3].Repeat);
             Assert.Equal(23, global.ChannelAPlaySchedule[3].StopHours);
             Assert.Equal(59, global.ChannelAPlaySchedule[3].StopMinutes);
+
+            // On save, a stream schedule without an address is dropped (stream 6 in schedule 5 here)...
+            string mode = logclass.GlobalStreamMode;
+            logclass.GlobalStreamMode = "STREAM";
+            try
+            {
+                global.ChannelAPlaySchedule[4] = global.ChannelAPlaySchedule[3];
+                global.ChannelAPlaySchedule[4].Type = 105;
+                global.ChannelAPlaySchedule[4].Action = 0;
+                global.Unit.NumberChannelAPlaySchedules = 5;
+                global.Unit.SetStreamNames(5, "Radio");
+                global.Unit.SetStreamIps(5, "");
+                control.Reset(global, 0);
+                Assert.Equal("Stream: 6 - Radio", Grid.Rows[1].Cells[7].Value);
+                using (Dialogs dialogs = Dialogs.Answer("OK"))
+                {
+                    control.CheckPlayScheduleValidity();
+                    Assert.Empty(dialogs.Unexpected);
+                }
+                Assert.Equal(4, global.Unit.NumberChannelAPlaySchedules);
+            }
+            finally
+            {
+                logclass.GlobalStreamMode = mode;
+            }
+            // ... but a play list with a playable file stays, whatever files follow it.
+            global.Library[1].FileID = null;
+            using (Dialogs dialogs = Dialogs.Answer())
+            {
+                control.CheckPlayScheduleValidity();
+                Assert.Empty(dialogs.Unexpected);
+            }
+            Assert.Equal(4, global.Unit.NumberChannelAPlaySchedules);
         }
 
         [Fact]
