@@ -362,7 +362,7 @@ namespace GenrePlay
             // empty slots from the top, in order.
             bool manualSelection = true;
             ListView lv = (ListView)tabControl1.SelectedTab.Controls[0];
-            if (lv.SelectedItems.Count == 1)
+            if (lv.SelectedItems.Count < 2)
             {
                 manualSelection = false;
             }

@@ -425,6 +425,7 @@ namespace Unit3FormControl
             }
             else
             {
+                SampleRateCombo.Items.Add("34 Kbps");
                 SampleRateCombo.Items.Add("69 Kbps");
                 SampleRateCombo.Items.Add("92 Kbps");
 
@@ -437,7 +438,7 @@ namespace Unit3FormControl
                         SampleRateCombo.SelectedIndex = 1;
                         break;
                     case 92:
-                        SampleRateCombo.SelectedIndex = 1;
+                        SampleRateCombo.SelectedIndex = 2;
                         break;
                 }
             }

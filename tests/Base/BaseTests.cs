@@ -100,6 +100,16 @@ namespace Tests.Base
             Assert.Equal("AB000000", help.GetShortFileName("/x/ab.mp3"));
             help.RemoveID("AB000000");
             Assert.Equal("AB000000", help.GetShortFileName("/y/ab.mp3"));
+
+            // A library file whose path is unknown keeps its ID, and the files after it keep their names.
+            TALVONIAStudioGlobal.TALVONIAStudioLibrary[] lib = new TALVONIAStudioGlobal.TALVONIAStudioLibrary[2];
+            lib[0].FileID = "NOPATH00";
+            lib[0].FilePath = "----";
+            lib[1].FileID = "B0000000";
+            lib[1].FilePath = "/x/b.wav";
+            help = new FilenameHelp(lib, null);
+            help.RemoveID("NOPATH00");
+            Assert.Equal("FE", help.GetShortFileName("/x/b.wav"));
         }
     }
 

@@ -178,6 +178,17 @@ namespace Tests.GenrePlayTests
                 play.PerformClick();
                 for (int i = 0; i < 50 && !File.Exists(played); i++) System.Threading.Thread.Sleep(100);
                 Assert.True(File.Exists(played));
+
+                // Add Files with no slot chosen offers to fill the empty slots from the top.
+                lv.SelectedItems.Clear();
+                string title = null;
+                using (Tests.PlayScheduleTab.Dialogs dialogs = Tests.PlayScheduleTab.Dialogs.Answer((Action<Form>)(f =>
+                {
+                    title = f.Text;
+                    Tests.PlayScheduleTab.Dialogs.Click(f, "Cancel");
+                })))
+                    Field<ToolStripMenuItem>(form, "addFilesToolStripMenuItem1").PerformClick();
+                Assert.Equal("Select up to " + (TALVONIAStudioGlobal.MAX_GENREPLAY_FILES - 3) + " file(s)", title);
                 form.Close();
             }
         }

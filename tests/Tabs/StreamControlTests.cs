@@ -43,9 +43,14 @@ namespace Tests.Tabs
             tab.Reset(g);
             TabTestHelp.Find<TextBox>(tab, "StreamIp1").Text = "http://radio.example";
             TabTestHelp.Find<TextBox>(tab, "StreamIp2").Text = "a,b";
+            // A port is 0 to 65535.
+            TabTestHelp.Find<TextBox>(tab, "StreamIp3").Text = "http://radio.example:40000";
+            TabTestHelp.Find<TextBox>(tab, "StreamIp4").Text = "http://radio.example:-5";
             Assert.True(tab.PreSave());
             Assert.Equal("radio.example:80", g.Unit.StreamIp1);
             Assert.Equal("a,b", g.Unit.StreamIp2);
+            Assert.Equal("radio.example:40000", g.Unit.StreamIp3);
+            Assert.Equal("http://radio.example:-5", g.Unit.StreamIp4);
         }
 
         [Fact]

@@ -98,6 +98,15 @@ namespace Tests.Tabs
 
             TabTestHelp.Find<ComboBox>(tab, "AnswerModeCombo").SelectedIndex = 1;
             Assert.Equal(2, g.Unit.AnswerMode);
+
+            // Firmware before 7.01 offers 34, 69 and 92 Kbps.
+            g.Unit.Firmware = "07.00";
+            g.Unit.SampleRate = 92;
+            tab.Reset(g);
+            ComboBox rate = TabTestHelp.Find<ComboBox>(tab, "SampleRateCombo");
+            Assert.Equal("92 Kbps", rate.SelectedItem);
+            rate.SelectedIndex = 0;
+            Assert.Equal(34, (int)g.Unit.SampleRate);
         }
 
         [Theory]

@@ -39,6 +39,12 @@ namespace BrinoFen
                         {
                             NAMEs.Add(item.FilePath);
                         }
+                        else
+                        {
+                            // An ID without a path still takes a place in NAMEs, so that every ID
+                            // stays at its name's position.
+                            NAMEs.Add("");
+                        }
                     }
                 }
             }
@@ -52,6 +58,10 @@ namespace BrinoFen
                         if ((item.SubItems[0].Text != null) && (item.SubItems[0].Text != "") && (item.SubItems[0].Text != "----"))
                         {
                             NAMEs.Add(item.SubItems[2].Text);
+                        }
+                        else
+                        {
+                            NAMEs.Add("");
                         }
                     }
                 }

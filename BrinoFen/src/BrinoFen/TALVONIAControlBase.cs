@@ -705,7 +705,7 @@ namespace BrinoFen
 
         /// <summary>
         /// Normalises url to "host:port" and reports whether it has that form. The port must parse
-        /// as a 16-bit signed number, so 0 to 32767 for a plain port, unless it contains "none".
+        /// as a 16-bit unsigned number, so 0 to 65535, unless it contains "none".
         /// Empty input or input with commas fails.
         /// </summary>
         public bool IsValidStreamIP(ref string url)
@@ -758,7 +758,7 @@ namespace BrinoFen
             {
                 if (!parts[1].ToLower().Contains("none"))
                 {
-                    int id = Convert.ToInt16(parts[1]);
+                    int id = Convert.ToUInt16(parts[1]);
                 }
             }
             catch (Exception)
